@@ -1,0 +1,125 @@
+using System;
+using System.Data;
+using BrariVan.Application.Framework.AOM;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.Security;
+using BrariVan.Core.Search;
+using BrariVan.Core.Localization;
+using System.Windows.Forms;
+using BrariVan.Application.Framework.WinForms;
+using BrariVan.Business.SoftwareLicensing;
+using BrariVan.Core.BOM.SoftwareLicensing;
+using BrariVan.Application.TechnicianClient.AddIn.Inventory;
+
+namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
+{
+    /// <summary>
+    /// Searches installed programs and returns those available to the title in SearchAttributes.
+    /// </summary>
+    [CommandHandler("SearchInstalledPrograms", "SoftwareLicensing Module Search Titles Command")]
+    public sealed class SearchInstalledProgramsCommand : SearchCommand
+    {
+        public SearchInstalledProgramsCommand(ApplicationModule module)
+            : base(module)
+        { }
+
+        protected override void AuthorizeCommand()
+        {
+            base.AuthorizeCommand();
+        }
+
+        protected override bool IsEnablingPrerequisiteMet
+        {
+            get
+            {
+                return base.IsEnablingPrerequisiteMet;
+            }
+        }
+
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+            // A null string throws; an empty string returns an empty DataSet before the attributes
+            // are checked.
+            if (SearchString == null)
+            {
+                throw new NullReferenceException("Search string cannot be null");
+            }
+
+            if (SearchString.Length <= 0)
+            {
+                Result = new DataSet();
+                return;
+            }
+
+            // The attributes are required only once a real search will run.
+            if (SearchAttributes == null || SearchAttributes.Count < 1)
+            {
+                throw new NullReferenceException("SearchAttributes cannot be null");
+            }
+
+            DataSet dataSet = null;
+            // The session is closed in the finally block even if the search throws.
+            DBSession dbSession = DBSession.OpenNew(Framework.AOM.TDE.Credentials);
+
+            try
+            {
+                using (dbSession = dbSession.Connect())
+                {
+                    //This method gets an instance of the SearchHandler class (which can also create search queries used to get search results).
+                    SearchHandler searchHandler =
+                                    SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.
+                                            Service.SearchPrograms(dbSession, SearchString);
+
+                    // SearchEventHandler is an event handler for different search events, names can be seen in the SearchEventHandler class.
+                    SearchEventHandler searchEventHandler = new SearchEventHandler(searchHandler);
+
+                    // The event handler is created before Search so it sees every search event
+                    // from the start.
+                    searchHandler.Search();
+
+                    // Wait window for handling the cancel async search operation.
+                    Form parentForm = sender as Form;
+                    // Abort is called only after a user cancel while the search is still running.
+                    SearchWaitDialog searchWaitForm = new SearchWaitDialog(parentForm, searchEventHandler);
+
+                    if (searchWaitForm.DialogCanceled && !searchEventHandler.IsCompleted)
+                    {
+                        searchHandler.AbortSearch();
+                    }
+
+                    // An incomplete search leaves Result null instead of an empty DataSet.
+                    if (searchEventHandler.IsCompleted)
+                    {
+                        SoftwareTitle title = (SoftwareTitle) SearchAttributes["SoftwareTitle"];
+                        dataSet =
+                            SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.
+                                    Service.GetAvailableProgramsSearchResults(dbSession, title, searchHandler);
+                    }
+                }
+            }
+            finally
+            {
+                dbSession.Close();
+            }
+
+            Result = dataSet;
+        }
+
+        protected override ErrorCode ErrorCode
+        {
+            get
+            {
+                return SoftwareLicensingModuleErrorCode.SearchInstalledPrograms;
+            }
+        }
+
+        public override object Clone()
+        {
+            SearchInstalledProgramsCommand searchInstalledProgramsCommand = new SearchInstalledProgramsCommand(Module);
+
+            CloneProperties(searchInstalledProgramsCommand);
+
+            return searchInstalledProgramsCommand;
+        }
+    }
+}
