@@ -138,6 +138,22 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         }
 
         /// <summary>
+        /// Flags the name as an error when another license source type already has it. A blank
+        /// name is not checked, and surrounding spaces are ignored.
+        /// </summary>
+        private void otherLicenseInformationValidator_Validating(object sender, ValidatingCancelEventArgs e)
+        {
+            string sourceTypeName = otherLicenseInformationTextBox.Text.Trim();
+            foreach (SoftwareLicenseSourceTypeInfo sourceTypeInfo in AdministrationAddIn.Instance.DataCache.SoftwareLicenseSourceTypeInfos)
+            {
+                if (sourceTypeName != string.Empty && sourceTypeInfo.Id != _softwareLicenseSourceType.Id && string.Equals(sourceTypeInfo.Name, sourceTypeName, StringComparison.OrdinalIgnoreCase))
+                {
+                    e.ValidationStatus = ControlValidationStatus.Error;
+                }
+            }
+        }
+
+        /// <summary>
         /// This method gets called when the dialog's accept button gets clicked
         /// <param name="sender">The sender</param>
         /// <param name="e">The arguement</param>

@@ -138,6 +138,22 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         }
 
         /// <summary>
+        /// Flags the name as an error when another publisher already has it. A blank name is not
+        /// checked, and surrounding spaces are ignored.
+        /// </summary>
+        private void nameValidator_Validating(object sender, ValidatingCancelEventArgs e)
+        {
+            string publisherName = nameTextBox.Text.Trim();
+            foreach (PublisherInfo publisherInfo in AdministrationAddIn.Instance.DataCache.PublisherInfos)
+            {
+                if (publisherName != string.Empty && publisherInfo.Id != _publisher.Id && string.Equals(publisherInfo.Name, publisherName, StringComparison.OrdinalIgnoreCase))
+                {
+                    e.ValidationStatus = ControlValidationStatus.Error;
+                }
+            }
+        }
+
+        /// <summary>
         /// This method gets called when the dialog's accept button gets clicked
         /// <param name="sender">The sender</param>
         /// <param name="e">The arguement</param>

@@ -3,6 +3,7 @@ using BrariVan.Application.Framework.AOM;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.Security;
 using BrariVan.Core.Search;
+using BrariVan.Framework.ErrorHandling;
 using BrariVan.Core.Localization;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.WinForms;

@@ -9,7 +9,7 @@ using BrariVan.Business.SoftwareLicensing;
 using BrariVan.Core.BOM.SoftwareLicensing;
 using BrariVan.Core.BOM.Inventory;
 using BrariVan.Core.Security;
-using BrariVan.Application.Framework.AOM.TDE;
+using static BrariVan.Application.Framework.AOM.TDE;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 {

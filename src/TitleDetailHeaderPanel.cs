@@ -172,6 +172,34 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
         #endregion
 
+        #region validation handler methods
+
+        /// <summary>
+        /// Flags the name as an error when another title already has it. A blank name is not
+        /// checked, and surrounding spaces are ignored.
+        /// </summary>
+        private void titleNameValidator_Validating(object sender, ValidatingCancelEventArgs e)
+        {
+            string titleName = titleNameTextBox.Text.Trim();
+            if (titleName == string.Empty)
+            {
+                return;
+            }
+
+            using (DBSession session = ParentDBSession.Connect())
+            {
+                foreach (SoftwareTitleInfo titleInfo in SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.FindSoftwareTitlesByName(session, titleName))
+                {
+                    if (titleInfo.Id != _softwareTitle.Id)
+                    {
+                        e.ValidationStatus = ControlValidationStatus.Error;
+                    }
+                }
+            }
+        }
+
+        #endregion
+
         #region overridden handler methods
         /// <summary>
         /// Handlers are detached with new delegates, which removes them because delegate equality

@@ -771,7 +771,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
         private void brariVanHelpMenuItem_Click(object sender, EventArgs e)
         {
-            this.BrariVanHelp();
+            this.Help();
         }       
 
         #region Windows Form Designer generated code

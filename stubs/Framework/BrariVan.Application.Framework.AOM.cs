@@ -1,0 +1,645 @@
+// Stand-in for the host client's BrariVan.Application.Framework.AOM, written from the add-in's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Specialized;
+using BrariVan.Application.Framework.BOM.Common;
+using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.Framework.WinForms.Controls;
+using BrariVan.Application.Framework.WinForms.ModelBehavior;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
+using BrariVan.Application.TechnicianClient.AddIn.HelpDesk;
+using BrariVan.Application.TechnicianClient.AddIn.Inventory;
+using BrariVan.Business.Cache;
+using BrariVan.Business.HelpDesk;
+using BrariVan.Business.Inventory;
+using BrariVan.Business.Purchasing;
+using BrariVan.Business.SoftwareLicensing;
+using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.BOM.Common;
+using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.BOM.Inventory;
+using BrariVan.Core.BOM.Purchasing;
+using BrariVan.Core.BOM.SoftwareLicensing;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.Licensing;
+using BrariVan.Core.Localization;
+using BrariVan.Core.Search;
+using BrariVan.Core.Security;
+using BrariVan.Framework.ErrorHandling;
+using BrariVan.Utility.Common.Logging;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraNavBar;
+using DevExpress.XtraNavBar.ViewInfo;
+using DevExpress.XtraTab;
+using License = BrariVan.Core.Licensing.License;
+using LicenseManager = BrariVan.Core.Licensing.LicenseManager;
+using BrariVan.Core.Credential;
+
+namespace BrariVan.Application.Framework.AOM
+{
+    public class AddInErrorCode : BrariVan.Framework.ErrorHandling.ErrorCode
+    {
+        public static readonly AddInErrorCode ModuleNotInitialized = new AddInErrorCode("AddIn.001");
+        public AddInErrorCode(string code) : base(code) { }
+    }
+
+    /// <summary>
+    /// An add-in of the client: the host registers it, initializes it, asks it to load its
+    /// modules and disposes it on shutdown.
+    /// </summary>
+    public abstract class ApplicationAddIn : IDisposable
+    {
+        readonly List<ApplicationModule> _modules = new List<ApplicationModule>();
+
+        protected ApplicationAddIn() { Localizer = new Localizer(); }
+
+        public virtual string Key { get { return GetType().FullName; } }
+        public virtual int NameMetadataId { get { return 0; } }
+        public Localizer Localizer { get; private set; }
+        public IList<ApplicationModule> Modules { get { return _modules; } }
+
+        public void Initialize() { InitializeCore(); }
+        protected virtual void InitializeCore() { }
+        public virtual void LoadModules() { }
+
+        public ApplicationModule AddModule(ApplicationModule module)
+        {
+            _modules.Add(module);
+            return module;
+        }
+
+        public DialogResult ShowDialog(int messageMetadataId, int captionMetadataId, MessageBoxButtons buttons, MessageBoxIcon icon, params object[] args)
+        {
+            return TDE.ShowDialog(string.Format(Localizer[messageMetadataId], args), Localizer[captionMetadataId], buttons, icon);
+        }
+
+        public void Dispose()
+        {
+            foreach (ApplicationModule module in _modules) module.Dispose();
+            _modules.Clear();
+            DisposeCore();
+        }
+
+        protected virtual void DisposeCore() { }
+    }
+
+    /// <summary>Label texts by metadata id or resource key, read from the label file of the data folder.</summary>
+    public class Localizer
+    {
+        static Dictionary<string, string> _labels;
+
+        /// <summary>The label file; set by the host before the first lookup.</summary>
+        public static string LabelFile { get; set; }
+
+        static Dictionary<string, string> Labels
+        {
+            get
+            {
+                if (_labels == null)
+                {
+                    _labels = new Dictionary<string, string>();
+                    if (LabelFile != null && System.IO.File.Exists(LabelFile))
+                        foreach (string line in System.IO.File.ReadAllLines(LabelFile))
+                        {
+                            int tab = line.IndexOf('\t');
+                            if (tab > 0) _labels[line.Substring(0, tab)] = line.Substring(tab + 1).Replace("\\n", "\n");
+                        }
+                }
+                return _labels;
+            }
+        }
+
+        /// <summary>The text of a key; a key with no text shows as itself in brackets.</summary>
+        public string this[string key]
+        {
+            get { string text; return Labels.TryGetValue(key, out text) ? text : "[" + key + "]"; }
+        }
+
+        public string this[int metadataId] { get { return this[metadataId.ToString()]; } }
+        public string GetLabelLocalized(int metadataId) { return this[metadataId]; }
+
+        public string GetLabelLocalized(int metadataId, string defaultText)
+        {
+            string text;
+            return Labels.TryGetValue(metadataId.ToString(), out text) ? text : defaultText;
+        }
+
+        public string GetLocalizedString(int metadataId) { return this[metadataId]; }
+    }
+
+    /// <summary>
+    /// An action of a module. Execute checks the technician's rights (AuthorizeCommand), then runs
+    /// ExecuteCore; Enabled follows IsEnablingPrerequisiteMet and tells its observers.
+    /// </summary>
+    public abstract class ApplicationCommand : ICloneable
+    {
+        bool _enabled = true;
+
+        protected ApplicationCommand() { }
+        protected ApplicationCommand(ApplicationModule module) { Module = module; }
+
+        /// <summary>The name of the command's [CommandHandler] attribute.</summary>
+        public virtual string Name
+        {
+            get
+            {
+                var attribute = (CommandHandlerAttribute)Attribute.GetCustomAttribute(GetType(), typeof(CommandHandlerAttribute));
+                return attribute != null ? attribute.Name : GetType().Name;
+            }
+        }
+
+        public ApplicationModule Module { get; set; }
+        public ContainerControl ApplicationWindow { get; set; }
+        public List<int> ArgumentList { get; set; }
+        public object Data { get; set; }
+        public object Result { get; set; }
+        public bool IsAuthorized { get; set; }
+        protected virtual ErrorCode ErrorCode { get { return null; } }
+        protected virtual bool IsEnablingPrerequisiteMet { get { return true; } }
+
+        public event EventHandler EnabledChanged;
+
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set
+            {
+                if (_enabled == value) return;
+                _enabled = value;
+                if (EnabledChanged != null) EnabledChanged(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>Sets Enabled from the command's prerequisite.</summary>
+        public void ValidateState() { Enabled = IsEnablingPrerequisiteMet; }
+
+        public void Execute(ContainerControl owner) { Execute(owner, new CommandExecutionEventArgs(Name)); }
+
+        public void Execute(ContainerControl owner, CommandExecutionEventArgs eventArgs)
+        {
+            ApplicationWindow = owner;
+            IsAuthorized = true;
+            AuthorizeCommand();
+            if (!IsAuthorized)
+            {
+                TDE.ShowDialog("You are not authorized to perform this operation.", Name);
+                return;
+            }
+            ExecuteCore(owner, eventArgs);
+        }
+
+        protected virtual void AuthorizeCommand() { }
+        protected abstract void ExecuteCore(object sender, CommandExecutionEventArgs args);
+
+        /// <summary>Clears IsAuthorized when the signed-in technician may not run the operation.</summary>
+        public void ValidateExecutionAuthorization(SecurableOperation operation)
+        {
+            IsAuthorized = IsAuthorized && TDE.Security.IsAuthorizedForExecution(operation);
+        }
+
+        public abstract object Clone();
+
+        public void CloneProperties(ApplicationCommand command)
+        {
+            command.Module = Module;
+            command.Data = Data;
+            command.ArgumentList = ArgumentList;
+            command.ApplicationWindow = ApplicationWindow;
+        }
+    }
+
+    /// <summary>A module's commands, each under its [CommandHandler] name.</summary>
+    public class CommandCollection : System.Collections.ObjectModel.KeyedCollection<string, ApplicationCommand>
+    {
+        protected override string GetKeyForItem(ApplicationCommand item) { return item.Name; }
+    }
+
+    /// <summary>
+    /// A business object opened in its editor; Activate brings forward the editor that is open for
+    /// it or creates one.
+    /// </summary>
+    public abstract class ApplicationEntity
+    {
+        IEditor _editor;
+
+        protected ApplicationEntity(object bomObject, EditableObjectChangeType changeType)
+        {
+            BomObject = bomObject;
+            ChangeType = changeType;
+        }
+
+        public object BomObject { get; set; }
+        public EditableObjectChangeType ChangeType { get; set; }
+
+        public void Activate()
+        {
+            if (_editor == null) _editor = CreateEditorCore();
+            _editor.Activate();
+        }
+
+        protected abstract IEditor CreateEditorCore();
+    }
+
+    public class ApplicationErrorException : BrariVan.Framework.ErrorHandling.BaseException
+    {
+        public ApplicationErrorException(Exception wrappedException, ErrorCode code, params object[] parameters) : base(wrappedException, code, parameters) { }
+        public ApplicationErrorException(ErrorCode code, params object[] parameters) : base(code, parameters) { }
+    }
+
+    /// <summary>
+    /// A module of an add-in. The host initializes it (InitializeCore, LoadCommands,
+    /// RegisterSecureableOperations), asks it for its menu items, navigation bar item and explorer,
+    /// and disposes it on shutdown.
+    /// </summary>
+    public abstract class ApplicationModule : IDisposable
+    {
+        protected ApplicationModule(string key, ApplicationAddIn addIn)
+        {
+            Key = key;
+            AddIn = addIn;
+            IsVisible = true;
+            Commands = new CommandCollection();
+            EntitySearchItems = new EntitySearchItemCollection();
+            MenuItemsCommands = new Dictionary<string, ApplicationCommand>();
+            MenuItemsCommandObservers = new Dictionary<string, CommandObserver>();
+        }
+
+        public string Key { get; private set; }
+        public ApplicationAddIn AddIn { get; private set; }
+        public string Name { get { return AddIn.Localizer[NameMetadataId]; } }
+        public CommandCollection Commands { get; private set; }
+        public EntitySearchItemCollection EntitySearchItems { get; private set; }
+        public Dictionary<string, ApplicationCommand> MenuItemsCommands { get; private set; }
+        public Dictionary<string, CommandObserver> MenuItemsCommandObservers { get; private set; }
+        public bool IsVisible { get; set; }
+        public virtual int MenuNameMetadataId { get { return NameMetadataId; } }
+        public virtual int NameMetadataId { get { return 0; } }
+        public IEnumerable<SecurableOperation> SecureableOperations { get; set; }
+
+        public void Initialize()
+        {
+            InitializeCore();
+            LoadCommands();
+            RegisterSecureableOperations();
+        }
+
+        protected virtual void InitializeCore() { }
+        protected virtual void LoadCommands() { }
+        public virtual void RegisterSecureableOperations() { }
+        public virtual void AddCommonMenuItems(CommandBarCollection commandBars) { }
+        public virtual IExplorer CreateExplorer(CommandBarCollection commandBars) { return null; }
+        public virtual NavigationBarItem CreateNavigationBarItem() { return null; }
+
+        /// <summary>The key of a menu command of one console.</summary>
+        public string FormatMenuCommandKey(object consoleIdentifier, string commandName)
+        {
+            return consoleIdentifier + "." + Key + "." + commandName;
+        }
+
+        public void Dispose()
+        {
+            foreach (CommandObserver observer in MenuItemsCommandObservers.Values) observer.Dispose();
+            MenuItemsCommandObservers.Clear();
+            MenuItemsCommands.Clear();
+            DisposeCore();
+        }
+
+        protected virtual void DisposeCore() { }
+    }
+
+    /// <summary>A module's search items; a key finds the item of that key, or null.</summary>
+    public class EntitySearchItemCollection : List<EntitySearchItem>
+    {
+        public EntitySearchItem this[string key] { get { return Find(item => item.Key == key); } }
+    }
+
+    public class BasicCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public BasicCommand(string arg1) { }
+        public void CreateCommandObserver(CommandObserverCollection commandObservers, BrariVanButton addButton, BrariVanToolStripMenuItem addItemToolStripMenuItem) { throw new NotImplementedException(); }
+        public void CreateCommandObserver(CommandObserverCollection commandObservers, BrariVanToolStripMenuItem openItemToolStripMenuItem) { throw new NotImplementedException(); }
+        public void Dispose() { throw new NotImplementedException(); }
+        public BasicCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    public class CommandBarCollection
+    {
+        public object ConsoleIdentifier { get; set; }
+        public object this[CommandBarName main] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+    }
+
+    public enum CommandBarName
+    {
+        Main, MainMenuBar, MainNavigationBar
+    }
+
+    public class CommandErrorCode : BrariVan.Framework.ErrorHandling.ErrorCode
+    {
+        public static readonly CommandErrorCode InvalidPropertyValue = new CommandErrorCode("Command.001");
+        public CommandErrorCode(string code) : base(code) { }
+    }
+
+    public class CommandExecutionEventArgs : EventArgs
+    {
+        public CommandExecutionEventArgs(string commandName) { CommandName = commandName; }
+        public string CommandName { get; private set; }
+        public bool Cancel { get; set; }
+    }
+
+    /// <summary>Names a command class: the key of the command in its module's Commands.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class CommandHandlerAttribute : Attribute
+    {
+        public CommandHandlerAttribute(string name, string description) { Name = name; Description = description; }
+        public CommandHandlerAttribute(string name) : this(name, name) { }
+        public string Name { get; private set; }
+        public string Description { get; private set; }
+    }
+
+    public class CommandObserver
+    {
+        public CommandObserver(ApplicationCommand addCommand) { }
+        public void Add(object addButton) { throw new NotImplementedException(); }
+        public void Dispose() { throw new NotImplementedException(); }
+        public CommandObserver() { }
+    }
+
+    public class CommandObserverCollection : List<CommandObserver>
+    {
+        public void Dispose() { throw new NotImplementedException(); }
+    }
+
+    public class EditableObjectChangeEventArgs : System.EventArgs
+    {
+        public EditableObjectChangeEventArgs(object publisher, EditableObjectChangeType editableObjectChangeType) { }
+        public object EditableObject { get; set; }
+        public EditableObjectChangeEventArgs() { }
+    }
+
+    public enum EditableObjectChangeType
+    {
+        Add, Added, Delete, Edit, EditObject, Modified, New, Open
+    }
+
+    public class EditableObjectSelectionChangeEventArgs : System.EventArgs
+    {
+        public void Add(int titleId) { throw new NotImplementedException(); }
+        public EditableObjectSelectionChangeEventArgs_SelectedObjectIds SelectedObjectIds { get; set; }
+    }
+
+    public class EditableObjectSelectionChangeEventArgs_SelectedObjectIds
+    {
+        public object Count { get; set; }
+    }
+
+    public class EditorPageLoadEventArgs : System.EventArgs
+    {
+        public string HostName { get; set; }
+    }
+
+    public class EntityCollection : List<ApplicationEntity>
+    {
+    }
+
+    /// <summary>
+    /// What a search dialog searches: the module, the commands that search, convert, create, edit
+    /// and preview, the grid and view it shows, and the rights it needs.
+    /// </summary>
+    public class EntitySearchItem
+    {
+        public EntitySearchItem() { HiddenFields = new List<string>(); IsVisible = true; }
+
+        public SecurableOperation AddOnTheFlySecurableOperation { get; set; }
+        public bool AllowPreviewing { get; set; }
+        public object ColumnWidths { get; set; }
+        public string CreateCommandName { get; set; }
+        public string DataRowConversionCommandName { get; set; }
+        public string DefaultViewNameForSystemViewDropDownOnEntitySearchDialog { get; set; }
+        public object DisplayName { get; set; }
+        public string EditCommandName { get; set; }
+        public EntitySearchMetadata EntitySearchMetadata { get; set; }
+        public string GridTableName { get; set; }
+        public string GridViewKey { get; set; }
+        public int HelpContextId { get; set; }
+        public List<string> HiddenFields { get; private set; }
+        public Bitmap Image { get; set; }
+        public bool IsVisible { get; set; }
+        public string Key { get; set; }
+        public string MetaDataKey { get; set; }
+        public ApplicationModule Module { get; set; }
+        public bool MultiSelectOnEntitySearchDialog { get; set; }
+        public string SearchCommandName { get; set; }
+        public bool ShowAllResultsOnStartupOnEntitySearchDialog { get; set; }
+        public string ShowItemPreviewCommandName { get; set; }
+        public bool ShowNewButtonOnEntitySearchDialog { get; set; }
+        public bool ShowSystemViewDropDownOnEntitySearchDialog { get; set; }
+        public SecurableOperation ViewSecurableOperation { get; set; }
+    }
+
+    public class EntitySearchMetadata
+    {
+        public int AcceptButtonIdForEntitySearch { get; set; }
+        public int AcceptButtonIdForModuleSearch { get; set; }
+        public int CancelButtonId { get; set; }
+        public int DescriptionLabelId { get; set; }
+        public int FormId { get; set; }
+        public int GridLabelId { get; set; }
+        public int GridViewComboBoxId { get; set; }
+        public int HelpButtonId { get; set; }
+        public int NewButtinId { get; set; }
+        public int SearchButtonId { get; set; }
+        public int SearchInComboBoxId { get; set; }
+        public int SearchTextBoxId { get; set; }
+    }
+
+    public enum HelpContextId
+    {
+        SearchTitles
+    }
+
+    /// <summary>A window that edits one entity, known by its window identifier.</summary>
+    public interface IEditor
+    {
+        string WindowIdentifier { get; }
+        void Activate();
+        void Close();
+    }
+
+    public interface IEditorPage
+    {
+    }
+
+    public interface IExplorer
+    {
+    }
+
+    public class MainMenuBar
+    {
+        public MenuBarItem this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+    }
+
+    public class MainNavigationBar
+    {
+        public void AddContainerControl(NavigationBarItem navigationBarItem, UserControl navigationBarPanel) { throw new NotImplementedException(); }
+        public NavigationBarItem this[object name] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+    }
+
+    public class MenuBarItem
+    {
+        public event EventHandler Click;
+        public MenuBarItem Add(string arg1, int arg2) { throw new NotImplementedException(); }
+        public MenuBarItem Add(string arg1, int arg2, Bitmap newSoftwareTitle_16x16) { throw new NotImplementedException(); }
+        public void AddSeparator(string arg1, int arg2) { throw new NotImplementedException(); }
+        public void AddSeparator(string arg1) { throw new NotImplementedException(); }
+        public void Remove(string arg1) { throw new NotImplementedException(); }
+        public object CommandObserver { get; set; }
+        public MenuBarItem_Items Items { get; set; }
+        public object MetadataId { get; set; }
+        public Keys ShortcutKeys { get; set; }
+        public MenuBarItem this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        public object WindowsTag { get; set; }
+    }
+
+    public class MenuBarItem_Items
+    {
+        public void Clear() { throw new NotImplementedException(); }
+    }
+
+    /// <summary>A module's button in the client's navigation bar.</summary>
+    public class NavigationBarItem
+    {
+        public NavigationBarItem(ApplicationModule owner, Icon icon)
+        {
+            Owner = owner;
+            Icon = icon;
+        }
+
+        public ApplicationModule Owner { get; private set; }
+        public Icon Icon { get; private set; }
+        public string Name { get { return Owner.Name; } }
+    }
+
+    [CommandHandler("SelectReport")]
+    public class ReportingCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    public abstract class SearchCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public SearchCommand(ApplicationModule module) : base(module) { }
+        public SearchCommand_SearchAttributes SearchAttributes { get; set; }
+        public string SearchString { get; set; }
+        public SearchCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    public class SearchCommand_SearchAttributes
+    {
+        public int Count { get; set; }
+        public object this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+    }
+
+    /// <summary>
+    /// The running client: its add-ins, the signed-in technician and session, security, the
+    /// licence check, the modules other add-ins integrate, dialogs and open editors.
+    /// </summary>
+    public static class TDE
+    {
+        static TDE()
+        {
+            AddIns = new AddInRegistry();
+            Integration = new ModuleIntegration();
+            Licensing = new LicenseManager();
+            Security = new SecurityManager();
+            Session = new ClientSession();
+            ActiveApplicationConsole = new ApplicationConsole();
+        }
+
+        public static bool IsRunning { get; set; }
+        public static AddInRegistry AddIns { get; private set; }
+        public static Credentials Credentials { get; set; }
+        public static ClientSession Session { get; private set; }
+        public static SecurityManager Security { get; private set; }
+        public static LicenseManager Licensing { get; private set; }
+        public static ModuleIntegration Integration { get; private set; }
+        public static ApplicationConsole ActiveApplicationConsole { get; set; }
+
+        public static DialogResult ShowDialog(string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(message, caption, buttons, icon);
+        }
+
+        public static DialogResult ShowDialog(string message, string caption)
+        {
+            return ShowDialog(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>The open editor window whose identifier is given, or null.</summary>
+        public static IEditor FindOpenedEditor(string windowIdentifier)
+        {
+            foreach (Form form in System.Windows.Forms.Application.OpenForms)
+            {
+                IEditor editor = form as IEditor;
+                if (editor != null && editor.WindowIdentifier == windowIdentifier) return editor;
+            }
+            return null;
+        }
+    }
+
+    /// <summary>The registered add-ins by key; an unknown key gives null.</summary>
+    public class AddInRegistry : IEnumerable<ApplicationAddIn>
+    {
+        readonly Dictionary<string, ApplicationAddIn> _addIns = new Dictionary<string, ApplicationAddIn>();
+
+        public ApplicationAddIn this[string key]
+        {
+            get { ApplicationAddIn addIn; return _addIns.TryGetValue(key, out addIn) ? addIn : null; }
+        }
+
+        public void Register(ApplicationAddIn addIn) { _addIns[addIn.Key] = addIn; }
+        public void Clear() { _addIns.Clear(); }
+        public IEnumerator<ApplicationAddIn> GetEnumerator() { return _addIns.Values.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    /// <summary>The client's session: the signed-in technician's id.</summary>
+    public class ClientSession
+    {
+        public int ClientIdentifier { get { return TDE.Credentials == null ? 0 : TDE.Credentials.TechnicianId; } }
+    }
+
+    /// <summary>A window of the client that hosts explorers and menus; it is told apart by its identifier.</summary>
+    public class ApplicationConsole
+    {
+        public ApplicationConsole() { Identifier = Guid.NewGuid().ToString("N"); }
+        public object Identifier { get; set; }
+    }
+
+    /// <summary>The modules and commands of other add-ins that this client has loaded; null where absent.</summary>
+    public class ModuleIntegration
+    {
+        public ApplicationModule InventoryModule { get; set; }
+        public ApplicationModule PurchasingModule { get; set; }
+        public ApplicationCommand OpenLookupAssetCommand { get; set; }
+        public ApplicationCommand OpenLookupPurchaseOrderCommand { get; set; }
+
+        public void ShowHelpAboutDialog()
+        {
+            TDE.ShowDialog(System.Windows.Forms.Application.ProductName + " " + System.Windows.Forms.Application.ProductVersion, "About");
+        }
+    }
+
+}

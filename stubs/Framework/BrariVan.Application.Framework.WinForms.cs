@@ -1,0 +1,867 @@
+// Stand-in for the host client's BrariVan.Application.Framework.WinForms, written from the add-in's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Specialized;
+using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.Framework.BOM.Common;
+using BrariVan.Application.Framework.WinForms.Controls;
+using BrariVan.Application.Framework.WinForms.ModelBehavior;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
+using BrariVan.Application.TechnicianClient.AddIn.HelpDesk;
+using BrariVan.Application.TechnicianClient.AddIn.Inventory;
+using BrariVan.Business.Cache;
+using BrariVan.Business.HelpDesk;
+using BrariVan.Business.Inventory;
+using BrariVan.Business.Purchasing;
+using BrariVan.Business.SoftwareLicensing;
+using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.BOM.Common;
+using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.BOM.Inventory;
+using BrariVan.Core.BOM.Purchasing;
+using BrariVan.Core.BOM.SoftwareLicensing;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.Licensing;
+using BrariVan.Core.Localization;
+using BrariVan.Core.Search;
+using BrariVan.Core.Security;
+using BrariVan.Framework.ErrorHandling;
+using BrariVan.Utility.Common.Logging;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraNavBar;
+using DevExpress.XtraNavBar.ViewInfo;
+using DevExpress.XtraTab;
+using License = BrariVan.Core.Licensing.License;
+using LicenseManager = BrariVan.Core.Licensing.LicenseManager;
+using BrariVan.Core.Credential;
+
+namespace BrariVan.Application.Framework.WinForms
+{
+    public class ActionOutcomeDialog : System.Windows.Forms.Form
+    {
+        public ActionOutcomeDialog(string actionDescription, ArrayList outcomeSummaries, string arg3, string arg4) { }
+        public ActionOutcomeDialog() { }
+    }
+
+    public class AttachmentCountChangedEventArgs : System.EventArgs
+    {
+    }
+
+    public class BrariVanAttachmentsControl : System.Windows.Forms.UserControl
+    {
+        public event EventHandler<AttachmentCountChangedEventArgs> AttachmentCountChanged;
+        public void ConsolidateMetadataIds() { throw new NotImplementedException(); }
+        public void LoadComponentSettings() { throw new NotImplementedException(); }
+        public void SynchronizeAttachments() { throw new NotImplementedException(); }
+        public int AttachmentCount { get; set; }
+        public AttachmentHandler AttachmentHandler { get; set; }
+        public string AttachmentRepository { get; set; }
+        public bool AutoArrange { get; set; }
+        public object BaseAttachmentType { get; set; }
+        public object EntityId { get; set; }
+        public bool IsSynchronizationEnabled { get; set; }
+        public BrariVanAttachmentsControl_MetadataIds MetadataIds { get; set; }
+        public bool SaveSettings { get; set; }
+        public string SettingsKey { get; set; }
+        public bool TextOnly { get; set; }
+        public string UserSettingsKey { get; set; }
+        public bool WrapText { get; set; }
+    }
+
+    public class BrariVanAttachmentsControl_MetadataIds
+    {
+        public void Add(MetadataLeaf insertButton) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanButton : System.Windows.Forms.Button
+    {
+    }
+
+    public class BrariVanCheckBox : System.Windows.Forms.CheckBox
+    {
+    }
+
+    public class BrariVanContextMenuStrip : System.Windows.Forms.ContextMenuStrip
+    {
+        public BrariVanContextMenuStrip(IContainer components) { }
+        public BrariVanContextMenuStrip_MetadataIds MetadataIds { get; set; }
+        public BrariVanContextMenuStrip() { }
+    }
+
+    public class BrariVanContextMenuStrip_MetadataIds
+    {
+        public void Add(MetadataLinkableContainer assignLicenseMenuItemMetadata) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanDetailWindow : BrariVan.Application.Framework.WinForms.BrariVanForm, BrariVan.Application.Framework.AOM.IEditor
+    {
+        public BrariVanDetailWindow(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType) { }
+        public void Cancel() { throw new NotImplementedException(); }
+        public virtual void CreateWindowIdentifier() { }
+        protected virtual void DisposeCore() { }
+        protected virtual void PostApplyMetadata() { }
+        public void Save() { throw new NotImplementedException(); }
+        public void SetMetadataId(Component fileMenuItem, int arg2) { throw new NotImplementedException(); }
+        public bool ShouldPromptToSave(bool arg1) { throw new NotImplementedException(); }
+        public void ShowStatus(object labelLocalized) { throw new NotImplementedException(); }
+        public BrariVanDetailWindow__formConversationManager _formConversationManager { get; set; }
+        public EditableObjectChangeType EditableObjectChangeType { get; set; }
+        public BrariVanDetailWindow_EditorCommandObservers EditorCommandObservers { get; set; }
+        public BrariVanDetailWindow_EditorCommands EditorCommands { get; set; }
+        public virtual ApplicationEntity Entity { get; }
+        public object ReadOnlyLocalizedString { get; set; }
+        public BrariVanToolStripStatusLabel StatusLabel { get; set; }
+        public string WindowCaption { get; set; }
+        public string WindowIdentifier { get; set; }
+        public BrariVanDetailWindow() { }
+    }
+
+    public class BrariVanDetailWindow__formConversationManager
+    {
+        public EditableObjectChangeType EditableObjectChangeType { get; set; }
+    }
+
+    public class BrariVanDetailWindow_EditorCommandObservers
+    {
+        public void Add(string arg1, CommandObserver newTitleCommandObserver) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanDetailWindow_EditorCommands
+    {
+        public void Add(ApplicationCommand newTitleCommand) { throw new NotImplementedException(); }
+        public void ValidateCommandsState() { throw new NotImplementedException(); }
+        public ApplicationCommand this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+    }
+
+    public class BrariVanDialog : BrariVan.Application.Framework.WinForms.BrariVanForm
+    {
+        public BrariVanDialog(object license, object dbSession) { }
+        protected virtual void BindFormToData() { }
+        public void CancelAndClose() { throw new NotImplementedException(); }
+        protected virtual void PreBindFormToData() { }
+        public void PromptToSave(FormClosingEventArgs e) { throw new NotImplementedException(); }
+        protected virtual ErrorCode CloseErrorCode { get; }
+        public int FormMetadataId { get; set; }
+        protected virtual ErrorCode SaveErrorCode { get; }
+        public BrariVanDialog() { }
+    }
+
+    public class BrariVanForm : System.Windows.Forms.Form
+    {
+        public void ApplyMetadata(BrariVanToolStripMenuItem newTitleMenuItem, object arg2) { throw new NotImplementedException(); }
+        public void Help() { throw new NotImplementedException(); }
+        public virtual void NotifyEditableObjectChanged(EditableObjectChangeType editableObjectChangeType) { }
+        public virtual void Persist() { }
+        protected virtual void PostBindFormToData() { }
+        protected virtual void PreApplyMetadata() { }
+        public void SaveAndClose() { throw new NotImplementedException(); }
+        public void SetControlsReadOnly(BrariVanForm owner) { throw new NotImplementedException(); }
+        public object AutomaticMnemonics { get; set; }
+        public DBSession DBSession { get; set; }
+        public object EditableObject { get; set; }
+        public int HelpContextId { get; set; }
+        public bool IsDirty { get; set; }
+        public BrariVanForm_Localizer Localizer { get; set; }
+        public BrariVanForm_MetadataIds MetadataIds { get; set; }
+        public bool ReadOnly { get; set; }
+    }
+
+    public class BrariVanForm_Localizer
+    {
+        public string GetLabelLocalized(int ownedLicenseCountLessMetadataId) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanForm_MetadataIds
+    {
+        public void Add(object dialogButtonBar_MetadataContainer) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanGrid : System.Windows.Forms.UserControl
+    {
+        public event EventHandler<GridDataChangedEventArgs> GridDataChanged;
+        public event EventHandler<PreviewEventArgs> Previewing;
+        public event EventHandler<RowChangedEventArgs> SelectedRowChanged;
+        public event SelectionChangedEventHandler SelectionChanged;
+        public void ConsolidateMetadataIds() { throw new NotImplementedException(); }
+        public void DeleteRows(int[] ids) { throw new NotImplementedException(); }
+        public void InitializeGrid(object credentials, object associatedAssets) { throw new NotImplementedException(); }
+        public void InitializeGrid(object credentials) { throw new NotImplementedException(); }
+        public void LoadComponentSettings() { throw new NotImplementedException(); }
+        public void RefreshData(object arg1) { throw new NotImplementedException(); }
+        public object SelectedValue(string isRetiredColumnFieldName) { throw new NotImplementedException(); }
+        public BrariVanGrid_ActiveView ActiveView { get; set; }
+        public BrariVanGrid_ActiveViewDefinition ActiveViewDefinition { get; set; }
+        public bool AllowAutoRefresh { get; set; }
+        public bool AllowPreviewing { get; set; }
+        public bool AllowViewManagement { get; set; }
+        public BrariVanGrid_Grid Grid { get; set; }
+        public bool IsDataRowActive { get; set; }
+        public BrariVanGrid_MetadataIds MetadataIds { get; set; }
+        public bool MultiSelect { get; set; }
+        public BrariVanGrid_Renderer Renderer { get; set; }
+        public bool SaveSettings { get; set; }
+        public BrariVanDataRow SelectedDataRow { get; set; }
+        public int SelectedDataRowCount { get; set; }
+        public IEnumerable<BrariVanDataRow> SelectedDataRows { get; set; }
+        public object SelectedRow { get; set; }
+        public int SelectedRowCount { get; set; }
+        public object[] SelectedRows { get; set; }
+        public bool ShowAutoFilterRow { get; set; }
+        public bool ShowBestFitAllColumns { get; set; }
+        public bool ShowGroupPanel { get; set; }
+        public bool ShowIndicator { get; set; }
+        public bool ShowStatus { get; set; }
+        public bool StoreFilter { get; set; }
+        public BrariVanGrid_ViewDefinitions ViewDefinitions { get; set; }
+        public string ViewKey { get; set; }
+        public object ViewManagementType { get; set; }
+        public ToolStripItem[] ViewMenuItems { get; set; }
+    }
+
+    public class BrariVanGrid_ActiveView
+    {
+        public void ClearSelection() { throw new NotImplementedException(); }
+        public void DeleteSelectedRows() { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanGrid_ActiveViewDefinition
+    {
+        public string Filter { get; set; }
+        public BrariVanGrid_ActiveViewDefinition_HiddenFields HiddenFields { get; set; }
+        public BrariVanGrid_ActiveViewDefinition_KeyFields KeyFields { get; set; }
+        public BrariVanGrid_ActiveViewDefinition_UnboundFields UnboundFields { get; set; }
+    }
+
+    public class BrariVanGrid_ActiveViewDefinition_HiddenFields
+    {
+        public void Add(FieldObject fieldObject) { throw new NotImplementedException(); }
+        public void CopyItems(BrariVanGrid_ActiveViewDefinition_HiddenFields hiddenFields) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanGrid_ActiveViewDefinition_KeyFields
+    {
+        public void Add(FieldObject fieldObject) { throw new NotImplementedException(); }
+        public void CopyItems(BrariVanGrid_ActiveViewDefinition_KeyFields keyFields) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanGrid_ActiveViewDefinition_UnboundFields
+    {
+        public void Add(UnboundFieldObject unboundFieldObject) { throw new NotImplementedException(); }
+        public void CopyItems(BrariVanGrid_ActiveViewDefinition_UnboundFields unboundFields) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanGrid_Grid
+    {
+        public void RefreshDataSource() { throw new NotImplementedException(); }
+        public object DataSource { get; set; }
+        public object MainView { get; set; }
+    }
+
+    public class BrariVanGrid_MetadataIds
+    {
+        public void Add(MetadataContainer grid_MetadataContainer) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanGrid_Renderer
+    {
+        public object Source { get; set; }
+    }
+
+    public class BrariVanGrid_ViewDefinitions
+    {
+        public void Add(ViewDefinition viewDefinition1) { throw new NotImplementedException(); }
+        public int Count { get; set; }
+        public BrariVanGrid_ActiveViewDefinition this[int arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+    }
+
+    public class BrariVanGridView
+    {
+        public void BeginSelection() { throw new NotImplementedException(); }
+        public void ClearSelection() { throw new NotImplementedException(); }
+        public void EndSelection() { throw new NotImplementedException(); }
+        public int GetRowHandle(int handle) { throw new NotImplementedException(); }
+        public void SelectRow(int index) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanGroupBox : System.Windows.Forms.GroupBox
+    {
+    }
+
+    public class BrariVanLabel : System.Windows.Forms.Label
+    {
+        public bool IsRequired { get; set; }
+    }
+
+    public class BrariVanLabeledComboBox : System.Windows.Forms.UserControl
+    {
+        public event EventHandler SelectedIndexChanged;
+        public SecurableOperation AddOnTheFlySecurableOperation { get; set; }
+        public string Caption { get; set; }
+        public object ComboBox { get; set; }
+        public CreateEntityCommand CreateEntityCommand { get; set; }
+        public object DataSource { get; set; }
+        public string DisplayMember { get; set; }
+        public ComboBoxStyle DropDownStyle { get; set; }
+        public OpenLookupTableEntityCommand EditEntityCommand { get; set; }
+        public ErrorIconAlignment ErrorIconAlignment { get; set; }
+        public object FormKey { get; set; }
+        public bool HasPaddingForErrorIcon { get; set; }
+        public bool IsHyperLink { get; set; }
+        public IEnumerable<WorkOrderTypeInfo> Items { get; set; }
+        public WorkOrderTypeInfo SelectedItem { get; set; }
+        public bool UpdateCollection { get; set; }
+        public string ValueMember { get; set; }
+    }
+
+    public class BrariVanLabeledDateTimePicker : System.Windows.Forms.UserControl
+    {
+        public string Caption { get; set; }
+        public DateTime DateTime { get; set; }
+        public string DisplayFormatString { get; set; }
+        public string EditFormatString { get; set; }
+        public string EditMask { get; set; }
+        public ErrorIconAlignment ErrorIconAlignment { get; set; }
+        public object FormKey { get; set; }
+        public bool HasPaddingForErrorIcon { get; set; }
+    }
+
+    public class BrariVanLabeledMemo : System.Windows.Forms.UserControl
+    {
+        public string Caption { get; set; }
+        public ErrorIconAlignment ErrorIconAlignment { get; set; }
+        public object FormKey { get; set; }
+        public bool HasPaddingForErrorIcon { get; set; }
+        public BrariVanLabeledMemo_TextBox TextBox { get; set; }
+    }
+
+    public class BrariVanLabeledMemo_TextBox
+    {
+        public event EventHandler TextChanged;
+    }
+
+    public class BrariVanLabeledNumericUpDown : System.Windows.Forms.UserControl
+    {
+        public string Caption { get; set; }
+        public BrariVanLabeledNumericUpDown_Control Control { get; set; }
+        public ErrorIconAlignment ErrorIconAlignment { get; set; }
+        public object FormKey { get; set; }
+        public bool HasPaddingForErrorIcon { get; set; }
+        public decimal Increment { get; set; }
+        public decimal Maximum { get; set; }
+        public decimal Minimum { get; set; }
+        public BrariVanLabeledNumericUpDown_UpDown UpDown { get; set; }
+        public decimal Value { get; set; }
+    }
+
+    public class BrariVanLabeledNumericUpDown_Control
+    {
+        public event EventHandler TextChanged;
+    }
+
+    public class BrariVanLabeledNumericUpDown_UpDown
+    {
+        public event EventHandler ValueChanged;
+    }
+
+    public class BrariVanLabeledTextBox : System.Windows.Forms.UserControl
+    {
+        public string Caption { get; set; }
+        public bool CausesDirty { get; set; }
+        public ErrorIconAlignment ErrorIconAlignment { get; set; }
+        public object FormKey { get; set; }
+        public bool HasPaddingForErrorIcon { get; set; }
+        public bool InheritReadOnly { get; set; }
+        public bool ReadOnly { get; set; }
+        public BrariVanLabeledTextBox_TextBox TextBox { get; set; }
+    }
+
+    public class BrariVanLabeledTextBox_TextBox
+    {
+        public event EventHandler TextChanged;
+    }
+
+    public class BrariVanLinkableComboBox : System.Windows.Forms.UserControl
+    {
+    }
+
+    public class BrariVanMemo : System.Windows.Forms.TextBox
+    {
+    }
+
+    public class BrariVanMenuStrip : System.Windows.Forms.MenuStrip
+    {
+        public BrariVanMenuStrip_MetadataIds MetadataIds { get; set; }
+    }
+
+    public class BrariVanMenuStrip_MetadataIds
+    {
+        public void Add(MetadataLinkableContainer mlcFileMenu) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanNavBarGroup
+    {
+        public string Caption { get; set; }
+        public bool Expanded { get; set; }
+        public object GroupStyle { get; set; }
+        public BrariVanNavBarGroup_ItemLinks ItemLinks { get; set; }
+        public string Name { get; set; }
+        public bool Visible { get; set; }
+    }
+
+    public class BrariVanNavBarGroup_ItemLinks
+    {
+        public void Add(NavBarItemLink navBarItemLink) { throw new NotImplementedException(); }
+        public int Count { get; set; }
+    }
+
+    public class BrariVanNavBarItem
+    {
+        public event NavBarLinkEventHandler LinkClicked;
+        public BrariVanNavBarItem_Appearance Appearance { get; set; }
+        public string Caption { get; set; }
+        public bool Enabled { get; set; }
+        public string Name { get; set; }
+        public Image SmallImage { get; set; }
+    }
+
+    public class BrariVanNavBarItem_Appearance
+    {
+        public BrariVanNavBarItem_Appearance_Options Options { get; set; }
+        public BrariVanNavBarItem_Appearance_TextOptions TextOptions { get; set; }
+    }
+
+    public class BrariVanNavBarItem_Appearance_Options
+    {
+        public bool UseTextOptions { get; set; }
+    }
+
+    public class BrariVanNavBarItem_Appearance_TextOptions
+    {
+        public HorzAlignment HAlignment { get; set; }
+    }
+
+    public class BrariVanNumericUpDown : System.Windows.Forms.NumericUpDown
+    {
+    }
+
+    public class BrariVanPanel : System.Windows.Forms.UserControl
+    {
+        public BrariVanPanel(BrariVanForm parent) { }
+        protected virtual void BeginApplyMetadata() { }
+        protected virtual void BindPanelToData() { }
+        public void ConsolidateMetadataIds() { throw new NotImplementedException(); }
+        protected virtual void EndApplyMetadata() { }
+        protected virtual void PostBindPanelToData() { }
+        protected virtual void PreBindPanelToData() { }
+        public void SetMetadataId(object assignLicenseToolStripMenuItem, int metaDataIdAssignLicenseToolStripMenuItem) { throw new NotImplementedException(); }
+        public void ShowStatus(string licenseStatus) { throw new NotImplementedException(); }
+        public void ShowStatus(string licenseStatus, object count) { throw new NotImplementedException(); }
+        public BrariVanPanel__parentBrariVanForm _parentBrariVanForm { get; set; }
+        public BrariVanPanel_MetadataIds MetadataIds { get; set; }
+        public BrariVanForm ParentBrariVanForm { get; set; }
+        public DBSession ParentDBSession { get; set; }
+        public object ParentEditableObject { get; set; }
+        public BrariVanPanel() { }
+    }
+
+    public class BrariVanPanel__parentBrariVanForm
+    {
+        public object EditableObject { get; set; }
+        public bool IsDirty { get; set; }
+    }
+
+    public class BrariVanPanel_MetadataIds
+    {
+        public void Add(object revokeLicenseButtonMetadata) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanSearchToolStripPanel : BrariVan.Application.Framework.WinForms.BrariVanToolStripPanel
+    {
+        public BrariVanSearchToolStripPanel(string searchToolStripSettingsKey) { }
+        public EntitySearchItem SelectedEntitySearchItem { get; set; }
+        public BrariVanSearchToolStripPanel() { }
+    }
+
+    public class BrariVanSettingsProvider
+    {
+        public void Reset(object arg1) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanStatusStrip : System.Windows.Forms.StatusStrip
+    {
+        public BrariVanStatusStrip_MetadataIds MetadataIds { get; set; }
+    }
+
+    public class BrariVanStatusStrip_MetadataIds
+    {
+        public void Add(MetadataLeaf mmlStatusBarText) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanTabControl : System.Windows.Forms.Control
+    {
+        public void AddPage(BrariVanTabPage tabPage, bool arg2) { throw new NotImplementedException(); }
+        public void LoadComponentSettings() { throw new NotImplementedException(); }
+        public void SaveComponentSettings() { throw new NotImplementedException(); }
+        public object BorderStylePage { get; set; }
+        public object PageImagePosition { get; set; }
+        public object PreferredTabPageName { get; set; }
+        public bool ShowTabHeader { get; set; }
+        public object TabControlBorderStyle { get; set; }
+        public bool TabSelectionMenuVisible { get; set; }
+        public string UserSettingsKey { get; set; }
+    }
+
+    public class BrariVanTabControlPair : System.Windows.Forms.UserControl
+    {
+        public void AddPage(BrariVanTabPage tabPage, BrariVanTabControlPair.TabControlsPresent tabControlSelection) { throw new NotImplementedException(); }
+        public ToolStripDropDown GetTabMenu(IContainer components) { throw new NotImplementedException(); }
+        public int MainControlWidthPercentage { get; set; }
+        public BrariVanTabControlPair_MainTabControl MainTabControl { get; set; }
+        public BrariVanTabControlPair_SecondaryTabControl SecondaryTabControl { get; set; }
+        public string UserSettingsKey { get; set; }
+        public enum TabControlsPresent
+        {
+            TabControl1, TabControl2
+        }
+    }
+
+    public class BrariVanTabControlPair_MainTabControl
+    {
+        public string PreferredTabPageName { get; set; }
+    }
+
+    public class BrariVanTabControlPair_SecondaryTabControl
+    {
+        public string PreferredTabPageName { get; set; }
+    }
+
+    public class BrariVanTabPage : System.Windows.Forms.Control
+    {
+        public BrariVanTabPage(string localizedName, string tabName, BrariVanPanel tabPanel) { }
+        public BrariVanTabPage() { }
+    }
+
+    public class BrariVanToolStrip : System.Windows.Forms.ToolStrip
+    {
+        public void LoadComponentSettings() { throw new NotImplementedException(); }
+        public BrariVanToolStrip_MetadataIds MetadataIds { get; set; }
+        public string SettingsKey { get; set; }
+        public int ToolStripMetadataId { get; set; }
+    }
+
+    public class BrariVanToolStrip_MetadataIds
+    {
+        public void Add(MetadataLeaf addAssetLeaf) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanToolStripButton : System.Windows.Forms.ToolStripButton
+    {
+    }
+
+    public class BrariVanToolStripMenuItem : System.Windows.Forms.ToolStripMenuItem
+    {
+        public void AutomaticallyAssignReusableMnemonics(object automaticMnemonics) { throw new NotImplementedException(); }
+        public void SetMetadataId(BrariVanToolStripMenuItem newMenuItem, int arg2) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanToolStripPanel : System.Windows.Forms.UserControl
+    {
+        protected virtual void ApplyMetadata() { }
+        public void CleanupPanelResources() { throw new NotImplementedException(); }
+        public void ConsolidateMetadataIds() { throw new NotImplementedException(); }
+        public bool IsMetadataApplied { get; set; }
+        public BrariVanToolStripPanel_MetadataIds MetadataIds { get; set; }
+        public virtual BrariVanToolStrip ToolStrip { get; }
+    }
+
+    public class BrariVanToolStripPanel_MetadataIds
+    {
+        public void Add(MetadataContainer metadataContainer1) { throw new NotImplementedException(); }
+    }
+
+    public class BrariVanToolStripSplitButton : System.Windows.Forms.ToolStripSplitButton
+    {
+        public void LoadComponentSettings() { throw new NotImplementedException(); }
+        public string SettingsKey { get; set; }
+    }
+
+    public class BrariVanToolStripStatusLabel : System.Windows.Forms.ToolStripStatusLabel
+    {
+    }
+
+    public abstract class ComboBoxOpenEntityCommand<TInfo, TEntity> : BrariVan.Application.Framework.AOM.ApplicationCommand where TInfo : InfoObject where TEntity : class
+    {
+        public ComboBoxOpenEntityCommand(ApplicationModule module) : base(module) { }
+        public void DisplayItemNotInLookupTableMessage(string name, int lookupTableNameMetadataId) { throw new NotImplementedException(); }
+        protected abstract TEntity GetBOMObject(DBSession dbSession, TInfo tInfoObject);
+        protected abstract TInfo GetInfoObject(DBSession dbSession, int Id);
+        public TEntity RetrieveBOMObject(TInfo infoObject) { throw new NotImplementedException(); }
+        public TInfo RetrieveInfoObject(object id) { throw new NotImplementedException(); }
+        public void ValidateAdministratorAuthorization() { throw new NotImplementedException(); }
+        public TInfo InfoObject { get; set; }
+        public TInfo ModifiedInfoObject { get; set; }
+        public ComboBoxOpenEntityCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    public enum ControlValidationStatus
+    {
+        Error
+    }
+
+    public abstract class CreateEntityCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public CreateEntityCommand(ApplicationModule module) : base(module) { }
+        protected virtual object GetInfoObject(DBSession dbSession, int Id) { throw new NotImplementedException(); }
+        public object RefreshInfoObject(object id) { throw new NotImplementedException(); }
+        public void ValidateAdministratorAuthorizationOrOperation(SecurableOperation operation) { throw new NotImplementedException(); }
+        public string EntityName { get; set; }
+        public object NewEntity { get; set; }
+        public object NewEntityInfo { get; set; }
+        public CreateEntityCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    public class DialogButtonBar : System.Windows.Forms.UserControl
+    {
+        public event EventHandler AcceptButtonClick;
+        public event EventHandler CancelButtonClick;
+        public event EventHandler HelpButtonClick;
+        public void ConsolidateMetadataIds() { throw new NotImplementedException(); }
+        public DialogButtonBar_AcceptButton AcceptButton { get; set; }
+        public DialogResult AcceptResult { get; set; }
+        public DialogResult CancelResult { get; set; }
+        public bool FormDefaultButtons { get; set; }
+        public DialogButtonBar_MetadataIds MetadataIds { get; set; }
+    }
+
+    public class DialogButtonBar_AcceptButton
+    {
+        public bool Enabled { get; set; }
+    }
+
+    public class DialogButtonBar_MetadataIds
+    {
+        public void Add(MetadataLeaf helpButton_MetadataLeaf) { throw new NotImplementedException(); }
+    }
+
+    public class EntitySearchControl : System.Windows.Forms.UserControl
+    {
+        public object ButtonAccessibleDefaultActionDescription { get; set; }
+        public object ButtonAccessibleDescription { get; set; }
+        public object ButtonAccessibleName { get; set; }
+        public AccessibleRole ButtonAccessibleRole { get; set; }
+        public string Caption { get; set; }
+        public object DataSource { get; set; }
+        public string DisplayMember { get; set; }
+        public ComboBoxStyle DropDownStyle { get; set; }
+        public OpenLookupTableEntityCommand EditEntityCommand { get; set; }
+        public object EntitySearchItem { get; set; }
+        public ErrorIconAlignment ErrorIconAlignment { get; set; }
+        public object FormKey { get; set; }
+        public bool HasPaddingForErrorIcon { get; set; }
+        public bool IsHyperLink { get; set; }
+        public bool IsValidationEnabled { get; set; }
+        public string ValueMember { get; set; }
+    }
+
+    public class EntitySearchDialog : System.Windows.Forms.Form
+    {
+        public SecurableOperation AddOnTheFlySecurableOperation { get; set; }
+        public EntitySearchItem EntitySearchItem { get; set; }
+        public int HelpContextId { get; set; }
+        public Dictionary<string, object> SearchAttributes { get; set; }
+        public object SelectedEntity { get; set; }
+    }
+
+    public class FieldObject
+    {
+        public FieldObject(string arg1, bool arg2) { }
+        public FieldObject() { }
+        public FieldObject(string arg1) { }
+        public string FieldName { get; set; }
+        public bool IsPrimaryKey { get; set; }
+    }
+
+    public abstract class GetEntityFromDataRowCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public GetEntityFromDataRowCommand(ApplicationModule module) : base(module) { }
+        public object _result { get; set; }
+        public string KeyField { get; set; }
+        public GetEntityFromDataRowCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    public class GridDataChangedEventArgs : System.EventArgs
+    {
+    }
+
+    public class MetadataContainer
+    {
+        public string ComponentName { get; set; }
+        public MetadataContainer_MetadataIds MetadataIds { get; set; }
+        public ScrollableControl ThisComponent { get; set; }
+    }
+
+    public class MetadataContainer_MetadataIds : System.Collections.IEnumerable
+    {
+        public void Add(object internalMenuStrip_LinkableMetadataContainer) { throw new NotImplementedException(); }
+        public IEnumerator GetEnumerator() { throw new NotImplementedException(); }
+    }
+
+    public class MetadataLeaf
+    {
+        public string ComponentName { get; set; }
+        public int Id { get; set; }
+        public Component ThisComponent { get; set; }
+    }
+
+    public class MetadataLinkableContainer
+    {
+        public object ComponentName { get; set; }
+        public int Id { get; set; }
+        public BrariVanToolStripMenuItem ThisComponent { get; set; }
+    }
+
+    public class ModuleSearchDialog : System.Windows.Forms.Form
+    {
+        public EntitySearchItem EntitySearchItem { get; set; }
+    }
+
+    public class OpenLookupTableEntityCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public AssetInfo InfoObject { get; set; }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    public enum Outcome
+    {
+        Failed, Succeeded
+    }
+
+    public class OutcomeSummary
+    {
+        public OutcomeSummary(object name, object failed, object reason, string resourceName) { }
+        public OutcomeSummary() { }
+    }
+
+    public class PreviewEventArgs : System.EventArgs
+    {
+        public bool Handled { get; set; }
+    }
+
+    public enum Reason
+    {
+        Dependency, Locked, NotProvided
+    }
+
+    public class RowChangedEventArgs : System.EventArgs
+    {
+    }
+
+    public class SearchWaitDialog : System.Windows.Forms.Form
+    {
+        public SearchWaitDialog(Form parentForm, SearchEventHandler searchEventHandler) { }
+        public bool DialogCanceled { get; set; }
+        public SearchWaitDialog() { }
+    }
+
+    public class TableLayoutOrganizer : System.ComponentModel.Component
+    {
+        public TableLayoutOrganizer(IContainer components) { }
+        public bool IsSettingTabIndexes { get; set; }
+        public TableLayoutOrganizer() { }
+    }
+
+    public static class UiUtils
+    {
+        public static void BindLookupList(UserControl departmentComboBox, object departmentInfos) { throw new NotImplementedException(); }
+        public static void CreateCommandObserver(ApplicationCommand assignLicenseCommand, CommandObserverCollection commandObservers, Component assignLicenseButton, BrariVanToolStripMenuItem assignLicenseToolStripMenuItem) { throw new NotImplementedException(); }
+        public static void CreateCommandObserver(ApplicationCommand openAssetCommand, CommandObserverCollection commandObservers, BrariVanToolStripMenuItem openAssetToolStripMenuItem) { throw new NotImplementedException(); }
+    }
+
+    public class UnboundFieldObject : BrariVan.Application.Framework.WinForms.FieldObject
+    {
+        public UnboundFieldObject(string arg1, object @string, string arg3) { }
+        public UnboundFieldObject() { }
+        public string DisplayMember { get; set; }
+    }
+
+    public class ValidatingCancelEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public object ValidationStatus { get; set; }
+    }
+
+    public static class ValidatorManager
+    {
+        public static void RegisterCustomValidator(object parentBrariVanForm, BrariVanLabeledTextBox licensesOwnedTextBox, int arg3, object validatingEventHandler) { throw new NotImplementedException(); }
+    }
+
+    public class ViewComboBox : System.Windows.Forms.ComboBox
+    {
+        public BrariVanGrid Grid { get; set; }
+    }
+
+    public class ViewDefinition
+    {
+        public ViewDefinition_DefaultFields DefaultFields { get; set; }
+        public string Filter { get; set; }
+        public ViewDefinition_HiddenFields HiddenFields { get; set; }
+        public bool HideKeyFields { get; set; }
+        public ViewDefinition_KeyFields KeyFields { get; set; }
+        public int MaxFilterValues { get; set; }
+        public int MaxRows { get; set; }
+        public string MetaDataKey { get; set; }
+        public string TableName { get; set; }
+        public ViewDefinition_UnboundFields UnboundFields { get; set; }
+    }
+
+    public class ViewDefinition_DefaultFields
+    {
+        public void Add(FieldObject fieldObject1) { throw new NotImplementedException(); }
+    }
+
+    public class ViewDefinition_HiddenFields
+    {
+        public void Add(FieldObject fieldObject1) { throw new NotImplementedException(); }
+    }
+
+    public class ViewDefinition_KeyFields
+    {
+        public void Add(FieldObject fieldObject3) { throw new NotImplementedException(); }
+    }
+
+    public class ViewDefinition_UnboundFields
+    {
+        public void Add(UnboundFieldObject unboundFieldObject1) { throw new NotImplementedException(); }
+    }
+
+    public enum ViewManagementType
+    {
+        Default, None, SpecifiedStatic
+    }
+
+    public class WaitCursor : System.IDisposable
+    {
+        public void Dispose() { throw new NotImplementedException(); }
+    }
+
+    public class WinFormErrorCode : BrariVan.Framework.ErrorHandling.ErrorCode
+    {
+        public static readonly WinFormErrorCode CreateAttachment = new WinFormErrorCode("WinForms.001");
+        public WinFormErrorCode(string code) : base(code) { }
+    }
+
+}

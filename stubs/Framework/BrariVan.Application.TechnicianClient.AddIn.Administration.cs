@@ -1,0 +1,226 @@
+// Stand-in for the host client's BrariVan.Application.TechnicianClient.AddIn.Administration, written from the add-in's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Specialized;
+using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.Framework.BOM.Common;
+using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.Framework.WinForms.Controls;
+using BrariVan.Application.Framework.WinForms.ModelBehavior;
+using BrariVan.Application.TechnicianClient.AddIn.HelpDesk;
+using BrariVan.Application.TechnicianClient.AddIn.Inventory;
+using BrariVan.Business.Cache;
+using BrariVan.Business.HelpDesk;
+using BrariVan.Business.Inventory;
+using BrariVan.Business.Purchasing;
+using BrariVan.Business.SoftwareLicensing;
+using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.BOM.Common;
+using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.BOM.Inventory;
+using BrariVan.Core.BOM.Purchasing;
+using BrariVan.Core.BOM.SoftwareLicensing;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.Licensing;
+using BrariVan.Core.Localization;
+using BrariVan.Core.Search;
+using BrariVan.Core.Security;
+using BrariVan.Framework.ErrorHandling;
+using BrariVan.Utility.Common.Logging;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraNavBar;
+using DevExpress.XtraNavBar.ViewInfo;
+using DevExpress.XtraTab;
+using License = BrariVan.Core.Licensing.License;
+using LicenseManager = BrariVan.Core.Licensing.LicenseManager;
+using BrariVan.Core.Credential;
+
+namespace BrariVan.Application.TechnicianClient.AddIn.Administration
+{
+    /// <summary>
+    /// The Administration add-in: the administration module (its commands, events and service),
+    /// the lookup cache, the console's panel tree and the reporting module.
+    /// </summary>
+    public class AdministrationAddIn : BrariVan.Application.Framework.AOM.ApplicationAddIn
+    {
+        public AdministrationAddIn()
+        {
+            Instance = this;
+            DataCache = new BOMEntityDataCache();
+            ConfigurationPanelDescriptors = new Dictionary<string, ConfigurationPanelDescriptor>();
+            ConfigurationPanelDescriptors["ModuleRootConfigurationPanel"] = new ConfigurationPanelDescriptor(null, "ModuleRootConfigurationPanel", 0, null);
+            ConfigurationPanelDescriptors["BaseDataRootConfigurationPanel"] = new ConfigurationPanelDescriptor(null, "BaseDataRootConfigurationPanel", 0, null);
+            ReportingModule = new AdministrationAddIn_ReportingModule();
+        }
+
+        public static AdministrationAddIn Instance { get; private set; }
+        public AdministrationModule AdministrationModule { get; private set; }
+        public Dictionary<string, ConfigurationPanelDescriptor> ConfigurationPanelDescriptors { get; private set; }
+        public BOMEntityDataCache DataCache { get; private set; }
+        public AdministrationAddIn_ReportingModule ReportingModule { get; private set; }
+
+        public override void LoadModules()
+        {
+            AdministrationModule = (AdministrationModule)AddModule(new AdministrationModule(this));
+        }
+    }
+
+    /// <summary>The administration module: its commands, the events other modules listen to, and its service.</summary>
+    public class AdministrationModule : BrariVan.Application.Framework.AOM.ApplicationModule
+    {
+        public AdministrationModule(ApplicationAddIn addIn) : base(typeof(AdministrationModule).FullName, addIn)
+        {
+            Events = new AdministrationModuleEvents();
+            Service = new AdministrationAddIn_AdministrationModule_Service();
+        }
+
+        public AdministrationModuleEvents Events { get; private set; }
+        public AdministrationAddIn_AdministrationModule_Service Service { get; private set; }
+    }
+
+    /// <summary>Raised when the administration console loads and when an editor asks for its pages.</summary>
+    public class AdministrationModuleEvents
+    {
+        public event EventHandler<EventArgs> AdministrationConsoleLoad;
+        public event EventHandler<EditorPageLoadEventArgs> EditorPageLoad;
+
+        public void OnAdministrationConsoleLoad(object sender) { if (AdministrationConsoleLoad != null) AdministrationConsoleLoad(sender, EventArgs.Empty); }
+        public void OnEditorPageLoad(object sender, EditorPageLoadEventArgs e) { if (EditorPageLoad != null) EditorPageLoad(sender, e); }
+    }
+
+    public class AdministrationAddIn_AdministrationModule_Service
+    {
+        public PriorityInfoCollection GetAllPriorityInfos(DBSession session) { throw new NotImplementedException(); }
+        public TechnicianInfoCollection GetAllTechnicianInfos(DBSession session) { throw new NotImplementedException(); }
+        public UserLookup1InfoCollection GetAllUserLookup1Infos(DBSession session) { throw new NotImplementedException(); }
+        public UserLookup2InfoCollection GetAllUserLookup2Infos(DBSession session) { throw new NotImplementedException(); }
+        public TechnicianInfo GetTechnicianInfo(DBSession dbSession, int clientIdentifier) { throw new NotImplementedException(); }
+        public DepartmentInfo GetDepartmentInfo(DBSession dbSession, int id) { throw new NotImplementedException(); }
+        public LocationInfo GetLocationInfo(DBSession dbSession, int id) { throw new NotImplementedException(); }
+        public Department Convert(DBSession dbSession, DepartmentInfo info) { throw new NotImplementedException(); }
+        public Location Convert(DBSession dbSession, LocationInfo info) { throw new NotImplementedException(); }
+    }
+
+    public class AdministrationAddIn_ReportingModule
+    {
+        public void PrintEntityReport(string titlePrintingReportKey, string titleIdReportColumn, IdCollection selectedTitleIds) { throw new NotImplementedException(); }
+        public AdministrationAddIn_ReportingModule_Commands Commands { get; set; }
+    }
+
+    public class AdministrationAddIn_ReportingModule_Commands
+    {
+        public object this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+    }
+
+    public class AdministrationSecurableOperations
+    {
+        public static readonly SecurableOperation AddOnTheFlyDepartment = new SecurableOperation("AddOnTheFlyDepartment");
+        public static readonly SecurableOperation AddOnTheFlyLocation = new SecurableOperation("AddOnTheFlyLocation");
+        public static readonly SecurableOperation AddOnTheFlyVendor = new SecurableOperation("AddOnTheFlyVendor");
+    }
+
+    public class BaseDataConfigurationPanel : System.Windows.Forms.UserControl, BrariVan.Application.TechnicianClient.AddIn.Administration.IConfigurationPanel
+    {
+        public BaseDataConfigurationPanel(object panelName, object title, object labelLocalized, ViewDefinition viewDefinition, CreateEntityCommand arg5, OpenLookupTableEntityCommand arg6, DeleteBaseDataCommand deleteBaseDataCommand, string arg8, Bitmap softwareLicenseTypes_48x48, object smallIcon, int arg11) { }
+        public string ViewKey { get; set; }
+        public BaseDataConfigurationPanel() { }
+    }
+
+    public class BaseDataDeleteEventArgs : System.EventArgs
+    {
+        public object Entity { get; set; }
+    }
+
+    public class BrariVanConfigurationPanel : System.Windows.Forms.UserControl, BrariVan.Application.TechnicianClient.AddIn.Administration.IConfigurationPanel
+    {
+        protected virtual void BindPanelToData() { }
+        public void ConsolidateMetadataIds() { throw new NotImplementedException(); }
+        public void DoPanelChanged(object modified) { throw new NotImplementedException(); }
+        protected virtual void PostBindPanelToData() { }
+        protected virtual void PreBindPanelToData() { }
+        public void SetMetadataId(BrariVanLabel slamDescriptionLabel, int panelTextMetataDataId) { throw new NotImplementedException(); }
+        public int _helpContextId { get; set; }
+        public Image _largeImage { get; set; }
+        public Icon _smallIcon { get; set; }
+        public object _title { get; set; }
+        public bool IsDirty { get; set; }
+        public BrariVanConfigurationPanel_MetadataIds MetadataIds { get; set; }
+    }
+
+    public class BrariVanConfigurationPanel_MetadataIds
+    {
+        public void Add(MetadataLeaf metadataLeaf) { throw new NotImplementedException(); }
+    }
+
+    public enum ConfigurationPanelChangeType
+    {
+        Modified, Saved
+    }
+
+    public class ConfigurationPanelDescriptor
+    {
+        public ConfigurationPanelDescriptor(ConfigurationPanelFactory instance, string arg2, int generatedWorkOrdersPanelTitleMetaDataID, object wOGeneration_16x16) { }
+        public ConfigurationPanelDescriptor_ChildConfigurationPanelDescriptors ChildConfigurationPanelDescriptors { get; set; }
+        public string PanelName { get; set; }
+        public Icon SmallIcon { get; set; }
+        public object Title { get; set; }
+        public int TitleMetadataId { get; set; }
+        public ConfigurationPanelDescriptor() { }
+    }
+
+    public class ConfigurationPanelDescriptor_ChildConfigurationPanelDescriptors
+    {
+        public void Add(ConfigurationPanelDescriptor configurationPanelDescriptor) { throw new NotImplementedException(); }
+    }
+
+    public abstract class ConfigurationPanelFactory
+    {
+        public virtual IConfigurationPanel GetPanel(ConfigurationPanelDescriptor configurationPanelDescriptor) { throw new NotImplementedException(); }
+    }
+
+    [CommandHandler("DeleteBaseData")]
+    public class DeleteBaseDataCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public event EventHandler<BaseDataDeleteEventArgs> BaseDataDeleted;
+        public DeleteBaseDataCommand(ApplicationModule softwareLicensingModule, Type arg2, string arg3, string arg4, int arg5, int arg6) { }
+        public DeleteBaseDataCommand(ApplicationModule softwareLicensingModule, Type arg2, string arg3, string arg4) { }
+        public DeleteBaseDataCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    [CommandHandler("DisplayAdministrationConsole")]
+    public class DisplayAdministrationConsole : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public string PanelToOpenName { get; set; }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    public interface IConfigurationPanel
+    {
+        string Name { get; }
+    }
+
+    public class LandingConfigurationPanel : System.Windows.Forms.UserControl, BrariVan.Application.TechnicianClient.AddIn.Administration.IConfigurationPanel
+    {
+        public LandingConfigurationPanel(object panelName, object title, int arg3, object labelLocalized, object labelLocalized2, Bitmap wOGeneration_48x48, object smallIcon, object childConfigurationPanelDescriptors) { }
+        public LandingConfigurationPanel() { }
+    }
+
+    public class PrintOutputBaseConfigurationPanel : System.Windows.Forms.UserControl, BrariVan.Application.TechnicianClient.AddIn.Administration.IConfigurationPanel
+    {
+        public PrintOutputBaseConfigurationPanel(string arg1, string arg2, string arg3, int panelDescriptionMetadataId) { }
+        public static object PrintOutputIcon { get; set; }
+        public PrintOutputBaseConfigurationPanel() { }
+    }
+
+}

@@ -1,0 +1,204 @@
+// Stand-in for the host client's BrariVan.Application.TechnicianClient.AddIn.Inventory, written from the add-in's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Specialized;
+using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.Framework.BOM.Common;
+using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.Framework.WinForms.Controls;
+using BrariVan.Application.Framework.WinForms.ModelBehavior;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
+using BrariVan.Application.TechnicianClient.AddIn.HelpDesk;
+using BrariVan.Business.Cache;
+using BrariVan.Business.HelpDesk;
+using BrariVan.Business.Inventory;
+using BrariVan.Business.Purchasing;
+using BrariVan.Business.SoftwareLicensing;
+using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.BOM.Common;
+using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.BOM.Inventory;
+using BrariVan.Core.BOM.Purchasing;
+using BrariVan.Core.BOM.SoftwareLicensing;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.Licensing;
+using BrariVan.Core.Localization;
+using BrariVan.Core.Search;
+using BrariVan.Core.Security;
+using BrariVan.Framework.ErrorHandling;
+using BrariVan.Utility.Common.Logging;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraNavBar;
+using DevExpress.XtraNavBar.ViewInfo;
+using DevExpress.XtraTab;
+using License = BrariVan.Core.Licensing.License;
+using LicenseManager = BrariVan.Core.Licensing.LicenseManager;
+using BrariVan.Core.Credential;
+
+namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
+{
+    [CommandHandler("GetAssetIdsFromDataRows")]
+    public class GetAssetIdsFromDataRowsCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public GetAssetIdsFromDataRowsCommand(ApplicationModule owner) : base(owner) { }
+        public GetAssetIdsFromDataRowsCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    [CommandHandler("GetMasterItemIdsFromDataRows")]
+    public class GetMasterItemIdsFromDataRowsCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public GetMasterItemIdsFromDataRowsCommand(ApplicationModule owner) : base(owner) { }
+        public GetMasterItemIdsFromDataRowsCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    /// <summary>The Inventory add-in: its one module, which the host hands to other add-ins through TDE.Integration.</summary>
+    public class InventoryAddIn : BrariVan.Application.Framework.AOM.ApplicationAddIn
+    {
+        public InventoryAddIn() { Instance = this; }
+
+        public static InventoryAddIn Instance { get; private set; }
+        public InventoryModule InventoryModule { get; private set; }
+
+        public override void LoadModules()
+        {
+            InventoryModule = (InventoryModule)AddModule(new InventoryModule(this));
+            TDE.Integration.InventoryModule = InventoryModule;
+        }
+    }
+
+    /// <summary>The Inventory module: its commands, its service and the pages of its master item dialog.</summary>
+    public class InventoryModule : BrariVan.Application.Framework.AOM.ApplicationModule
+    {
+        public InventoryModule(ApplicationAddIn addIn) : base(typeof(InventoryModule).FullName, addIn)
+        {
+            MasterItemEditorPageRegistry = new EditorPageRegistry();
+            Service = new InventoryModule_Service();
+        }
+
+        public EditorPageRegistry MasterItemEditorPageRegistry { get; private set; }
+        public InventoryModule_Service Service { get; private set; }
+    }
+
+    /// <summary>The pages that other modules add to an editor; a page is known by its control name.</summary>
+    public class EditorPageRegistry : List<BrariVanPanel>
+    {
+        public bool Contains(string name) { return Exists(page => page.Name == name); }
+    }
+
+    public class InventoryModule_Service
+    {
+        public SearchHandler SearchInventory(DBSession dbSession, string searchString) { throw new NotImplementedException(); }
+        public SearchHandler SearchMasterItems(DBSession dbSession, string searchString) { throw new NotImplementedException(); }
+    }
+
+    public class InventoryModuleErrorCode : BrariVan.Framework.ErrorHandling.ErrorCode
+    {
+        public static readonly InventoryModuleErrorCode SearchAssets = new InventoryModuleErrorCode("Module.Inventory.001");
+        public InventoryModuleErrorCode(string code) : base(code) { }
+    }
+
+    /// <summary>The Inventory module's search definitions that other modules reuse.</summary>
+    public static class InventorySearchItems
+    {
+        /// <summary>Column widths of the Inventory search dialogs' grids.</summary>
+        public static readonly int[] SearchDialogColumnsWidths = { 120, 200, 120, 120 };
+
+        /// <summary>The search of master items (products) over the vMasterItem view.</summary>
+        public static EntitySearchItem CreateMasterItemsSearchItem(EntitySearchMetadata metadata, bool isVisible)
+        {
+            var item = new EntitySearchItem();
+            item.Key = typeof(Product).FullName;
+            item.DisplayName = InventoryAddIn.Instance.Localizer.GetLabelLocalized(MasterItemsDisplayNameId);
+            item.IsVisible = isVisible;
+            item.Module = InventoryAddIn.Instance.InventoryModule;
+            item.EntitySearchMetadata = metadata;
+            item.SearchCommandName = "SearchMasterItems";
+            item.DataRowConversionCommandName = "GetMasterItemIdsFromDataRows";
+            item.EditCommandName = "OpenMasterItem";
+            item.CreateCommandName = "NewMasterItem";
+            item.GridTableName = "vMasterItem";
+            item.GridViewKey = "MasterItemSearchView";
+            item.ColumnWidths = SearchDialogColumnsWidths;
+            return item;
+        }
+
+        const int MasterItemsDisplayNameId = 718;
+    }
+
+    /// <summary>The label ids of the Inventory search dialogs.</summary>
+    public static class InventorySearchMetadata
+    {
+        public static readonly EntitySearchMetadata MasterItemsSearchMetadataIds = new EntitySearchMetadata();
+    }
+
+    public class MasterItemDialog : System.Windows.Forms.Form
+    {
+        public MasterItemDialog(Product productInfo, object editObject) { }
+        public MasterItemDialog() { }
+    }
+
+    [CommandHandler("NewMasterItem")]
+    public class NewMasterItemCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public NewMasterItemCommand(ApplicationModule owner) : base(owner) { }
+        public NewMasterItemCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    [CommandHandler("OpenAsset")]
+    public class OpenAssetCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public OpenAssetCommand(ApplicationModule owner) : base(owner) { }
+        public OpenAssetCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    [CommandHandler("OpenInstalledFile")]
+    public class OpenInstalledFileCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public object InstalledFileId { get; set; }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    [CommandHandler("OpenInstalledProgram")]
+    public class OpenInstalledProgramCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public object InstalledProgramId { get; set; }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    [CommandHandler("OpenMasterItem")]
+    public class OpenMasterItemCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public OpenMasterItemCommand(ApplicationModule owner) : base(owner) { }
+        public OpenMasterItemCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+    [CommandHandler("ShowAssetPreview")]
+    public class ShowAssetPreviewCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    {
+        public ShowAssetPreviewCommand(ApplicationModule owner) : base(owner) { }
+        public ShowAssetPreviewCommand() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+        public override object Clone() { return MemberwiseClone(); }
+    }
+
+}

@@ -1,0 +1,79 @@
+// Stand-in for the host client's BrariVan.Business.Inventory, written from the add-in's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Specialized;
+using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.Framework.BOM.Common;
+using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.Framework.WinForms.Controls;
+using BrariVan.Application.Framework.WinForms.ModelBehavior;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
+using BrariVan.Application.TechnicianClient.AddIn.HelpDesk;
+using BrariVan.Application.TechnicianClient.AddIn.Inventory;
+using BrariVan.Business.Cache;
+using BrariVan.Business.HelpDesk;
+using BrariVan.Business.Purchasing;
+using BrariVan.Business.SoftwareLicensing;
+using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.BOM.Common;
+using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.BOM.Inventory;
+using BrariVan.Core.BOM.Purchasing;
+using BrariVan.Core.BOM.SoftwareLicensing;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.Licensing;
+using BrariVan.Core.Localization;
+using BrariVan.Core.Search;
+using BrariVan.Core.Security;
+using BrariVan.Framework.ErrorHandling;
+using BrariVan.Utility.Common.Logging;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraNavBar;
+using DevExpress.XtraNavBar.ViewInfo;
+using DevExpress.XtraTab;
+using License = BrariVan.Core.Licensing.License;
+using LicenseManager = BrariVan.Core.Licensing.LicenseManager;
+using BrariVan.Core.Credential;
+
+namespace BrariVan.Business.Inventory
+{
+    public class Inventory : System.IDisposable
+    {
+        public void Dispose() { throw new NotImplementedException(); }
+        public ProductTypeInfoCollection FindProductTypesByName(DBSession dbSession, object name) { throw new NotImplementedException(); }
+        public AssetInfo GetAssetInfo(DBSession dbSession, object assetId) { throw new NotImplementedException(); }
+        public AssetPermissionCollection GetAssetPermissions(DBSession dbSession, IdCollection assetIds) { throw new NotImplementedException(); }
+        public Product GetProduct(DBSession session, object id) { throw new NotImplementedException(); }
+        public static Inventory_ConfigurationManager ConfigurationManager { get; set; }
+    }
+
+    public class Inventory_ConfigurationManager
+    {
+        public Inventory_ConfigurationManager_General General { get; set; }
+    }
+
+    public class Inventory_ConfigurationManager_General
+    {
+        public bool AllowExternalPONumbers { get; set; }
+    }
+
+    public class InventoryFactory
+    {
+        public static Inventory GetInstance(object credentials) { throw new NotImplementedException(); }
+    }
+
+    public class InventorySecurableOperations
+    {
+        public static readonly SecurableOperation EditAsset = new SecurableOperation("EditAsset");
+        public static readonly SecurableOperation ViewAsset = new SecurableOperation("ViewAsset");
+    }
+
+}

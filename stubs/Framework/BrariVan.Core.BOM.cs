@@ -1,0 +1,94 @@
+// Stand-in for the host client's BrariVan.Core.BOM, written from the add-in's calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Collections.Specialized;
+using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.Framework.BOM.Common;
+using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.Framework.WinForms.Controls;
+using BrariVan.Application.Framework.WinForms.ModelBehavior;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
+using BrariVan.Application.TechnicianClient.AddIn.HelpDesk;
+using BrariVan.Application.TechnicianClient.AddIn.Inventory;
+using BrariVan.Business.Cache;
+using BrariVan.Business.HelpDesk;
+using BrariVan.Business.Inventory;
+using BrariVan.Business.Purchasing;
+using BrariVan.Business.SoftwareLicensing;
+using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.BOM.Common;
+using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.BOM.Inventory;
+using BrariVan.Core.BOM.Purchasing;
+using BrariVan.Core.BOM.SoftwareLicensing;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.Licensing;
+using BrariVan.Core.Localization;
+using BrariVan.Core.Search;
+using BrariVan.Core.Security;
+using BrariVan.Framework.ErrorHandling;
+using BrariVan.Utility.Common.Logging;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraNavBar;
+using DevExpress.XtraNavBar.ViewInfo;
+using DevExpress.XtraTab;
+using License = BrariVan.Core.Licensing.License;
+using LicenseManager = BrariVan.Core.Licensing.LicenseManager;
+using BrariVan.Core.Credential;
+
+namespace BrariVan.Core.BOM
+{
+    /// <summary>A list of entity ids.</summary>
+    public class IdCollection : List<int>
+    {
+        public IdCollection() { }
+        public IdCollection(IEnumerable<int> ids) : base(ids) { }
+
+        public void Add(object id) { Add(Convert.ToInt32(id)); }
+        public bool Contains(object id) { return Contains(Convert.ToInt32(id)); }
+    }
+
+    /// <summary>The id and name of an entity, as lookup lists show it.</summary>
+    public abstract class InfoObject
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+
+        public override string ToString() { return Name; }
+    }
+
+    /// <summary>
+    /// A stored entity: id, name and audit data; BeginEdit keeps a copy of its values and
+    /// CancelEdit puts them back.
+    /// </summary>
+    public abstract class BusinessObject : IEditableObject
+    {
+        object _snapshot;
+
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public DateTime CreatedDate { get; set; }
+        public DateTime LastModifiedDate { get; set; }
+        public BrariVan.Core.BOM.Administration.TechnicianInfo LastModifiedBy { get; set; }
+
+        public void BeginEdit() { if (_snapshot == null) _snapshot = MemberwiseClone(); }
+        public void EndEdit() { _snapshot = null; }
+        public void CancelEdit()
+        {
+            if (_snapshot == null) return;
+            for (Type type = GetType(); type != typeof(object); type = type.BaseType)
+                foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly))
+                    if (field.Name != "_snapshot") field.SetValue(this, field.GetValue(_snapshot));
+            _snapshot = null;
+        }
+
+        public override string ToString() { return Name; }
+    }
+}

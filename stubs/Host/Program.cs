@@ -1,0 +1,23 @@
+// The start: a stand-in for the technician client's executable. It does the host's part and no
+// more: starts the client, registers the add-ins, lets them load their modules and shows the
+// client's main window.
+using System;
+using System.Windows.Forms;
+using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
+using BrariVan.Application.TechnicianClient.AddIn.Inventory;
+using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
+
+static class Program
+{
+    [STAThread]
+    static void Main()
+    {
+        Application.EnableVisualStyles();
+        ClientHost.Start();
+        ClientHost.LoadAddIns(new AdministrationAddIn(), new InventoryAddIn(), new SoftwareLicensingAddIn());
+        ClientHost.InitializeModules();
+        Application.Run(new ClientWindow());
+        ClientHost.Stop();
+    }
+}
