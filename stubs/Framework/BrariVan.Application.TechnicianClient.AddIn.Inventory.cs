@@ -120,7 +120,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
         {
             var item = new EntitySearchItem();
             item.Key = typeof(Product).FullName;
-            item.DisplayName = InventoryAddIn.Instance.Localizer.GetLabelLocalized(MasterItemsDisplayNameId);
             item.IsVisible = isVisible;
             item.Module = InventoryAddIn.Instance.InventoryModule;
             item.EntitySearchMetadata = metadata;
@@ -133,8 +132,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
             item.ColumnWidths = SearchDialogColumnsWidths;
             return item;
         }
-
-        const int MasterItemsDisplayNameId = 718;
     }
 
     /// <summary>The label ids of the Inventory search dialogs.</summary>

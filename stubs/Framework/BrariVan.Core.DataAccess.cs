@@ -54,20 +54,72 @@ namespace BrariVan.Core.DataAccess
     {
     }
 
-    public class DBSession : System.IDisposable
+    /// <summary>
+    /// A technician's session on the data store. Connect opens a connection (disposing it closes
+    /// it again); a transaction keeps a copy of the store, which a rollback puts back.
+    /// </summary>
+    public class DBSession : IDisposable
     {
-        public void BeginTransaction() { throw new NotImplementedException(); }
-        public void Close() { throw new NotImplementedException(); }
-        public void CommitTransaction() { throw new NotImplementedException(); }
-        public DBSession Connect() { throw new NotImplementedException(); }
-        public void Detach(SoftwareTitle title) { throw new NotImplementedException(); }
-        public void Dispose() { throw new NotImplementedException(); }
-        public static DBSession OpenNew(object credentials) { throw new NotImplementedException(); }
-        public void Refresh(object associatedFile) { throw new NotImplementedException(); }
-        public void RollbackTransaction() { throw new NotImplementedException(); }
-        public void SaveChanges() { throw new NotImplementedException(); }
-        public object CurrentTransaction { get; set; }
-        public bool IsOpen { get; set; }
+        int _connections;
+        bool _closed;
+        DataSet _transactionCopy;
+
+        DBSession(Credentials credentials) { Credentials = credentials; }
+
+        public static DBSession OpenNew(Credentials credentials)
+        {
+            if (credentials == null) throw new InvalidOperationException("No technician is signed in.");
+            return new DBSession(credentials);
+        }
+
+        public Credentials Credentials { get; private set; }
+        public bool IsOpen { get { return !_closed; } }
+        public bool IsConnected { get { return _connections > 0; } }
+        public object CurrentTransaction { get { return _transactionCopy; } }
+
+        public DBSession Connect()
+        {
+            if (_closed) throw new InvalidOperationException("The session is closed.");
+            _connections++;
+            return this;
+        }
+
+        public void Dispose() { if (_connections > 0) _connections--; }
+
+        /// <summary>Ends the session; a transaction still open is rolled back.</summary>
+        public void Close()
+        {
+            if (_transactionCopy != null) RollbackTransaction();
+            _connections = 0;
+            _closed = true;
+        }
+
+        public void BeginTransaction()
+        {
+            if (_transactionCopy != null) throw new InvalidOperationException("A transaction is already open.");
+            _transactionCopy = DataStore.Data.Copy();
+        }
+
+        public void CommitTransaction()
+        {
+            if (_transactionCopy == null) throw new InvalidOperationException("No transaction is open.");
+            _transactionCopy = null;
+        }
+
+        public void RollbackTransaction()
+        {
+            if (_transactionCopy == null) throw new InvalidOperationException("No transaction is open.");
+            DataStore.Restore(_transactionCopy);
+            _transactionCopy = null;
+        }
+
+        /// <summary>Makes the store's changes final.</summary>
+        public void SaveChanges() { DataStore.Data.AcceptChanges(); }
+
+        /// <summary>Objects read from the store are copies of its rows, so they stay usable after the session: nothing to detach.</summary>
+        public void Detach(object entity) { }
+
+        public void Refresh(object entity) { throw new NotImplementedException(); }
     }
 
     /// <summary>
@@ -86,6 +138,13 @@ namespace BrariVan.Core.DataAccess
             _data = CreateSchema();
             _data.ReadXml(seedFile, XmlReadMode.IgnoreSchema);
             _data.AcceptChanges();
+        }
+
+        /// <summary>Puts back the content of a copy of the store, in the same DataSet.</summary>
+        public static void Restore(DataSet copy)
+        {
+            Data.Clear();
+            Data.Merge(copy);
         }
 
         /// <summary>Empties the store.</summary>
