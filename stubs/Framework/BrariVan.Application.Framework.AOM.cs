@@ -498,8 +498,6 @@ namespace BrariVan.Application.Framework.AOM
         public SearchCommand_SearchAttributes SearchAttributes { get; set; }
         public string SearchString { get; set; }
         public SearchCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
-        public override object Clone() { return MemberwiseClone(); }
     }
 
     public class SearchCommand_SearchAttributes

@@ -565,8 +565,6 @@ namespace BrariVan.Application.Framework.WinForms
         public TInfo InfoObject { get; set; }
         public TInfo ModifiedInfoObject { get; set; }
         public ComboBoxOpenEntityCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
-        public override object Clone() { return MemberwiseClone(); }
     }
 
     public enum ControlValidationStatus
@@ -584,8 +582,6 @@ namespace BrariVan.Application.Framework.WinForms
         public object NewEntity { get; set; }
         public object NewEntityInfo { get; set; }
         public CreateEntityCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
-        public override object Clone() { return MemberwiseClone(); }
     }
 
     public class DialogButtonBar : System.Windows.Forms.UserControl
@@ -655,8 +651,6 @@ namespace BrariVan.Application.Framework.WinForms
         public object _result { get; set; }
         public string KeyField { get; set; }
         public GetEntityFromDataRowCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
-        public override object Clone() { return MemberwiseClone(); }
     }
 
     public class GridDataChangedEventArgs : System.EventArgs
