@@ -103,6 +103,9 @@ namespace BrariVan.Core.DataAccess
             Data.Merge(copy);
         }
 
+        /// <summary>A named view of the store (a grid's TableName), computed afresh from the stored rows.</summary>
+        public static DataTable GetView(string name) { throw new NotImplementedException(); }
+
         /// <summary>Empties the store.</summary>
         public static void Clear() { _data = CreateSchema(); }
 
