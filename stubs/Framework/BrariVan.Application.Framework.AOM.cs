@@ -176,6 +176,12 @@ namespace BrariVan.Application.Framework.AOM
     public class CommandCollection : System.Collections.ObjectModel.KeyedCollection<string, ApplicationCommand>
     {
         protected override string GetKeyForItem(ApplicationCommand item) { return item.Name; }
+
+        /// <summary>Sets each command's Enabled from its prerequisite.</summary>
+        public void ValidateCommandsState()
+        {
+            foreach (ApplicationCommand command in this) command.ValidateState();
+        }
     }
 
     /// <summary>
@@ -271,20 +277,25 @@ namespace BrariVan.Application.Framework.AOM
         protected virtual void DisposeCore() { }
     }
 
-    /// <summary>A module's search items; a key finds the item of that key, or null.</summary>
-    public class EntitySearchItemCollection : List<EntitySearchItem>
-    {
-        public EntitySearchItem this[string key] { get { return Find(item => item.Key == key); } }
-    }
-
+    /// <summary>A command that only carries a name and an Enabled state for the controls that observe it.</summary>
     public class BasicCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
     {
-        public BasicCommand(string arg1) { }
-        public void CreateCommandObserver(CommandObserverCollection commandObservers, BrariVanButton addButton, BrariVanToolStripMenuItem addItemToolStripMenuItem) { throw new NotImplementedException(); }
-        public void CreateCommandObserver(CommandObserverCollection commandObservers, BrariVanToolStripMenuItem openItemToolStripMenuItem) { throw new NotImplementedException(); }
-        public void Dispose() { throw new NotImplementedException(); }
+        readonly string _name;
+
+        public BasicCommand(string name) { _name = name; }
         public BasicCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        public override string Name { get { return _name ?? base.Name; } }
+
+        public void CreateCommandObserver(CommandObserverCollection commandObservers, params object[] controls)
+        {
+            var observer = new CommandObserver(this);
+            foreach (object control in controls) observer.Add(control);
+            commandObservers.Add(observer);
+        }
+
+        public void Dispose() { }
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { }
         public override object Clone() { return MemberwiseClone(); }
     }
 
@@ -322,17 +333,65 @@ namespace BrariVan.Application.Framework.AOM
         public string Description { get; private set; }
     }
 
-    public class CommandObserver
+    /// <summary>
+    /// Keeps controls in step with a command: each added button, menu item or other observer is
+    /// enabled while the command is.
+    /// </summary>
+    public class CommandObserver : IDisposable
     {
-        public CommandObserver(ApplicationCommand addCommand) { }
-        public void Add(object addButton) { throw new NotImplementedException(); }
-        public void Dispose() { throw new NotImplementedException(); }
+        readonly List<object> _observers = new List<object>();
+
+        public CommandObserver(ApplicationCommand command)
+        {
+            Command = command;
+            if (command != null) command.EnabledChanged += Command_EnabledChanged;
+        }
+
         public CommandObserver() { }
+
+        public ApplicationCommand Command { get; private set; }
+
+        /// <summary>Enabled of this observer when it observes another (a menu bar item's).</summary>
+        public bool Enabled { get; private set; } = true;
+
+        public void Add(object observer)
+        {
+            if (observer == null) return;
+            _observers.Add(observer);
+            Update(observer, Command == null || Command.Enabled);
+        }
+
+        public void Remove(object observer) { _observers.Remove(observer); }
+
+        void Command_EnabledChanged(object sender, EventArgs e) { SetEnabled(Command.Enabled); }
+
+        void SetEnabled(bool enabled)
+        {
+            Enabled = enabled;
+            foreach (object observer in _observers.ToArray()) Update(observer, enabled);
+        }
+
+        static void Update(object observer, bool enabled)
+        {
+            if (observer is ToolStripItem) ((ToolStripItem)observer).Enabled = enabled;
+            else if (observer is Control) ((Control)observer).Enabled = enabled;
+            else if (observer is CommandObserver) ((CommandObserver)observer).SetEnabled(enabled);
+        }
+
+        public void Dispose()
+        {
+            if (Command != null) Command.EnabledChanged -= Command_EnabledChanged;
+            _observers.Clear();
+        }
     }
 
     public class CommandObserverCollection : List<CommandObserver>
     {
-        public void Dispose() { throw new NotImplementedException(); }
+        public void Dispose()
+        {
+            foreach (CommandObserver observer in this) observer.Dispose();
+            Clear();
+        }
     }
 
     public class EditableObjectChangeEventArgs : System.EventArgs
@@ -365,57 +424,6 @@ namespace BrariVan.Application.Framework.AOM
 
     public class EntityCollection : List<ApplicationEntity>
     {
-    }
-
-    /// <summary>
-    /// What a search dialog searches: the module, the commands that search, convert, create, edit
-    /// and preview, the grid and view it shows, and the rights it needs.
-    /// </summary>
-    public class EntitySearchItem
-    {
-        public EntitySearchItem() { HiddenFields = new List<string>(); IsVisible = true; }
-
-        public SecurableOperation AddOnTheFlySecurableOperation { get; set; }
-        public bool AllowPreviewing { get; set; }
-        public object ColumnWidths { get; set; }
-        public string CreateCommandName { get; set; }
-        public string DataRowConversionCommandName { get; set; }
-        public string DefaultViewNameForSystemViewDropDownOnEntitySearchDialog { get; set; }
-        public object DisplayName { get; set; }
-        public string EditCommandName { get; set; }
-        public EntitySearchMetadata EntitySearchMetadata { get; set; }
-        public string GridTableName { get; set; }
-        public string GridViewKey { get; set; }
-        public int HelpContextId { get; set; }
-        public List<string> HiddenFields { get; private set; }
-        public Bitmap Image { get; set; }
-        public bool IsVisible { get; set; }
-        public string Key { get; set; }
-        public string MetaDataKey { get; set; }
-        public ApplicationModule Module { get; set; }
-        public bool MultiSelectOnEntitySearchDialog { get; set; }
-        public string SearchCommandName { get; set; }
-        public bool ShowAllResultsOnStartupOnEntitySearchDialog { get; set; }
-        public string ShowItemPreviewCommandName { get; set; }
-        public bool ShowNewButtonOnEntitySearchDialog { get; set; }
-        public bool ShowSystemViewDropDownOnEntitySearchDialog { get; set; }
-        public SecurableOperation ViewSecurableOperation { get; set; }
-    }
-
-    public class EntitySearchMetadata
-    {
-        public int AcceptButtonIdForEntitySearch { get; set; }
-        public int AcceptButtonIdForModuleSearch { get; set; }
-        public int CancelButtonId { get; set; }
-        public int DescriptionLabelId { get; set; }
-        public int FormId { get; set; }
-        public int GridLabelId { get; set; }
-        public int GridViewComboBoxId { get; set; }
-        public int HelpButtonId { get; set; }
-        public int NewButtinId { get; set; }
-        public int SearchButtonId { get; set; }
-        public int SearchInComboBoxId { get; set; }
-        public int SearchTextBoxId { get; set; }
     }
 
     public enum HelpContextId
@@ -490,20 +498,6 @@ namespace BrariVan.Application.Framework.AOM
     {
         protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
         public override object Clone() { return MemberwiseClone(); }
-    }
-
-    public abstract class SearchCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
-    {
-        public SearchCommand(ApplicationModule module) : base(module) { }
-        public SearchCommand_SearchAttributes SearchAttributes { get; set; }
-        public string SearchString { get; set; }
-        public SearchCommand() { }
-    }
-
-    public class SearchCommand_SearchAttributes
-    {
-        public int Count { get; set; }
-        public object this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
     }
 
     /// <summary>

@@ -514,8 +514,13 @@ namespace BrariVan.Application.Framework.WinForms
     public static class UiUtils
     {
         public static void BindLookupList(UserControl departmentComboBox, object departmentInfos) { throw new NotImplementedException(); }
-        public static void CreateCommandObserver(ApplicationCommand assignLicenseCommand, CommandObserverCollection commandObservers, Component assignLicenseButton, BrariVanToolStripMenuItem assignLicenseToolStripMenuItem) { throw new NotImplementedException(); }
-        public static void CreateCommandObserver(ApplicationCommand openAssetCommand, CommandObserverCollection commandObservers, BrariVanToolStripMenuItem openAssetToolStripMenuItem) { throw new NotImplementedException(); }
+        /// <summary>Adds to the collection an observer that keeps the controls enabled while the command is.</summary>
+        public static void CreateCommandObserver(ApplicationCommand command, CommandObserverCollection commandObservers, params Component[] controls)
+        {
+            var observer = new CommandObserver(command);
+            foreach (Component control in controls) observer.Add(control);
+            commandObservers.Add(observer);
+        }
     }
 
     public class ValidatingCancelEventArgs : System.ComponentModel.CancelEventArgs
