@@ -280,12 +280,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         }
 
         /// <summary>
-        /// Only the AdministrationConsoleLoad handler is detached here. The service and the events
-        /// object are disposed only if they were ever created.
+        /// The administration handlers are detached here. The service and the events object are
+        /// disposed only if they were ever created.
         /// </summary>
         protected override void DisposeCore()
         {
             AdministrationAddIn.Instance.AdministrationModule.Events.AdministrationConsoleLoad -= new EventHandler<EventArgs>(Events_AdministrationConsoleLoad);
+            AdministrationAddIn.Instance.AdministrationModule.Events.EditorPageLoad -= new EventHandler<EditorPageLoadEventArgs>(Events_EditorPageLoad);
 
             if (_moduleEvents != null)
             {

@@ -139,9 +139,9 @@ namespace BrariVan.Application.Framework.AOM
 
         public void Execute(ContainerControl owner) { Execute(owner, new CommandExecutionEventArgs(Name)); }
 
+        /// <summary>Runs the command for the sender; the window it works on is ApplicationWindow, set by whoever binds it.</summary>
         public void Execute(ContainerControl owner, CommandExecutionEventArgs eventArgs)
         {
-            ApplicationWindow = owner;
             IsAuthorized = true;
             AuthorizeCommand();
             if (!IsAuthorized)
@@ -299,15 +299,33 @@ namespace BrariVan.Application.Framework.AOM
         public override object Clone() { return MemberwiseClone(); }
     }
 
+    /// <summary>
+    /// The bars of one client window (console): its main menu bar and navigation bar, the tool
+    /// strip area the toolbar manager fills, the window itself and its console identifier.
+    /// </summary>
     public class CommandBarCollection
     {
-        public object ConsoleIdentifier { get; set; }
-        public object this[CommandBarName main] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        readonly Dictionary<CommandBarName, object> _bars = new Dictionary<CommandBarName, object>();
+
+        public CommandBarCollection(object consoleIdentifier, Form parentForm, MainMenuBar menuBar, MainNavigationBar navigationBar, ToolStripContainer toolStripContainer)
+        {
+            ConsoleIdentifier = consoleIdentifier;
+            ParentForm = parentForm;
+            ToolStripContainer = toolStripContainer;
+            _bars[CommandBarName.MainMenuBar] = menuBar;
+            _bars[CommandBarName.MainNavigationBar] = navigationBar;
+        }
+
+        public object ConsoleIdentifier { get; private set; }
+        public Form ParentForm { get; private set; }
+        public ToolStripContainer ToolStripContainer { get; private set; }
+        public object this[CommandBarName name] { get { return _bars[name]; } }
     }
 
+    /// <summary>The client's command bars. Main is the main menu bar: the module adds its common menu items there.</summary>
     public enum CommandBarName
     {
-        Main, MainMenuBar, MainNavigationBar
+        MainMenuBar, Main = MainMenuBar, MainNavigationBar
     }
 
     public class CommandErrorCode : BrariVan.Framework.ErrorHandling.ErrorCode
@@ -394,11 +412,18 @@ namespace BrariVan.Application.Framework.AOM
         }
     }
 
+    /// <summary>An editable object that changed, and how.</summary>
     public class EditableObjectChangeEventArgs : System.EventArgs
     {
-        public EditableObjectChangeEventArgs(object publisher, EditableObjectChangeType editableObjectChangeType) { }
-        public object EditableObject { get; set; }
+        public EditableObjectChangeEventArgs(object editableObject, EditableObjectChangeType changeType)
+        {
+            EditableObject = editableObject;
+            ChangeType = changeType;
+        }
+
         public EditableObjectChangeEventArgs() { }
+        public object EditableObject { get; set; }
+        public EditableObjectChangeType ChangeType { get; set; }
     }
 
     public enum EditableObjectChangeType
@@ -406,15 +431,12 @@ namespace BrariVan.Application.Framework.AOM
         Add, Added, Delete, Edit, EditObject, Modified, New, Open
     }
 
+    /// <summary>The ids of the objects selected in a browser.</summary>
     public class EditableObjectSelectionChangeEventArgs : System.EventArgs
     {
-        public void Add(int titleId) { throw new NotImplementedException(); }
-        public EditableObjectSelectionChangeEventArgs_SelectedObjectIds SelectedObjectIds { get; set; }
-    }
-
-    public class EditableObjectSelectionChangeEventArgs_SelectedObjectIds
-    {
-        public object Count { get; set; }
+        public EditableObjectSelectionChangeEventArgs() { SelectedObjectIds = new List<int>(); }
+        public void Add(int id) { SelectedObjectIds.Add(id); }
+        public List<int> SelectedObjectIds { get; private set; }
     }
 
     public class EditorPageLoadEventArgs : System.EventArgs
@@ -447,36 +469,121 @@ namespace BrariVan.Application.Framework.AOM
     {
     }
 
+    /// <summary>The client's main menu (File, Edit, View, Tools, Help), each a MenuBarItem by key.</summary>
     public class MainMenuBar
     {
-        public MenuBarItem this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        readonly Dictionary<string, MenuBarItem> _menus = new Dictionary<string, MenuBarItem>();
+
+        public MainMenuBar(MenuStrip menuStrip)
+        {
+            MenuStrip = menuStrip;
+        }
+
+        public MenuStrip MenuStrip { get; private set; }
+
+        /// <summary>Adds a top-level menu.</summary>
+        public MenuBarItem Add(string key, int metadataId, string text)
+        {
+            var menu = new MenuBarItem(key, metadataId, text);
+            _menus[key] = menu;
+            MenuStrip.Items.Add(menu.WindowsTag);
+            return menu;
+        }
+
+        public MenuBarItem this[string key] { get { return _menus[key]; } }
     }
 
+    /// <summary>
+    /// The client's navigation bar: one item for each module, and under the chosen one the
+    /// module's own panel (its container control).
+    /// </summary>
     public class MainNavigationBar
     {
-        public void AddContainerControl(NavigationBarItem navigationBarItem, UserControl navigationBarPanel) { throw new NotImplementedException(); }
-        public NavigationBarItem this[object name] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        readonly List<NavigationBarItem> _items = new List<NavigationBarItem>();
+        readonly Dictionary<NavigationBarItem, Control> _containers = new Dictionary<NavigationBarItem, Control>();
+
+        public void Add(NavigationBarItem item) { _items.Add(item); }
+        public IList<NavigationBarItem> Items { get { return _items; } }
+
+        /// <summary>The item of the module with that name.</summary>
+        public NavigationBarItem this[string name] { get { return _items.Find(item => item.Name == name); } }
+
+        public void AddContainerControl(NavigationBarItem item, Control container) { _containers[item] = container; }
+
+        /// <summary>The panel a module put under its item, or null.</summary>
+        public Control GetContainerControl(NavigationBarItem item)
+        {
+            Control container;
+            return _containers.TryGetValue(item, out container) ? container : null;
+        }
     }
 
+    /// <summary>
+    /// A menu of the main menu bar or one of its items; WindowsTag is its WinForms menu item. An
+    /// item that a command observes is enabled through CommandObserver.
+    /// </summary>
     public class MenuBarItem
     {
-        public event EventHandler Click;
-        public MenuBarItem Add(string arg1, int arg2) { throw new NotImplementedException(); }
-        public MenuBarItem Add(string arg1, int arg2, Bitmap newSoftwareTitle_16x16) { throw new NotImplementedException(); }
-        public void AddSeparator(string arg1, int arg2) { throw new NotImplementedException(); }
-        public void AddSeparator(string arg1) { throw new NotImplementedException(); }
-        public void Remove(string arg1) { throw new NotImplementedException(); }
-        public object CommandObserver { get; set; }
-        public MenuBarItem_Items Items { get; set; }
-        public object MetadataId { get; set; }
-        public Keys ShortcutKeys { get; set; }
-        public MenuBarItem this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-        public object WindowsTag { get; set; }
-    }
+        readonly List<MenuBarItem> _items = new List<MenuBarItem>();
+        ToolStripSeparator _separator;
 
-    public class MenuBarItem_Items
-    {
-        public void Clear() { throw new NotImplementedException(); }
+        public MenuBarItem(string key, int metadataId, string text)
+        {
+            Key = key;
+            MetadataId = metadataId;
+            WindowsTag = new BrariVanToolStripMenuItem { Name = key, Text = text };
+            WindowsTag.Click += (sender, e) => { if (Click != null) Click(this, e); };
+            CommandObserver = new CommandObserver();
+            CommandObserver.Add(WindowsTag);
+        }
+
+        MenuBarItem(string key) { Key = key; _separator = new ToolStripSeparator { Name = key }; }
+
+        public event EventHandler Click;
+        public string Key { get; private set; }
+        public int MetadataId { get; private set; }
+        public BrariVanToolStripMenuItem WindowsTag { get; private set; }
+        public CommandObserver CommandObserver { get; private set; }
+        public List<MenuBarItem> Items { get { return _items; } }
+
+        public Keys ShortcutKeys
+        {
+            get { return WindowsTag.ShortcutKeys; }
+            set { WindowsTag.ShortcutKeys = value; }
+        }
+
+        public MenuBarItem this[string key] { get { return _items.Find(item => item.Key == key); } }
+
+        public MenuBarItem Add(string key, int metadataId) { return Add(key, metadataId, null, -1); }
+        public MenuBarItem Add(string key, int metadataId, Image image) { return Add(key, metadataId, image, -1); }
+
+        /// <summary>Adds an item with the label of the metadata id, at the position given (-1: at the end).</summary>
+        public MenuBarItem Add(string key, int metadataId, Image image, int index)
+        {
+            var item = new MenuBarItem(key, metadataId, new Localizer()[metadataId]);
+            item.WindowsTag.Image = image;
+            Insert(item, item.WindowsTag, index);
+            return item;
+        }
+
+        public void AddSeparator(string key) { AddSeparator(key, -1); }
+        public void AddSeparator(string key, int index) { var item = new MenuBarItem(key); Insert(item, item._separator, index); }
+
+        void Insert(MenuBarItem item, ToolStripItem windowsItem, int index)
+        {
+            _items.Add(item);
+            ToolStripItemCollection dropDown = WindowsTag.DropDownItems;
+            if (index < 0 || index > dropDown.Count) dropDown.Add(windowsItem);
+            else dropDown.Insert(index, windowsItem);
+        }
+
+        public void Remove(string key)
+        {
+            MenuBarItem item = this[key];
+            if (item == null) return;
+            _items.Remove(item);
+            WindowsTag.DropDownItems.Remove(item.WindowsTag ?? (ToolStripItem)item._separator);
+        }
     }
 
     /// <summary>A module's button in the client's navigation bar.</summary>

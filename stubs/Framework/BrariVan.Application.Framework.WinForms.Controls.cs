@@ -1,88 +1,138 @@
 // Stand-in for the host client's BrariVan.Application.Framework.WinForms.Controls, written from the add-in's calls.
 namespace BrariVan.Application.Framework.WinForms.Controls
 {
+    /// <summary>
+    /// A module's explorer in a client window: the host creates it, initializes it once, and
+    /// activates it when its module is chosen (it then shows its browse control) or deactivates it.
+    /// Its commands are bound to it, and observers keep its menu items and buttons in step.
+    /// </summary>
     public abstract class BrariVanApplicationExplorer : System.Windows.Forms.UserControl, BrariVan.Application.Framework.AOM.IExplorer
     {
         protected ToolbarManager _toolbarManager;
-        public BrariVanApplicationExplorer(ApplicationModule module, CommandBarCollection commandBars) { }
-        protected virtual void ActivateCore() { }
-        protected virtual void CloseCore() { }
-        protected virtual void DeactivateCore() { }
-        protected virtual void DisposeCore() { }
-        public void ExecuteCommand(string arg1) { throw new NotImplementedException(); }
-        protected virtual void InitializeCore() { }
-        public void RegisterMenuItem(MenuBarItem fileMenu, string arg2, int arg3, Bitmap open_16x16, string arg5, MulticastDelegate onOpenTitle, Keys arg7, int arg8) { throw new NotImplementedException(); }
-        public void UnRegisterMenuItem(MenuBarItem fileMenu, string arg2, string arg3, MulticastDelegate onOpenTitle) { throw new NotImplementedException(); }
-        public void ValidateCommandsState(object count) { throw new NotImplementedException(); }
-        public virtual UserControl BrowseControl { get; }
-        public virtual object BrowseGrid { get; }
-        public BrariVanApplicationExplorer_CommandBars CommandBars { get; set; }
-        public virtual EntityCollection Entities { get; }
-        public BrariVanApplicationExplorer_ExplorerCommandObservers ExplorerCommandObservers { get; set; }
-        public BrariVanApplicationExplorer_ExplorerCommands ExplorerCommands { get; set; }
-        public BrariVanApplicationExplorer_Form Form { get; set; }
+        readonly Dictionary<string, EventHandler> _menuClickHandlers = new Dictionary<string, EventHandler>();
+        bool _initialized;
+        bool _disposed;
+
+        protected BrariVanApplicationExplorer(ApplicationModule module, CommandBarCollection commandBars)
+        {
+            Module = module;
+            CommandBars = commandBars;
+            ExplorerCommands = new CommandCollection();
+            ExplorerCommandObservers = new Dictionary<string, CommandObserver>();
+            _toolbarManager = new ToolbarManager(commandBars.ToolStripContainer);
+            Dock = DockStyle.Fill;
+        }
+
+        protected BrariVanApplicationExplorer() { }
+
+        public ApplicationModule Module { get; private set; }
+        public CommandBarCollection CommandBars { get; private set; }
+        public CommandCollection ExplorerCommands { get; private set; }
+        public Dictionary<string, CommandObserver> ExplorerCommandObservers { get; private set; }
+        public BrariVanForm Form { get { return CommandBars.ParentForm as BrariVanForm; } }
         public int HelpContextId { get; set; }
-        public BrariVanApplicationExplorer_Module Module { get; set; }
         public NavigationBarItem NavigationBarItem { get; set; }
-        public virtual UserControl NavigationBarPanel { get; }
-        public EventHandler OnHelp { get; set; }
-        public virtual EntityCollection SelectedEntities { get; }
-        public virtual ExplorerViewCollection Views { get; }
-        public BrariVanApplicationExplorer() { }
-    }
+        public bool IsActive { get; private set; }
 
-    public class BrariVanApplicationExplorer_CommandBars
-    {
-        public object ConsoleIdentifier { get; set; }
-        public object ParentForm { get; set; }
-        public object this[CommandBarName mainNavigationBar] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-    }
+        public virtual UserControl BrowseControl { get { return null; } }
+        public virtual object BrowseGrid { get { return null; } }
+        public virtual EntityCollection Entities { get { return null; } }
+        public virtual EntityCollection SelectedEntities { get { return null; } }
+        public virtual ExplorerViewCollection Views { get { return null; } }
+        public virtual UserControl NavigationBarPanel { get { return null; } }
 
-    public class BrariVanApplicationExplorer_ExplorerCommandObservers
-    {
-        public void Add(string arg1, CommandObserver newTitleCommandObserver) { throw new NotImplementedException(); }
-        public BrariVanApplicationExplorer_ExplorerCommandObservers_Item this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-    }
+        public void Initialize()
+        {
+            if (_initialized) return;
+            InitializeCore();
+            _initialized = true;
+        }
 
-    public class BrariVanApplicationExplorer_ExplorerCommandObservers_Item
-    {
-        public void Add(object newTitleMenuItem) { throw new NotImplementedException(); }
-        public void Remove(ToolStripItem newToolStripSplitButton) { throw new NotImplementedException(); }
-    }
+        /// <summary>Lets the explorer set up its menus and tool bars, then shows its browse control.</summary>
+        public void Activate()
+        {
+            Initialize();
+            ActivateCore();
+            IsActive = true;
+            UserControl browseControl = BrowseControl;
+            if (browseControl != null && browseControl.Parent != this)
+            {
+                browseControl.Dock = DockStyle.Fill;
+                Controls.Add(browseControl);
+            }
+        }
 
-    public class BrariVanApplicationExplorer_ExplorerCommands
-    {
-        public void Add(ApplicationCommand newTitleCommand) { throw new NotImplementedException(); }
-        public void ValidateCommandsState() { throw new NotImplementedException(); }
-        public BrariVanApplicationExplorer_ExplorerCommands_Item this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-    }
+        public void Deactivate()
+        {
+            if (!IsActive) return;
+            DeactivateCore();
+            IsActive = false;
+        }
 
-    public class BrariVanApplicationExplorer_ExplorerCommands_Item
-    {
-        public void Execute(BrariVanPanel owner) { throw new NotImplementedException(); }
-    }
+        public void Close() { CloseCore(); }
 
-    public class BrariVanApplicationExplorer_Form
-    {
-        public void ApplyMetadata(BrariVanToolStripMenuItem newTitleToolStripMenuItem, int arg2) { throw new NotImplementedException(); }
-    }
+        protected virtual void InitializeCore() { }
+        protected virtual void ActivateCore() { }
+        protected virtual void DeactivateCore() { }
+        protected virtual void CloseCore() { }
 
-    public class BrariVanApplicationExplorer_Module
-    {
-        public string FormatMenuCommandKey(object consoleIdentifier, string arg2) { throw new NotImplementedException(); }
-        public BrariVanApplicationExplorer_Module_Commands Commands { get; set; }
-        public BrariVanApplicationExplorer_Module_MenuItemsCommands MenuItemsCommands { get; set; }
-        public object Name { get; set; }
-    }
+        protected virtual void DisposeCore()
+        {
+            if (_toolbarManager != null)
+            {
+                _toolbarManager.Dispose();
+                _toolbarManager = null;
+            }
+            foreach (CommandObserver observer in ExplorerCommandObservers.Values) observer.Dispose();
+        }
 
-    public class BrariVanApplicationExplorer_Module_Commands
-    {
-        public ApplicationCommand this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-    }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && !_disposed)
+            {
+                _disposed = true;
+                DisposeCore();
+            }
+            base.Dispose(disposing);
+        }
 
-    public class BrariVanApplicationExplorer_Module_MenuItemsCommands
-    {
-        public ApplicationCommand this[string newTitleKey] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        /// <summary>Runs one of the explorer's commands for this explorer.</summary>
+        public void ExecuteCommand(string commandName)
+        {
+            ExplorerCommands[commandName].Execute(this);
+        }
+
+        /// <summary>Sets the explorer's commands' state after the selection changed.</summary>
+        public void ValidateCommandsState(int selectedCount)
+        {
+            ExplorerCommands.ValidateCommandsState();
+        }
+
+        /// <summary>
+        /// Adds an item to a menu of the main menu bar at a position (-1: at the end); a click calls
+        /// the handler, and the command's observer keeps the item enabled with the command.
+        /// </summary>
+        public void RegisterMenuItem(MenuBarItem menu, string key, int metadataId, Image image, string commandName, MulticastDelegate handler, Keys shortcutKeys, int index)
+        {
+            MenuBarItem item = menu.Add(key, metadataId, image, index);
+            item.ShortcutKeys = shortcutKeys;
+            EventHandler click = (sender, e) => handler.DynamicInvoke(sender, handler is EventHandler<ItemEventArgs> ? new ItemEventArgs() : e);
+            item.Click += click;
+            _menuClickHandlers[menu.Key + "/" + key] = click;
+            ExplorerCommandObservers[commandName].Add(item.CommandObserver);
+        }
+
+        public void UnRegisterMenuItem(MenuBarItem menu, string key, string commandName, MulticastDelegate handler)
+        {
+            MenuBarItem item = menu[key];
+            if (item == null) return;
+            ExplorerCommandObservers[commandName].Remove(item.CommandObserver);
+            _menuClickHandlers.Remove(menu.Key + "/" + key);
+            menu.Remove(key);
+        }
+
+        /// <summary>Help for the explorer's topic (HelpContextId). The host's help viewer is not part of this client: a plain stand-in.</summary>
+        public void OnHelp(object sender, EventArgs e) { }
     }
 
     public class ExplorerViewCollection
@@ -93,15 +143,55 @@ namespace BrariVan.Application.Framework.WinForms.Controls
     {
     }
 
+    /// <summary>
+    /// Puts the tool strips of a window's tool strip panels into its tool strip container, takes
+    /// them out again, and lists them in a View > Toolbars menu where each can be shown or hidden.
+    /// </summary>
     public class ToolbarManager : System.IDisposable
     {
-        public ToolbarManager(ToolStripContainer toolStripContainer1) { }
-        public void BuildToolbar(BrariVanToolStripMenuItem toolbarsMenuItem, BrariVanToolStripPanel standardToolStripPanel, BrariVanSearchToolStripPanel searchToolStripPanel) { throw new NotImplementedException(); }
-        public void BuildToolbar(BrariVanToolStripPanel standardToolStripPanel, BrariVanSearchToolStripPanel searchToolStripPanel) { throw new NotImplementedException(); }
-        public void BuildViewToolbarsMenu(BrariVanToolStripMenuItem arg1) { throw new NotImplementedException(); }
-        public void CleanUp() { throw new NotImplementedException(); }
-        public void Dispose() { throw new NotImplementedException(); }
-        public ToolbarManager() { }
+        readonly ToolStripContainer _container;
+        readonly List<ToolStrip> _toolStrips = new List<ToolStrip>();
+
+        public ToolbarManager(ToolStripContainer toolStripContainer) { _container = toolStripContainer; }
+
+        public void BuildToolbar(BrariVanToolStripMenuItem toolbarsMenuItem, params BrariVanToolStripPanel[] panels)
+        {
+            BuildToolbar(panels);
+            BuildViewToolbarsMenu(toolbarsMenuItem);
+        }
+
+        public void BuildToolbar(params BrariVanToolStripPanel[] panels)
+        {
+            foreach (BrariVanToolStripPanel panel in panels)
+            {
+                ToolStrip toolStrip = panel.ToolStrip;
+                if (toolStrip == null || _toolStrips.Contains(toolStrip)) continue;
+                _toolStrips.Add(toolStrip);
+                if (_container != null) _container.TopToolStripPanel.Controls.Add(toolStrip);
+            }
+        }
+
+        public void BuildViewToolbarsMenu(BrariVanToolStripMenuItem toolbarsMenuItem)
+        {
+            toolbarsMenuItem.DropDownItems.Clear();
+            foreach (ToolStrip toolStrip in _toolStrips)
+            {
+                ToolStrip shown = toolStrip;
+                var item = new ToolStripMenuItem(string.IsNullOrEmpty(shown.Text) ? shown.Name : shown.Text) { Checked = shown.Visible, CheckOnClick = true };
+                item.CheckedChanged += (sender, e) => shown.Visible = item.Checked;
+                toolbarsMenuItem.DropDownItems.Add(item);
+            }
+        }
+
+        /// <summary>Takes the tool strips out of the container.</summary>
+        public void CleanUp()
+        {
+            foreach (ToolStrip toolStrip in _toolStrips)
+                if (toolStrip.Parent != null) toolStrip.Parent.Controls.Remove(toolStrip);
+            _toolStrips.Clear();
+        }
+
+        public void Dispose() { CleanUp(); }
     }
 
 }

@@ -1,44 +1,83 @@
 // Stand-in for the host client's navigation bar controls of BrariVan.Application.Framework.WinForms, written from the add-in's calls.
 namespace BrariVan.Application.Framework.WinForms
 {
-    public class BrariVanNavBarGroup
+    /// <summary>A group of a NavBarControl: its caption heads its item links.</summary>
+    public class BrariVanNavBarGroup : System.Windows.Forms.ToolStripLabel
     {
-        public string Caption { get; set; }
+        public BrariVanNavBarGroup()
+        {
+            ItemLinks = new BrariVanNavBarGroupItemLinks(this);
+            Font = new Font(SystemFonts.DefaultFont, FontStyle.Bold);
+        }
+
+        public string Caption { get { return Text; } set { Text = value; } }
         public bool Expanded { get; set; }
         public object GroupStyle { get; set; }
-        public BrariVanNavBarGroup_ItemLinks ItemLinks { get; set; }
-        public string Name { get; set; }
-        public bool Visible { get; set; }
+        public BrariVanNavBarGroupItemLinks ItemLinks { get; private set; }
+        internal NavBarControl NavBar { get; set; }
+
+        public new bool Visible
+        {
+            get { return Available; }
+            set { Available = value; if (NavBar != null) NavBar.Arrange(); }
+        }
     }
 
-    public class BrariVanNavBarGroup_ItemLinks
+    /// <summary>The links of a group to its items.</summary>
+    public class BrariVanNavBarGroupItemLinks : List<NavBarItemLink>
     {
-        public void Add(NavBarItemLink navBarItemLink) { throw new NotImplementedException(); }
-        public int Count { get; set; }
+        readonly BrariVanNavBarGroup _group;
+
+        public BrariVanNavBarGroupItemLinks(BrariVanNavBarGroup group) { _group = group; }
+
+        public new void Add(NavBarItemLink link)
+        {
+            base.Add(link);
+            if (_group.NavBar != null) _group.NavBar.Arrange();
+        }
     }
 
-    public class BrariVanNavBarItem
+    /// <summary>An item of a navigation bar: a link with a small image; a click raises LinkClicked.</summary>
+    public class BrariVanNavBarItem : System.Windows.Forms.ToolStripButton
     {
+        public BrariVanNavBarItem()
+        {
+            Appearance = new BrariVanNavBarItemAppearance();
+            TextImageRelation = TextImageRelation.ImageBeforeText;
+            ImageAlign = ContentAlignment.MiddleLeft;
+            TextAlign = ContentAlignment.MiddleLeft;
+        }
+
         public event NavBarLinkEventHandler LinkClicked;
-        public BrariVanNavBarItem_Appearance Appearance { get; set; }
-        public string Caption { get; set; }
-        public bool Enabled { get; set; }
-        public string Name { get; set; }
-        public Image SmallImage { get; set; }
+        public BrariVanNavBarItemAppearance Appearance { get; private set; }
+        public string Caption { get { return Text; } set { Text = value; } }
+        public Image SmallImage { get { return Image; } set { Image = value; } }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (LinkClicked != null) LinkClicked(this, new NavBarLinkEventArgs());
+        }
     }
 
-    public class BrariVanNavBarItem_Appearance
+    public class BrariVanNavBarItemAppearance
     {
-        public BrariVanNavBarItem_Appearance_Options Options { get; set; }
-        public BrariVanNavBarItem_Appearance_TextOptions TextOptions { get; set; }
+        public BrariVanNavBarItemAppearance()
+        {
+            Options = new BrariVanNavBarItemAppearanceOptions();
+            TextOptions = new BrariVanNavBarItemTextOptions();
+        }
+
+        public BrariVanNavBarItemAppearanceOptions Options { get; private set; }
+        public BrariVanNavBarItemTextOptions TextOptions { get; private set; }
     }
 
-    public class BrariVanNavBarItem_Appearance_Options
+    public class BrariVanNavBarItemAppearanceOptions
     {
         public bool UseTextOptions { get; set; }
     }
 
-    public class BrariVanNavBarItem_Appearance_TextOptions
+    public class BrariVanNavBarItemTextOptions
     {
         public HorzAlignment HAlignment { get; set; }
     }

@@ -1,26 +1,69 @@
 // Stand-in for the DevExpress control suite's DevExpress.XtraNavBar (commercial, not on NuGet), written from the add-in's calls on System.Windows.Forms.
 namespace DevExpress.XtraNavBar
 {
-    public class NavBarControl : System.Windows.Forms.Control
+    /// <summary>
+    /// A navigation bar on a vertical tool strip: each group's caption, then the items its links
+    /// name. Hidden groups and their items are left out.
+    /// </summary>
+    public class NavBarControl : System.Windows.Forms.ToolStrip
     {
-        public void BeginUpdate() { throw new NotImplementedException(); }
-        public void EndUpdate() { throw new NotImplementedException(); }
+        int _updates;
+
+        public NavBarControl()
+        {
+            LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+            GripStyle = ToolStripGripStyle.Hidden;
+            Groups = new NavBarGroupCollection(this);
+            Items = new List<BrariVanNavBarItem>();
+        }
+
         public BrariVanNavBarGroup ActiveGroup { get; set; }
-        public NavBarControl_Groups Groups { get; set; }
-        public NavBarControl_Items Items { get; set; }
+        public NavBarGroupCollection Groups { get; private set; }
+        public new List<BrariVanNavBarItem> Items { get; private set; }
         public XPExplorerBarViewInfoRegistrator View { get; set; }
+
+        public void BeginUpdate() { _updates++; }
+
+        public void EndUpdate()
+        {
+            if (_updates > 0) _updates--;
+            Arrange();
+        }
+
+        /// <summary>Lays out the groups and their items again.</summary>
+        internal void Arrange()
+        {
+            if (_updates > 0) return;
+            SuspendLayout();
+            base.Items.Clear();
+            foreach (BrariVanNavBarGroup group in Groups)
+            {
+                if (!group.Visible) continue;
+                base.Items.Add(group);
+                foreach (NavBarItemLink link in group.ItemLinks) base.Items.Add(link.Item);
+            }
+            ResumeLayout();
+        }
     }
 
-    public class NavBarControl_Groups
+    public class NavBarGroupCollection : List<BrariVanNavBarGroup>
     {
-        public void Add(BrariVanNavBarGroup group) { throw new NotImplementedException(); }
-        public void Clear() { throw new NotImplementedException(); }
-    }
+        readonly NavBarControl _navBar;
 
-    public class NavBarControl_Items
-    {
-        public void Add(BrariVanNavBarItem navBarItem) { throw new NotImplementedException(); }
-        public void Clear() { throw new NotImplementedException(); }
+        public NavBarGroupCollection(NavBarControl navBar) { _navBar = navBar; }
+
+        public new void Add(BrariVanNavBarGroup group)
+        {
+            group.NavBar = _navBar;
+            base.Add(group);
+            _navBar.Arrange();
+        }
+
+        public new void Clear()
+        {
+            base.Clear();
+            _navBar.Arrange();
+        }
     }
 
     public enum NavBarGroupStyle
@@ -28,10 +71,11 @@ namespace DevExpress.XtraNavBar
         SmallIconsText
     }
 
+    /// <summary>A group's link to an item of the bar.</summary>
     public class NavBarItemLink
     {
-        public NavBarItemLink(BrariVanNavBarItem navBarItem) { }
-        public NavBarItemLink() { }
+        public NavBarItemLink(BrariVanNavBarItem item) { Item = item; }
+        public BrariVanNavBarItem Item { get; private set; }
     }
 
     public class NavBarLinkEventArgs : System.EventArgs
