@@ -600,11 +600,26 @@ namespace BrariVan.Application.Framework.AOM
         public string Name { get { return Owner.Name; } }
     }
 
+    /// <summary>
+    /// Lets the technician pick a report for the window it is bound to. The client's report
+    /// designer and renderer are not part of this client: a plain stand-in that says so.
+    /// </summary>
     [CommandHandler("SelectReport")]
     public class ReportingCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
     {
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
-        public override object Clone() { return MemberwiseClone(); }
+        public ReportingCommand(ApplicationModule module) : base(module) { }
+
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+            TDE.ShowDialog("No reports are installed on this client.", "Select Report");
+        }
+
+        public override object Clone()
+        {
+            var command = new ReportingCommand(Module);
+            CloneProperties(command);
+            return command;
+        }
     }
 
     /// <summary>

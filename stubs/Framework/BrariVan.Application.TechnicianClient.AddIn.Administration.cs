@@ -14,14 +14,14 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             ConfigurationPanelDescriptors = new Dictionary<string, ConfigurationPanelDescriptor>();
             ConfigurationPanelDescriptors["ModuleRootConfigurationPanel"] = new ConfigurationPanelDescriptor(null, "ModuleRootConfigurationPanel", 0, null);
             ConfigurationPanelDescriptors["BaseDataRootConfigurationPanel"] = new ConfigurationPanelDescriptor(null, "BaseDataRootConfigurationPanel", 0, null);
-            ReportingModule = new AdministrationAddIn_ReportingModule();
+            ReportingModule = new ReportingModule(this);
         }
 
         public static AdministrationAddIn Instance { get; private set; }
         public AdministrationModule AdministrationModule { get; private set; }
         public Dictionary<string, ConfigurationPanelDescriptor> ConfigurationPanelDescriptors { get; private set; }
         public BOMEntityDataCache DataCache { get; private set; }
-        public AdministrationAddIn_ReportingModule ReportingModule { get; private set; }
+        public ReportingModule ReportingModule { get; private set; }
 
         public override void LoadModules()
         {
@@ -65,15 +65,29 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         public Location Convert(DBSession dbSession, LocationInfo info) { throw new NotImplementedException(); }
     }
 
-    public class AdministrationAddIn_ReportingModule
+    /// <summary>
+    /// The reporting module: its Select Report command, and the printing of an entity report. A
+    /// report renderer is not part of this client: the report window shows the report's name and
+    /// the rows of the chosen entities.
+    /// </summary>
+    public class ReportingModule : BrariVan.Application.Framework.AOM.ApplicationModule
     {
-        public void PrintEntityReport(string titlePrintingReportKey, string titleIdReportColumn, IdCollection selectedTitleIds) { throw new NotImplementedException(); }
-        public AdministrationAddIn_ReportingModule_Commands Commands { get; set; }
-    }
+        public ReportingModule(ApplicationAddIn addIn) : base(typeof(ReportingModule).FullName, addIn)
+        {
+            Commands.Add(new ReportingCommand(this));
+        }
 
-    public class AdministrationAddIn_ReportingModule_Commands
-    {
-        public object this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        /// <summary>Shows the report over the rows whose key column ("TABLE.COLUMN") holds one of the ids.</summary>
+        public Form PrintEntityReport(string reportKey, string keyColumn, IdCollection ids)
+        {
+            string[] tableAndColumn = keyColumn.Split('.');
+            DataView rows = new DataView(DataStore.GetView(tableAndColumn[0]));
+            rows.RowFilter = ids.Count == 0 ? "false" : "[" + tableAndColumn[1] + "] IN (" + string.Join(",", ids) + ")";
+            var window = new Form { Text = reportKey, Size = new Size(700, 400) };
+            window.Controls.Add(new DataGridView { Dock = DockStyle.Fill, DataSource = rows, ReadOnly = true, Name = "reportRows" });
+            window.Show();
+            return window;
+        }
     }
 
     public class AdministrationSecurableOperations

@@ -1,9 +1,12 @@
 using System;
+using System.Data;
 using System.Reflection;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Application.TechnicianClient.AddIn.Inventory;
 using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
+using BrariVan.Core.Credential;
+using BrariVan.Core.DataAccess;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -37,6 +40,17 @@ namespace SoftwareLicensing.Tests
             typeof(SoftwareLicensingAddIn).GetField("_module", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(addIn, module);
             ClientHost.InitializeModules();
             return module;
+        }
+
+        /// <summary>Signs in the seed data's technician of that login name, with the operations given.</summary>
+        public void SignIn(string loginName, string operations)
+        {
+            foreach (DataRow technician in DataStore.Data.Tables["Technician"].Rows)
+                if ((string)technician["LoginName"] == loginName)
+                {
+                    technician["Operations"] = operations;
+                    TDE.Credentials = new Credentials((int)technician["Id"], loginName);
+                }
         }
 
         public void Dispose() { ClientHost.Stop(); }
