@@ -342,7 +342,8 @@ namespace BrariVan.Application.Framework.WinForms
             CreateEntityCommand command = CreateEntityCommand;
             if (command == null || ReadOnly) return;
 
-            command.EntityName = _comboBox.SelectedIndex < 0 ? _comboBox.Text : String.Empty;
+            string typed = _comboBox.Text;
+            command.EntityName = _comboBox.SelectedIndex >= 0 && typed == _comboBox.GetItemText(_comboBox.SelectedItem) ? String.Empty : typed;
             command.NewEntity = null;
             command.NewEntityInfo = null;
             CommandExecutionEventArgs args = new CommandExecutionEventArgs(command.Name);
