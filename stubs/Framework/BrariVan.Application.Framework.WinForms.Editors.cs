@@ -179,6 +179,7 @@ namespace BrariVan.Application.Framework.WinForms
     public class BrariVanLabeledControl : System.Windows.Forms.UserControl
     {
         readonly LinkLabel _captionLabel = new LinkLabel { Dock = DockStyle.Top, AutoSize = false, Height = 16, LinkArea = new LinkArea(0, 0) };
+        bool _isHyperLink;
         bool _readOnly;
 
         public BrariVanLabeledControl()
@@ -201,7 +202,6 @@ namespace BrariVan.Application.Framework.WinForms
             get { return _isHyperLink; }
             set { _isHyperLink = value; UpdateCaptionLink(); }
         }
-        bool _isHyperLink;
 
         /// <summary>Whether the editor refuses input; the editor control is locked.</summary>
         public bool ReadOnly
