@@ -35,15 +35,31 @@ namespace BrariVan.Core.BOM.Inventory
     }
 
 
+    /// <summary>A master item of a title: receiving the product creates LicenseCount licences, or one group licence.</summary>
     public class ProductReceiveRule
     {
+        public int Id { get; set; }
+        public int LicenseCount { get; set; }
         public bool CreateGroupLicenses { get; set; }
         public ProductRelationship ProductRelationship { get; set; }
     }
 
+    /// <summary>A master item (product) as a title's master items tab shows it.</summary>
     public class ProductRelationship
     {
         public int Id { get; set; }
+        public string Name { get; set; }
+        public string Manufacturer { get; set; }
+        public string Type { get; set; }
+        public string PartNumber { get; set; }
+        public string Version { get; set; }
+        public string Vendor { get; set; }
+        public decimal Price { get; set; }
+        public string Warrenty { get; set; }
+        public string Support { get; set; }
+        public string MaintenanceVendor { get; set; }
+        public string Contact { get; set; }
+        public string Comments { get; set; }
     }
 
     public class ProductRelationshipCollection : List<ProductRelationship>

@@ -7,8 +7,8 @@ namespace BrariVan.Core.BOM
         public IdCollection() { }
         public IdCollection(IEnumerable<int> ids) : base(ids) { }
 
-        public void Add(object id) { Add(Convert.ToInt32(id)); }
-        public bool Contains(object id) { return Contains(Convert.ToInt32(id)); }
+        public void Add(object id) { base.Add(Convert.ToInt32(id)); }
+        public bool Contains(object id) { return base.Contains(Convert.ToInt32(id)); }
     }
 
     /// <summary>The id and name of an entity, as lookup lists show it.</summary>

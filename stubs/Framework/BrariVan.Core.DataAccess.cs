@@ -383,8 +383,11 @@ namespace BrariVan.Core.DataAccess
         }
     }
 
+    /// <summary>No stored entity has the id asked for.</summary>
     public class ObjectNotFoundException : System.Exception
     {
+        public ObjectNotFoundException() { }
+        public ObjectNotFoundException(string message) : base(message) { }
     }
 
 }
