@@ -12,7 +12,9 @@ namespace BrariVan.Core.BOM.Inventory
 
     public class AssetPermission
     {
+        public int Id { get; set; }
         public bool CanBeViewed { get; set; }
+        public bool CanBeModified { get; set; }
     }
 
     public class File

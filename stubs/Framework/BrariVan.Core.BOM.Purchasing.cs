@@ -10,7 +10,8 @@ namespace BrariVan.Core.BOM.Purchasing
 
     public class PurchaseOrderInfoCollection : List<PurchaseOrderInfo>
     {
-        public object GetNullRepresentation() { throw new NotImplementedException(); }
+        /// <summary>The entry that stands for "no purchase order" in a list.</summary>
+        public object GetNullRepresentation() { return new PurchaseOrderInfo(string.Empty) { Name = string.Empty }; }
     }
 
 }

@@ -367,8 +367,9 @@ namespace BrariVan.Core.DataAccess
             Table(data, "UserLookup2", "Id", i, "Value", s);
             Table(data, "WorkOrderType", "Id", i, "Category", s, "TaskType", s, "SubTaskType", s);
             // The help desk's work-order templates of the licence events, by configuration key.
-            Table(data, "WorkOrderTemplate", "Key", s, "Category", s, "TaskType", s, "SubTaskType", s, "PriorityId", i,
-                "TechnicianId", i, "UserLookup1Id", i, "UserLookup2Id", i);
+            Table(data, "WorkOrderTemplate", "Key", s, "IsWorkOrderGenerationEnabled", b, "WorkOrderSummary", s, "Description", s,
+                "Category", s, "TaskType", s, "SubTaskType", s, "PriorityId", i, "TechnicianId", i, "UserLookup1Id", i, "UserLookup2Id", i,
+                "NotifyDaysPend", i, "NotifyUsageLevel", i);
             return data;
         }
 
