@@ -3,7 +3,13 @@ namespace BrariVan.Core.BOM.Common
 {
     public class AttachmentHandler : BrariVan.Application.Framework.BOM.Common.IAttachmentHandler
     {
-        public void CreateAttachment(object id, string slamRepositoryName, object localName, object name) { throw new NotImplementedException(); }
+        /// <summary>Stores an attachment of the licence of that id, by name, in the repository named (once).</summary>
+        public void CreateAttachment(object id, string slamRepositoryName, object localName, object name)
+        {
+            foreach (DataRow stored in DataStore.Rows("LicenseAttachment", "LicenseId", id))
+                if (stored["Name"].Equals((name ?? localName).ToString())) return;
+            DataStore.Data.Tables["LicenseAttachment"].Rows.Add(DataStore.NextId("LicenseAttachment"), id, (name ?? localName).ToString(), slamRepositoryName);
+        }
     }
 
     public class BaseAttachment
@@ -14,7 +20,7 @@ namespace BrariVan.Core.BOM.Common
 
     public class BaseAttachmentCollection : List<BaseAttachment>
     {
-        public void Dispose() { throw new NotImplementedException(); }
+        public void Dispose() { }
     }
 
     public enum BaseAttachmentType

@@ -75,7 +75,20 @@ namespace BrariVan.Core.DataAccess
         /// <summary>Objects read from the store are copies of its rows, so they stay usable after the session: nothing to detach.</summary>
         public void Detach(object entity) { }
 
-        public void Refresh(object entity) { throw new NotImplementedException(); }
+        /// <summary>Reads the entity's stored values again: each property named as a column of its row (an installed program or file, or the table of its type's name).</summary>
+        public void Refresh(object entity)
+        {
+            string table = entity is ProgramRelationship ? "InstalledProgram" : entity is FileRelationship ? "InstalledFile" : entity.GetType().Name;
+            object id = entity.GetType().GetProperty("Id").GetValue(entity, null);
+            DataRow row = DataStore.Find(table, id);
+            if (row == null) throw new ObjectNotFoundException("No " + table + " has the id " + id + ".");
+            foreach (DataColumn column in row.Table.Columns)
+            {
+                var property = entity.GetType().GetProperty(column.ColumnName);
+                if (property != null && property.CanWrite && row[column] != DBNull.Value && property.PropertyType.IsAssignableFrom(column.DataType))
+                    property.SetValue(entity, row[column], null);
+            }
+        }
     }
 
     /// <summary>
