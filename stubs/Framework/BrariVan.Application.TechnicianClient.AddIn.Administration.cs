@@ -35,11 +35,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         public AdministrationModule(ApplicationAddIn addIn) : base(typeof(AdministrationModule).FullName, addIn)
         {
             Events = new AdministrationModuleEvents();
-            Service = new AdministrationAddIn_AdministrationModule_Service();
+            Service = BrariVan.Business.Administration.AdministrationFactory.GetInstance(TDE.Credentials);
         }
 
         public AdministrationModuleEvents Events { get; private set; }
-        public AdministrationAddIn_AdministrationModule_Service Service { get; private set; }
+        public BrariVan.Business.Administration.Administration Service { get; private set; }
     }
 
     /// <summary>Raised when the administration console loads and when an editor asks for its pages.</summary>
@@ -50,19 +50,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
 
         public void OnAdministrationConsoleLoad(object sender) { if (AdministrationConsoleLoad != null) AdministrationConsoleLoad(sender, EventArgs.Empty); }
         public void OnEditorPageLoad(object sender, EditorPageLoadEventArgs e) { if (EditorPageLoad != null) EditorPageLoad(sender, e); }
-    }
-
-    public class AdministrationAddIn_AdministrationModule_Service
-    {
-        public PriorityInfoCollection GetAllPriorityInfos(DBSession session) { throw new NotImplementedException(); }
-        public TechnicianInfoCollection GetAllTechnicianInfos(DBSession session) { throw new NotImplementedException(); }
-        public UserLookup1InfoCollection GetAllUserLookup1Infos(DBSession session) { throw new NotImplementedException(); }
-        public UserLookup2InfoCollection GetAllUserLookup2Infos(DBSession session) { throw new NotImplementedException(); }
-        public TechnicianInfo GetTechnicianInfo(DBSession dbSession, int clientIdentifier) { throw new NotImplementedException(); }
-        public DepartmentInfo GetDepartmentInfo(DBSession dbSession, int id) { throw new NotImplementedException(); }
-        public LocationInfo GetLocationInfo(DBSession dbSession, int id) { throw new NotImplementedException(); }
-        public Department Convert(DBSession dbSession, DepartmentInfo info) { throw new NotImplementedException(); }
-        public Location Convert(DBSession dbSession, LocationInfo info) { throw new NotImplementedException(); }
     }
 
     /// <summary>

@@ -40,23 +40,17 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
         public InventoryModule(ApplicationAddIn addIn) : base(typeof(InventoryModule).FullName, addIn)
         {
             MasterItemEditorPageRegistry = new EditorPageRegistry();
-            Service = new InventoryModule_Service();
+            Service = BrariVan.Business.Inventory.InventoryFactory.GetInstance(TDE.Credentials);
         }
 
         public EditorPageRegistry MasterItemEditorPageRegistry { get; private set; }
-        public InventoryModule_Service Service { get; private set; }
+        public BrariVan.Business.Inventory.Inventory Service { get; private set; }
     }
 
     /// <summary>The pages that other modules add to an editor; a page is known by its control name.</summary>
     public class EditorPageRegistry : List<BrariVanPanel>
     {
         public bool Contains(string name) { return Exists(page => page.Name == name); }
-    }
-
-    public class InventoryModule_Service
-    {
-        public SearchHandler SearchInventory(DBSession dbSession, string searchString) { throw new NotImplementedException(); }
-        public SearchHandler SearchMasterItems(DBSession dbSession, string searchString) { throw new NotImplementedException(); }
     }
 
     public class InventoryModuleErrorCode : BrariVan.Framework.ErrorHandling.ErrorCode
