@@ -38,6 +38,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             Service = BrariVan.Business.Administration.AdministrationFactory.GetInstance(TDE.Credentials);
         }
 
+        protected override void LoadCommands()
+        {
+            Commands.Add(new DisplayAdministrationConsole(this));
+        }
+
         public AdministrationModuleEvents Events { get; private set; }
         public BrariVan.Business.Administration.Administration Service { get; private set; }
     }
@@ -157,6 +162,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
     [CommandHandler("DisplayAdministrationConsole")]
     public class DisplayAdministrationConsole : BrariVan.Application.Framework.AOM.ApplicationCommand
     {
+        public DisplayAdministrationConsole(ApplicationModule module) : base(module) { }
         public string PanelToOpenName { get; set; }
         protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
         public override object Clone() { return MemberwiseClone(); }

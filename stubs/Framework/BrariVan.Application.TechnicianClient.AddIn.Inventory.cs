@@ -45,6 +45,18 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
 
         public EditorPageRegistry MasterItemEditorPageRegistry { get; private set; }
         public BrariVan.Business.Inventory.Inventory Service { get; private set; }
+
+        protected override void LoadCommands()
+        {
+            Commands.Add(new GetAssetIdsFromDataRowsCommand(this));
+            Commands.Add(new GetMasterItemIdsFromDataRowsCommand(this));
+            Commands.Add(new NewMasterItemCommand(this));
+            Commands.Add(new OpenAssetCommand(this));
+            Commands.Add(new OpenInstalledFileCommand(this));
+            Commands.Add(new OpenInstalledProgramCommand(this));
+            Commands.Add(new OpenMasterItemCommand(this));
+            Commands.Add(new ShowAssetPreviewCommand(this));
+        }
     }
 
     /// <summary>The pages that other modules add to an editor; a page is known by its control name.</summary>
@@ -117,6 +129,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     [CommandHandler("OpenInstalledFile")]
     public class OpenInstalledFileCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
     {
+        public OpenInstalledFileCommand(ApplicationModule owner) : base(owner) { }
         public object InstalledFileId { get; set; }
         protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
         public override object Clone() { return MemberwiseClone(); }
@@ -125,6 +138,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     [CommandHandler("OpenInstalledProgram")]
     public class OpenInstalledProgramCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
     {
+        public OpenInstalledProgramCommand(ApplicationModule owner) : base(owner) { }
         public object InstalledProgramId { get; set; }
         protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
         public override object Clone() { return MemberwiseClone(); }
