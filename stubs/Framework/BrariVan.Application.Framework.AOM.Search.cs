@@ -58,18 +58,12 @@ namespace BrariVan.Application.Framework.AOM
         public int SearchTextBoxId { get; set; }
     }
 
+    /// <summary>A command that searches for SearchString (with SearchAttributes) and puts the found rows, a DataSet, in Result.</summary>
     public abstract class SearchCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
     {
-        public SearchCommand(ApplicationModule module) : base(module) { }
-        public SearchCommand_SearchAttributes SearchAttributes { get; set; }
+        protected SearchCommand(ApplicationModule module) : base(module) { SearchAttributes = new Dictionary<string, object>(); }
+        public Dictionary<string, object> SearchAttributes { get; set; }
         public string SearchString { get; set; }
-        public SearchCommand() { }
-    }
-
-    public class SearchCommand_SearchAttributes
-    {
-        public int Count { get; set; }
-        public object this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
     }
 
 }

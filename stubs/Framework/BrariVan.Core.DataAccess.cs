@@ -1,13 +1,34 @@
 // Stand-in for the host client's BrariVan.Core.DataAccess, written from the add-in's calls.
 namespace BrariVan.Core.DataAccess
 {
+    /// <summary>A row of a BrariVanDataTable; its columns are found by name whatever their case.</summary>
     public class BrariVanDataRow : System.Data.DataRow
     {
         public BrariVanDataRow(DataRowBuilder builder) : base(builder) { }
     }
 
+    /// <summary>A table whose rows are BrariVanDataRows and whose string comparisons ignore case.</summary>
     public class BrariVanDataTable : System.Data.DataTable
     {
+        public BrariVanDataTable() { CaseSensitive = false; }
+
+        /// <summary>A copy of the table's columns and of its rows that pass the filter, at most maxRows of them (none: all).</summary>
+        public static BrariVanDataTable Copy(DataTable source, string filter, int maxRows)
+        {
+            var table = new BrariVanDataTable { TableName = source.TableName };
+            foreach (DataColumn column in source.Columns) table.Columns.Add(column.ColumnName, column.DataType);
+            foreach (DataRow row in string.IsNullOrEmpty(filter) ? source.Select() : source.Select(filter))
+            {
+                if (maxRows > 0 && table.Rows.Count >= maxRows) break;
+                table.Rows.Add(row.ItemArray);
+            }
+            table.AcceptChanges();
+            return table;
+        }
+
+        protected override Type GetRowType() { return typeof(BrariVanDataRow); }
+        protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new BrariVanDataRow(builder); }
+        protected override DataTable CreateInstance() { return new BrariVanDataTable(); }
     }
 
     /// <summary>

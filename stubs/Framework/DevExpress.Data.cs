@@ -7,6 +7,7 @@ namespace DevExpress.Data
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
+    /// <summary>The type of an unbound column's values.</summary>
     public enum UnboundColumnType
     {
         Boolean, DateTime, Decimal, Integer, String
