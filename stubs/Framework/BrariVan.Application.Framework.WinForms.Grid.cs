@@ -43,6 +43,7 @@ namespace BrariVan.Application.Framework.WinForms
             _grid.KeyDown += (sender, e) => OnKeyDown(e);
             _grid.EnterKeyDown += (sender, e) => OnKeyDown(e);
             _grid.DataSourceRefreshing += (sender, e) => LoadData();
+            _grid.DataBindingComplete += (sender, e) => ShowColumns();
             _grid.CellMouseDown += (sender, e) =>
             {
                 // A right click acts on the row under the mouse, as the context menus expect.
@@ -263,11 +264,7 @@ namespace BrariVan.Application.Framework.WinForms
             try
             {
                 _grid.DataSource = table;
-                foreach (DataGridViewColumn column in _grid.Columns)
-                {
-                    column.Visible = IsShown(view, column.DataPropertyName);
-                    column.SortMode = DataGridViewColumnSortMode.Automatic;
-                }
+                ShowColumns();
                 _grid.ClearSelection();
                 foreach (DataGridViewRow row in _grid.Rows)
                 {
@@ -283,6 +280,13 @@ namespace BrariVan.Application.Framework.WinForms
             OnGridDataChanged();
             OnSelectionChanged();
             OnFocusedRowChanged();
+        }
+
+        /// <summary>Shows the columns of the active view (again after the DataGridView made its columns anew).</summary>
+        void ShowColumns()
+        {
+            ViewDefinition view = ActiveViewDefinition ?? new ViewDefinition();
+            foreach (DataGridViewColumn column in _grid.Columns) column.Visible = IsShown(view, column.DataPropertyName);
         }
 
         /// <summary>What identifies a row across reloads: its object, else its primary key value.</summary>
