@@ -622,12 +622,20 @@ namespace BrariVan.Application.Framework.WinForms
 
         internal Dictionary<string, object> SearchAttributes { get; set; }
 
+        /// <summary>The label text of a metadata id of the item's EntitySearchMetadata (none: the fallback).</summary>
+        internal string Label(Func<EntitySearchMetadata, int> id, string fallback)
+        {
+            EntitySearchMetadata metadata = _item == null ? null : _item.EntitySearchMetadata;
+            return metadata != null && id(metadata) > 0 ? new Localizer()[id(metadata)] : fallback;
+        }
+
         internal EntitySearchItem EntitySearchItem
         {
             get { return _item; }
             set
             {
                 _item = value;
+                SearchButton.Text = Label(metadata => metadata.SearchButtonId, "Search");
                 var view = new ViewDefinition { TableName = value.GridTableName, MetaDataKey = value.MetaDataKey };
                 foreach (string hiddenField in value.HiddenFields) view.HiddenFields.Add(new FieldObject(hiddenField));
                 ResultGrid.ViewDefinitions.Clear();
@@ -691,7 +699,13 @@ namespace BrariVan.Application.Framework.WinForms
         public EntitySearchItem EntitySearchItem
         {
             get { return _panel.EntitySearchItem; }
-            set { _panel.EntitySearchItem = value; Text = Convert.ToString(value.DisplayName); }
+            set
+            {
+                _panel.EntitySearchItem = value;
+                Text = _panel.Label(metadata => metadata.FormId, Convert.ToString(value.DisplayName));
+                _openButton.Text = _panel.Label(metadata => metadata.AcceptButtonIdForModuleSearch, "Open");
+                _closeButton.Text = _panel.Label(metadata => metadata.CancelButtonId, "Close");
+            }
         }
 
         internal BrariVanGrid ResultGrid { get { return _panel.ResultGrid; } }
@@ -748,7 +762,9 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 _panel.EntitySearchItem = value;
                 _panel.ResultGrid.MultiSelect = value.MultiSelectOnEntitySearchDialog;
-                Text = Convert.ToString(value.DisplayName);
+                Text = _panel.Label(metadata => metadata.FormId, Convert.ToString(value.DisplayName));
+                _okButton.Text = _panel.Label(metadata => metadata.AcceptButtonIdForEntitySearch, "OK");
+                _cancelButton.Text = _panel.Label(metadata => metadata.CancelButtonId, "Cancel");
             }
         }
 
