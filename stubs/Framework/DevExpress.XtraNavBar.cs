@@ -5,7 +5,7 @@ namespace DevExpress.XtraNavBar
     /// A navigation bar on a vertical tool strip: each group's caption, then the items its links
     /// name. Hidden groups and their items are left out.
     /// </summary>
-    public class NavBarControl : System.Windows.Forms.ToolStrip
+    public class NavBarControl : System.Windows.Forms.ToolStrip, ISupportInitialize
     {
         int _updates;
 
@@ -29,6 +29,9 @@ namespace DevExpress.XtraNavBar
             if (_updates > 0) _updates--;
             Arrange();
         }
+
+        void ISupportInitialize.BeginInit() { BeginUpdate(); }
+        void ISupportInitialize.EndInit() { EndUpdate(); }
 
         /// <summary>Lays out the groups and their items again.</summary>
         internal void Arrange()
