@@ -1,213 +1,680 @@
 // Stand-in for the host client's BrariVan.Application.Framework.WinForms, written from the add-in's calls.
+using System.Configuration;
+using System.Linq;
+using System.Reflection;
+
 namespace BrariVan.Application.Framework.WinForms
 {
+    /// <summary>Lists what an action did to each of several objects: name, outcome and reason.</summary>
     public class ActionOutcomeDialog : System.Windows.Forms.Form
     {
-        public ActionOutcomeDialog(string actionDescription, ArrayList outcomeSummaries, string arg3, string arg4) { }
-        public ActionOutcomeDialog() { }
+        public ActionOutcomeDialog() : this(string.Empty, new ArrayList(), null, null) { }
+
+        /// <summary>The settings key and layout name name where the list's layout is kept; UI settings are not persisted here.</summary>
+        public ActionOutcomeDialog(string actionDescription, ArrayList outcomeSummaries, string settingsKey, string layoutName)
+        {
+            Text = actionDescription;
+            Size = new Size(520, 320);
+            StartPosition = FormStartPosition.CenterParent;
+            var list = new ListView { Name = "outcomeList", Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
+            list.Columns.Add("Name", 200);
+            list.Columns.Add("Outcome", 90);
+            list.Columns.Add("Reason", 200);
+            foreach (OutcomeSummary summary in outcomeSummaries)
+                list.Items.Add(new ListViewItem(new[] { summary.Name, summary.Outcome.ToString(), summary.ReasonText }));
+            var okButton = new Button { Name = "okButton", Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+            Controls.Add(list);
+            Controls.Add(okButton);
+            AcceptButton = okButton;
+            CancelButton = okButton;
+        }
     }
 
     public class BrariVanContextMenuStrip : System.Windows.Forms.ContextMenuStrip
     {
-        public BrariVanContextMenuStrip(IContainer components) { }
-        public BrariVanContextMenuStrip_MetadataIds MetadataIds { get; set; }
+        public BrariVanContextMenuStrip(IContainer components) : base(components) { }
         public BrariVanContextMenuStrip() { }
+
+        public MetadataIdCollection MetadataIds { get; } = new MetadataIdCollection();
+
+        protected override void OnOpening(CancelEventArgs e)
+        {
+            MetadataApplier.Apply(MetadataIds, this);
+            base.OnOpening(e);
+        }
     }
 
-    public class BrariVanContextMenuStrip_MetadataIds
+    /// <summary>Holds the change type of the object a form edits (the form's conversation with it).</summary>
+    public class FormConversationManager
     {
-        public void Add(MetadataLinkableContainer assignLicenseMenuItemMetadata) { throw new NotImplementedException(); }
+        public EditableObjectChangeType EditableObjectChangeType { get; set; }
     }
 
+    /// <summary>
+    /// A window that edits one entity (IEditor): Save persists and keeps the window open, closing
+    /// with changes asks to save them; its commands and their observers are kept by name.
+    /// </summary>
     public class BrariVanDetailWindow : BrariVan.Application.Framework.WinForms.BrariVanForm, BrariVan.Application.Framework.AOM.IEditor
     {
-        public BrariVanDetailWindow(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType) { }
-        public void Cancel() { throw new NotImplementedException(); }
-        public virtual void CreateWindowIdentifier() { }
-        protected virtual void DisposeCore() { }
-        protected virtual void PostApplyMetadata() { }
-        public void Save() { throw new NotImplementedException(); }
-        public void SetMetadataId(Component fileMenuItem, int arg2) { throw new NotImplementedException(); }
-        public bool ShouldPromptToSave(bool arg1) { throw new NotImplementedException(); }
-        public void ShowStatus(object labelLocalized) { throw new NotImplementedException(); }
-        public BrariVanDetailWindow__formConversationManager _formConversationManager { get; set; }
-        public EditableObjectChangeType EditableObjectChangeType { get; set; }
-        public BrariVanDetailWindow_EditorCommandObservers EditorCommandObservers { get; set; }
-        public BrariVanDetailWindow_EditorCommands EditorCommands { get; set; }
-        public virtual ApplicationEntity Entity { get; }
-        public object ReadOnlyLocalizedString { get; set; }
-        public BrariVanToolStripStatusLabel StatusLabel { get; set; }
-        public string WindowCaption { get; set; }
+        bool _disposed;
+
+        public BrariVanDetailWindow() : this(null, EditableObjectChangeType.Edit) { }
+
+        public BrariVanDetailWindow(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType)
+        {
+            EditableObject = editableObject;
+            EditableObjectChangeType = editableObjectChangeType;
+            EditorCommands = new CommandCollection();
+            EditorCommandObservers = new Dictionary<string, CommandObserver>();
+            ReadOnlyLocalizedString = "Read Only";
+        }
+
+        public EditableObjectChangeType EditableObjectChangeType
+        {
+            get { return _formConversationManager.EditableObjectChangeType; }
+            set { _formConversationManager.EditableObjectChangeType = value; }
+        }
+
+        public CommandCollection EditorCommands { get; private set; }
+        public Dictionary<string, CommandObserver> EditorCommandObservers { get; private set; }
+        public virtual ApplicationEntity Entity { get { return null; } }
+        public string ReadOnlyLocalizedString { get; set; }
+        public ToolStripStatusLabel StatusLabel { get; set; }
         public string WindowIdentifier { get; set; }
-        public BrariVanDetailWindow() { }
+
+        /// <summary>The window's title bar text.</summary>
+        public string WindowCaption
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+
+        public virtual void CreateWindowIdentifier() { WindowIdentifier = GetType().Name + "-" + GetHashCode(); }
+
+        /// <summary>Shows the window the first time, then brings it to the front.</summary>
+        public new void Activate()
+        {
+            if (!Visible) Show();
+            if (WindowState == FormWindowState.Minimized) WindowState = FormWindowState.Normal;
+            base.Activate();
+        }
+
+        public void Save() { SaveChanges(); }
+        public void Cancel() { CancelChanges(); }
+
+        /// <summary>True when the editable window has unsaved changes (or, if asked, holds an object never saved).</summary>
+        public bool ShouldPromptToSave(bool includeUnsavedObject)
+        {
+            return !ReadOnly && (IsDirty || includeUnsavedObject && IsNewObject);
+        }
+
+        public void ShowStatus(string text)
+        {
+            if (StatusLabel != null) StatusLabel.Text = text;
+        }
+
+        protected virtual void DisposeCore() { }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (!e.Cancel && ShouldPromptToSave(false)) PromptToSave(e);
+            base.OnFormClosing(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && !_disposed)
+            {
+                _disposed = true;
+                foreach (CommandObserver observer in EditorCommandObservers.Values) observer.Dispose();
+                EditorCommandObservers.Clear();
+                DisposeCore();
+            }
+            base.Dispose(disposing);
+        }
     }
 
-    public class BrariVanDetailWindow__formConversationManager
-    {
-        public EditableObjectChangeType EditableObjectChangeType { get; set; }
-    }
-
-    public class BrariVanDetailWindow_EditorCommandObservers
-    {
-        public void Add(string arg1, CommandObserver newTitleCommandObserver) { throw new NotImplementedException(); }
-    }
-
-    public class BrariVanDetailWindow_EditorCommands
-    {
-        public void Add(ApplicationCommand newTitleCommand) { throw new NotImplementedException(); }
-        public void ValidateCommandsState() { throw new NotImplementedException(); }
-        public ApplicationCommand this[string arg1] { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-    }
-
+    /// <summary>A modal dialog on an editable object; its caption is the label of FormMetadataId.</summary>
     public class BrariVanDialog : BrariVan.Application.Framework.WinForms.BrariVanForm
     {
-        public BrariVanDialog(object license, object dbSession) { }
-        protected virtual void BindFormToData() { }
-        public void CancelAndClose() { throw new NotImplementedException(); }
-        protected virtual void PreBindFormToData() { }
-        public void PromptToSave(FormClosingEventArgs e) { throw new NotImplementedException(); }
-        protected virtual ErrorCode CloseErrorCode { get; }
-        public int FormMetadataId { get; set; }
-        protected virtual ErrorCode SaveErrorCode { get; }
         public BrariVanDialog() { }
+
+        public BrariVanDialog(object editableObject, EditableObjectChangeType editableObjectChangeType)
+        {
+            EditableObject = editableObject;
+            _formConversationManager.EditableObjectChangeType = editableObjectChangeType;
+        }
+
+        /// <summary>A dialog that works in the session of the window that opened it.</summary>
+        public BrariVanDialog(object editableObject, DBSession dbSession)
+        {
+            EditableObject = editableObject;
+            DBSession = dbSession;
+        }
+
+        public int FormMetadataId { get; set; }
+
+        /// <summary>Drops the changes and closes with Cancel.</summary>
+        public void CancelAndClose()
+        {
+            CloseRequests++;
+            CancelChanges();
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }
+
+        internal override void ApplyFormMetadata() { MetadataApplier.SetText(this, FormMetadataId); }
     }
 
+    /// <summary>
+    /// The base of the client's windows. On load it applies metadata (label texts by id) to its
+    /// components and panels, then binds them to the editable object (Pre/Bind/PostBind of the
+    /// form, then of each hosted panel), begins the object's edit and starts watching the bound
+    /// controls for changes (IsDirty). SaveAndClose validates, persists and closes.
+    /// </summary>
     public class BrariVanForm : System.Windows.Forms.Form
     {
-        public void ApplyMetadata(BrariVanToolStripMenuItem newTitleMenuItem, object arg2) { throw new NotImplementedException(); }
-        public void Help() { throw new NotImplementedException(); }
-        public virtual void NotifyEditableObjectChanged(EditableObjectChangeType editableObjectChangeType) { }
-        public virtual void Persist() { }
-        protected virtual void PostBindFormToData() { }
-        protected virtual void PreApplyMetadata() { }
-        public void SaveAndClose() { throw new NotImplementedException(); }
-        public void SetControlsReadOnly(BrariVanForm owner) { throw new NotImplementedException(); }
-        public object AutomaticMnemonics { get; set; }
-        public DBSession DBSession { get; set; }
+        readonly List<CustomValidator> _validators = new List<CustomValidator>();
+        readonly Dictionary<Control, bool> _designerReadOnly = new Dictionary<Control, bool>();
+        ErrorProvider _errorProvider;
+        DBSession _dbSession;
+        bool _ownsSession;
+        bool _binding;
+
+        protected FormConversationManager _formConversationManager = new FormConversationManager();
+
+        public BrariVanForm()
+        {
+            Localizer = new Localizer();
+            AutomaticMnemonics = true;
+        }
+
+        /// <summary>Whether menus get mnemonics assigned automatically.</summary>
+        public bool AutomaticMnemonics { get; set; }
         public object EditableObject { get; set; }
         public int HelpContextId { get; set; }
         public bool IsDirty { get; set; }
-        public BrariVanForm_Localizer Localizer { get; set; }
-        public BrariVanForm_MetadataIds MetadataIds { get; set; }
+        public Localizer Localizer { get; private set; }
+        public MetadataIdCollection MetadataIds { get; } = new MetadataIdCollection();
         public bool ReadOnly { get; set; }
-    }
 
-    public class BrariVanForm_Localizer
-    {
-        public string GetLabelLocalized(int ownedLicenseCountLessMetadataId) { throw new NotImplementedException(); }
-    }
+        /// <summary>The form's session; one of its own is opened on first use unless one was given.</summary>
+        public DBSession DBSession
+        {
+            get
+            {
+                if (_dbSession == null)
+                {
+                    _dbSession = DBSession.OpenNew(TDE.Credentials);
+                    _ownsSession = true;
+                }
+                return _dbSession;
+            }
+            set
+            {
+                _dbSession = value;
+                _ownsSession = false;
+            }
+        }
 
-    public class BrariVanForm_MetadataIds
-    {
-        public void Add(object dialogButtonBar_MetadataContainer) { throw new NotImplementedException(); }
+        /// <summary>True once the load cycle (metadata and binding) has run.</summary>
+        internal bool IsLoaded { get; private set; }
+
+        /// <summary>Counts SaveAndClose/CancelAndClose calls, so the button bar knows a handler took over closing.</summary>
+        internal int CloseRequests { get; set; }
+
+        internal bool IsNewObject
+        {
+            get
+            {
+                EditableObjectChangeType type = _formConversationManager.EditableObjectChangeType;
+                return type == EditableObjectChangeType.Add || type == EditableObjectChangeType.Added || type == EditableObjectChangeType.New;
+            }
+        }
+
+        protected virtual ErrorCode SaveErrorCode { get { return null; } }
+        protected virtual ErrorCode CloseErrorCode { get { return null; } }
+
+        protected virtual void PreApplyMetadata() { }
+        protected virtual void PostApplyMetadata() { }
+        protected virtual void PreBindFormToData() { }
+        protected virtual void BindFormToData() { }
+        protected virtual void PostBindFormToData() { }
+        public virtual void NotifyEditableObjectChanged(EditableObjectChangeType editableObjectChangeType) { }
+        public virtual void Persist() { }
+        internal virtual void ApplyFormMetadata() { }
+
+        /// <summary>Puts the label text of a metadata id on a component (id 0 or less leaves its text).</summary>
+        public void ApplyMetadata(Component component, int metadataId) { MetadataApplier.SetText(component, metadataId); }
+        public void SetMetadataId(Component component, int metadataId) { MetadataApplier.SetText(component, metadataId); }
+
+        /// <summary>The help viewer is not rebuilt: the request is only traced.</summary>
+        public void Help() { System.Diagnostics.Trace.WriteLine("Help requested for context " + HelpContextId); }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            PreApplyMetadata();
+            MetadataApplier.Apply(MetadataIds, this);
+            ApplyFormMetadata();
+            List<BrariVanPanel> panels = MetadataApplier.Descendants(this).OfType<BrariVanPanel>().ToList();
+            foreach (BrariVanPanel panel in panels) panel.ApplyPanelMetadata();
+            PostApplyMetadata();
+
+            _binding = true;
+            IEditableObject editable = EditableObject as IEditableObject;
+            if (editable != null) editable.BeginEdit();
+            PreBindFormToData();
+            foreach (BrariVanPanel panel in panels) panel.PreBind();
+            BindFormToData();
+            foreach (BrariVanPanel panel in panels) panel.Bind();
+            PostBindFormToData();
+            foreach (BrariVanPanel panel in panels) panel.PostBind();
+            if (ReadOnly) SetControlsReadOnly(this);
+            TrackBoundControls();
+            _binding = false;
+            IsDirty = false;
+            IsLoaded = true;
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// Makes the bound editors under the root follow ReadOnly (editors with a ReadOnly property
+        /// keep a read-only state their designer gave them; others are disabled). Editors whose
+        /// InheritReadOnly is false are left alone.
+        /// </summary>
+        public void SetControlsReadOnly(Control root)
+        {
+            foreach (Control control in MetadataApplier.Descendants(root))
+            {
+                if (control.DataBindings.Count == 0 || MetadataApplier.BoolProperty(control, "InheritReadOnly") == false) continue;
+                PropertyInfo readOnly = control.GetType().GetProperty("ReadOnly", typeof(bool));
+                if (readOnly != null && readOnly.CanWrite)
+                {
+                    bool designerReadOnly;
+                    if (!_designerReadOnly.TryGetValue(control, out designerReadOnly))
+                        _designerReadOnly[control] = designerReadOnly = (bool)readOnly.GetValue(control, null);
+                    readOnly.SetValue(control, ReadOnly || designerReadOnly, null);
+                }
+                else control.Enabled = !ReadOnly;
+            }
+        }
+
+        /// <summary>A change of a bound value (its &lt;Property&gt;Changed event) makes the form dirty, unless the control's CausesDirty is false.</summary>
+        void TrackBoundControls()
+        {
+            foreach (Control control in MetadataApplier.Descendants(this))
+            {
+                if (MetadataApplier.BoolProperty(control, "CausesDirty") == false) continue;
+                foreach (Binding binding in control.DataBindings)
+                {
+                    EventInfo changed = control.GetType().GetEvent(binding.PropertyName + "Changed");
+                    if (changed != null && changed.EventHandlerType == typeof(EventHandler))
+                        changed.AddEventHandler(control, new EventHandler(BoundValueChanged));
+                }
+            }
+        }
+
+        void BoundValueChanged(object sender, EventArgs e)
+        {
+            if (!_binding) IsDirty = true;
+        }
+
+        internal void AddValidator(CustomValidator validator)
+        {
+            if (_errorProvider == null) _errorProvider = new ErrorProvider { ContainerControl = this };
+            _validators.Add(validator);
+            validator.Control.Validated += (sender, e) => validator.Validate(_errorProvider);
+        }
+
+        /// <summary>
+        /// Pushes the editors' values into the object, runs the custom validators (an error shows
+        /// its message beside the control and refuses the save), persists, ends the object's edit
+        /// and tells the form's listeners. An object saved the first time is edited from then on.
+        /// </summary>
+        internal bool SaveChanges()
+        {
+            if (ReadOnly) return false;
+            ValidateChildren();
+            CustomValidator failed = null;
+            foreach (CustomValidator validator in _validators)
+                if (!validator.Validate(_errorProvider) && failed == null) failed = validator;
+            if (failed != null)
+            {
+                failed.Control.Focus();
+                return false;
+            }
+            try
+            {
+                Persist();
+            }
+            catch (Exception ex)
+            {
+                ShowError(ex, SaveErrorCode);
+                return false;
+            }
+            IEditableObject editable = EditableObject as IEditableObject;
+            if (editable != null) editable.EndEdit();
+            IsDirty = false;
+            NotifyEditableObjectChanged(_formConversationManager.EditableObjectChangeType);
+            if (IsNewObject) _formConversationManager.EditableObjectChangeType = EditableObjectChangeType.Edit;
+            if (editable != null) editable.BeginEdit();
+            return true;
+        }
+
+        /// <summary>Puts the object's values back as they were when the form bound it.</summary>
+        internal void CancelChanges()
+        {
+            try
+            {
+                IEditableObject editable = EditableObject as IEditableObject;
+                if (editable != null) editable.CancelEdit();
+                IsDirty = false;
+            }
+            catch (Exception ex)
+            {
+                ShowError(ex, CloseErrorCode);
+            }
+        }
+
+        void ShowError(Exception ex, ErrorCode code)
+        {
+            TDE.ShowDialog((code == null ? "" : code + ": ") + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>Saves (a read-only form just closes) and closes with OK; stays open when the save is refused.</summary>
+        public void SaveAndClose()
+        {
+            CloseRequests++;
+            if (ReadOnly)
+            {
+                DialogResult = DialogResult.Cancel;
+                Close();
+            }
+            else if (SaveChanges())
+            {
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+        }
+
+        /// <summary>Asks whether to save the changes: Yes saves (a refused save keeps the form open), No drops them, Cancel keeps the form open.</summary>
+        public void PromptToSave(FormClosingEventArgs e)
+        {
+            DialogResult answer = TDE.ShowDialog("Do you want to save your changes?", Text, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (answer == DialogResult.Yes)
+            {
+                if (!SaveChanges()) e.Cancel = true;
+                else if (Modal) DialogResult = DialogResult.OK;
+            }
+            else if (answer == DialogResult.No) CancelChanges();
+            else e.Cancel = true;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (_ownsSession && _dbSession != null) _dbSession.Close();
+                _dbSession = null;
+                if (_errorProvider != null) _errorProvider.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 
     public class BrariVanMenuStrip : System.Windows.Forms.MenuStrip
     {
-        public BrariVanMenuStrip_MetadataIds MetadataIds { get; set; }
+        public MetadataIdCollection MetadataIds { get; } = new MetadataIdCollection();
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            MetadataApplier.Apply(MetadataIds, this);
+        }
     }
 
-    public class BrariVanMenuStrip_MetadataIds
-    {
-        public void Add(MetadataLinkableContainer mlcFileMenu) { throw new NotImplementedException(); }
-    }
-
+    /// <summary>
+    /// A panel of a form. The form applies its metadata and binds it with itself (Pre/Bind/Post);
+    /// a panel shown in a form that has already loaded, or in no form, does so itself on load.
+    /// </summary>
     public class BrariVanPanel : System.Windows.Forms.UserControl
     {
-        public BrariVanPanel(BrariVanForm parent) { }
-        protected virtual void BeginApplyMetadata() { }
-        protected virtual void BindPanelToData() { }
-        public void ConsolidateMetadataIds() { throw new NotImplementedException(); }
-        protected virtual void EndApplyMetadata() { }
-        protected virtual void PostBindPanelToData() { }
-        protected virtual void PreBindPanelToData() { }
-        public void SetMetadataId(object assignLicenseToolStripMenuItem, int metaDataIdAssignLicenseToolStripMenuItem) { throw new NotImplementedException(); }
-        public void ShowStatus(string licenseStatus) { throw new NotImplementedException(); }
-        public void ShowStatus(string licenseStatus, object count) { throw new NotImplementedException(); }
-        public BrariVanPanel__parentBrariVanForm _parentBrariVanForm { get; set; }
-        public BrariVanPanel_MetadataIds MetadataIds { get; set; }
-        public BrariVanForm ParentBrariVanForm { get; set; }
-        public DBSession ParentDBSession { get; set; }
-        public object ParentEditableObject { get; set; }
+        protected BrariVanForm _parentBrariVanForm;
+        bool _bound;
+
         public BrariVanPanel() { }
-    }
+        public BrariVanPanel(BrariVanForm parent) { _parentBrariVanForm = parent; }
 
-    public class BrariVanPanel__parentBrariVanForm
-    {
-        public object EditableObject { get; set; }
-        public bool IsDirty { get; set; }
-    }
+        public MetadataIdCollection MetadataIds { get; } = new MetadataIdCollection();
 
-    public class BrariVanPanel_MetadataIds
-    {
-        public void Add(object revokeLicenseButtonMetadata) { throw new NotImplementedException(); }
+        /// <summary>The form given to the panel, else the form it sits in.</summary>
+        public BrariVanForm ParentBrariVanForm
+        {
+            get { return _parentBrariVanForm ?? FindForm() as BrariVanForm; }
+            set { _parentBrariVanForm = value; }
+        }
+
+        public DBSession ParentDBSession { get { return ParentBrariVanForm.DBSession; } }
+        public object ParentEditableObject { get { return ParentBrariVanForm.EditableObject; } }
+
+        protected virtual void BeginApplyMetadata() { }
+        protected virtual void EndApplyMetadata() { }
+        protected virtual void PreBindPanelToData() { }
+        protected virtual void BindPanelToData() { }
+        protected virtual void PostBindPanelToData() { }
+
+        /// <summary>The designer's metadata ids are used as they are: nothing to merge.</summary>
+        public void ConsolidateMetadataIds() { }
+
+        public void SetMetadataId(Component component, int metadataId) { MetadataApplier.SetText(component, metadataId); }
+
+        /// <summary>Shows a text in the status bar of the detail window the panel belongs to.</summary>
+        public void ShowStatus(string text)
+        {
+            BrariVanDetailWindow window = ParentBrariVanForm as BrariVanDetailWindow;
+            if (window != null) window.ShowStatus(text);
+        }
+
+        public void ShowStatus(string format, object count) { ShowStatus(string.Format(format, count)); }
+
+        internal void ApplyPanelMetadata()
+        {
+            BeginApplyMetadata();
+            MetadataApplier.Apply(MetadataIds, this);
+            EndApplyMetadata();
+        }
+
+        internal void PreBind()
+        {
+            _bound = true;
+            PreBindPanelToData();
+        }
+
+        internal void Bind() { BindPanelToData(); }
+        internal void PostBind() { PostBindPanelToData(); }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            BrariVanForm form = ParentBrariVanForm;
+            if (!_bound && (form == null || form.IsLoaded))
+            {
+                ApplyPanelMetadata();
+                PreBind();
+                Bind();
+                PostBind();
+            }
+            base.OnLoad(e);
+        }
     }
 
     public class BrariVanStatusStrip : System.Windows.Forms.StatusStrip
     {
-        public BrariVanStatusStrip_MetadataIds MetadataIds { get; set; }
+        public MetadataIdCollection MetadataIds { get; } = new MetadataIdCollection();
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            MetadataApplier.Apply(MetadataIds, this);
+        }
     }
 
-    public class BrariVanStatusStrip_MetadataIds
+    /// <summary>
+    /// A tab control; the page whose Name is PreferredTabPageName is selected. Its layout settings
+    /// are not persisted (Load/Save/ResetComponentSettings do nothing).
+    /// </summary>
+    public class BrariVanTabControl : System.Windows.Forms.TabControl, IPersistComponentSettings
     {
-        public void Add(MetadataLeaf mmlStatusBarText) { throw new NotImplementedException(); }
-    }
+        string _preferredTabPageName;
 
-    public class BrariVanTabControl : System.Windows.Forms.Control
-    {
-        public void AddPage(BrariVanTabPage tabPage, bool arg2) { throw new NotImplementedException(); }
-        public void LoadComponentSettings() { throw new NotImplementedException(); }
-        public void SaveComponentSettings() { throw new NotImplementedException(); }
-        public object BorderStylePage { get; set; }
-        public object PageImagePosition { get; set; }
-        public object PreferredTabPageName { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
+        public TabPageImagePosition PageImagePosition { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles TabControlBorderStyle { get; set; }
         public bool ShowTabHeader { get; set; }
-        public object TabControlBorderStyle { get; set; }
         public bool TabSelectionMenuVisible { get; set; }
         public string UserSettingsKey { get; set; }
+        public bool SaveSettings { get; set; }
+        public string SettingsKey { get; set; }
+
+        /// <summary>The space around the pages (the tab control's own Padding is the space around the captions).</summary>
+        public new Padding Padding
+        {
+            get { return ((Control)this).Padding; }
+            set { ((Control)this).Padding = value; }
+        }
+
+        public string PreferredTabPageName
+        {
+            get { return _preferredTabPageName; }
+            set
+            {
+                _preferredTabPageName = value;
+                SelectPreferredPage();
+            }
+        }
+
+        /// <summary>Adds a page (a page that is not visible is left out).</summary>
+        public void AddPage(BrariVanTabPage tabPage, bool visible)
+        {
+            if (!visible) return;
+            TabPages.Add(tabPage);
+            SelectPreferredPage();
+        }
+
+        void SelectPreferredPage()
+        {
+            foreach (TabPage page in TabPages)
+                if (page.Name == _preferredTabPageName) SelectedTab = page;
+        }
+
+        public void LoadComponentSettings() { }
+        public void SaveComponentSettings() { }
+        public void ResetComponentSettings() { }
     }
 
+    /// <summary>Two tab controls side by side; MainControlWidthPercentage is the left one's share of the width.</summary>
     public class BrariVanTabControlPair : System.Windows.Forms.UserControl
     {
-        public void AddPage(BrariVanTabPage tabPage, BrariVanTabControlPair.TabControlsPresent tabControlSelection) { throw new NotImplementedException(); }
-        public ToolStripDropDown GetTabMenu(IContainer components) { throw new NotImplementedException(); }
-        public int MainControlWidthPercentage { get; set; }
-        public BrariVanTabControlPair_MainTabControl MainTabControl { get; set; }
-        public BrariVanTabControlPair_SecondaryTabControl SecondaryTabControl { get; set; }
+        readonly SplitContainer _split = new SplitContainer { Dock = DockStyle.Fill };
+        int _mainControlWidthPercentage = 50;
+
+        public BrariVanTabControlPair()
+        {
+            MainTabControl = new BrariVanTabControl { Name = "mainTabControl", Dock = DockStyle.Fill };
+            SecondaryTabControl = new BrariVanTabControl { Name = "secondaryTabControl", Dock = DockStyle.Fill };
+            _split.Panel1.Controls.Add(MainTabControl);
+            _split.Panel2.Controls.Add(SecondaryTabControl);
+            Controls.Add(_split);
+        }
+
+        public BrariVanTabControl MainTabControl { get; private set; }
+        public BrariVanTabControl SecondaryTabControl { get; private set; }
         public string UserSettingsKey { get; set; }
+
+        public int MainControlWidthPercentage
+        {
+            get { return _mainControlWidthPercentage; }
+            set
+            {
+                _mainControlWidthPercentage = value;
+                SetSplitter();
+            }
+        }
+
+        public void AddPage(BrariVanTabPage tabPage, BrariVanTabControlPair.TabControlsPresent tabControlSelection)
+        {
+            (tabControlSelection == TabControlsPresent.TabControl1 ? MainTabControl : SecondaryTabControl).AddPage(tabPage, true);
+        }
+
+        /// <summary>A menu with an item for each page of the pair; choosing one shows that page.</summary>
+        public ToolStripDropDown GetTabMenu(IContainer components)
+        {
+            var menu = new ContextMenuStrip(components);
+            foreach (BrariVanTabControl tabControl in new[] { MainTabControl, SecondaryTabControl })
+                foreach (TabPage page in tabControl.TabPages)
+                {
+                    BrariVanTabControl owner = tabControl;
+                    TabPage shown = page;
+                    menu.Items.Add(page.Text, null, (sender, e) => owner.SelectedTab = shown);
+                }
+            return menu;
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            SetSplitter();
+        }
+
+        void SetSplitter()
+        {
+            int distance = _split.Width * _mainControlWidthPercentage / 100;
+            if (distance > _split.Panel1MinSize && distance < _split.Width - _split.Panel2MinSize) _split.SplitterDistance = distance;
+        }
+
         public enum TabControlsPresent
         {
             TabControl1, TabControl2
         }
     }
 
-    public class BrariVanTabControlPair_MainTabControl
+    /// <summary>A tab page that shows a panel; its Name identifies it and its Text is the caption.</summary>
+    public class BrariVanTabPage : System.Windows.Forms.TabPage
     {
-        public string PreferredTabPageName { get; set; }
-    }
-
-    public class BrariVanTabControlPair_SecondaryTabControl
-    {
-        public string PreferredTabPageName { get; set; }
-    }
-
-    public class BrariVanTabPage : System.Windows.Forms.Control
-    {
-        public BrariVanTabPage(string localizedName, string tabName, BrariVanPanel tabPanel) { }
         public BrariVanTabPage() { }
+
+        public BrariVanTabPage(string localizedName, string tabName, BrariVanPanel tabPanel) : base(localizedName)
+        {
+            Name = tabName;
+            tabPanel.Dock = DockStyle.Fill;
+            Controls.Add(tabPanel);
+        }
     }
 
-    public class BrariVanToolStrip : System.Windows.Forms.ToolStrip
+    /// <summary>
+    /// A tool strip; when it is placed it applies its metadata ids (its own name is the label of
+    /// ToolStripMetadataId) and those of the tool strip panel it came from. Settings are not persisted.
+    /// </summary>
+    public class BrariVanToolStrip : System.Windows.Forms.ToolStrip, IPersistComponentSettings
     {
-        public void LoadComponentSettings() { throw new NotImplementedException(); }
-        public BrariVanToolStrip_MetadataIds MetadataIds { get; set; }
-        public string SettingsKey { get; set; }
+        public MetadataIdCollection MetadataIds { get; } = new MetadataIdCollection();
         public int ToolStripMetadataId { get; set; }
-    }
+        public string SettingsKey { get; set; }
+        public bool SaveSettings { get; set; }
 
-    public class BrariVanToolStrip_MetadataIds
-    {
-        public void Add(MetadataLeaf addAssetLeaf) { throw new NotImplementedException(); }
+        internal BrariVanToolStripPanel OwnerPanel { get; set; }
+
+        public void LoadComponentSettings() { }
+        public void SaveComponentSettings() { }
+        public void ResetComponentSettings() { }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent == null) return;
+            MetadataApplier.SetText(this, ToolStripMetadataId);
+            MetadataApplier.Apply(MetadataIds, this);
+            if (OwnerPanel != null && Parent != OwnerPanel) OwnerPanel.ApplyAllMetadata();
+        }
     }
 
     public class BrariVanToolStripButton : System.Windows.Forms.ToolStripButton
@@ -216,28 +683,71 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanToolStripMenuItem : System.Windows.Forms.ToolStripMenuItem
     {
-        public void AutomaticallyAssignReusableMnemonics(object automaticMnemonics) { throw new NotImplementedException(); }
-        public void SetMetadataId(BrariVanToolStripMenuItem newMenuItem, int arg2) { throw new NotImplementedException(); }
+        /// <summary>Gives each drop-down item without a mnemonic the first letter of its text that no sibling uses yet.</summary>
+        public void AutomaticallyAssignReusableMnemonics(bool automaticMnemonics)
+        {
+            if (!automaticMnemonics) return;
+            var used = new HashSet<char>();
+            foreach (ToolStripItem item in DropDownItems)
+            {
+                int ampersand = item.Text == null ? -1 : item.Text.IndexOf('&');
+                if (ampersand >= 0 && ampersand + 1 < item.Text.Length) used.Add(char.ToUpperInvariant(item.Text[ampersand + 1]));
+            }
+            foreach (ToolStripItem item in DropDownItems)
+            {
+                if (item is ToolStripSeparator || string.IsNullOrEmpty(item.Text) || item.Text.Contains("&")) continue;
+                for (int i = 0; i < item.Text.Length; i++)
+                    if (char.IsLetterOrDigit(item.Text[i]) && used.Add(char.ToUpperInvariant(item.Text[i])))
+                    {
+                        item.Text = item.Text.Insert(i, "&");
+                        break;
+                    }
+            }
+        }
+
+        public void SetMetadataId(ToolStripItem item, int metadataId) { MetadataApplier.SetText(item, metadataId); }
     }
 
+    /// <summary>
+    /// A panel that holds a window's tool strip; the toolbar manager moves the strip into the
+    /// window, and the strip then applies the panel's metadata (ApplyMetadata of the subclass).
+    /// </summary>
     public class BrariVanToolStripPanel : System.Windows.Forms.UserControl
     {
-        protected virtual void ApplyMetadata() { }
-        public void CleanupPanelResources() { throw new NotImplementedException(); }
-        public void ConsolidateMetadataIds() { throw new NotImplementedException(); }
         public bool IsMetadataApplied { get; set; }
-        public BrariVanToolStripPanel_MetadataIds MetadataIds { get; set; }
-        public virtual BrariVanToolStrip ToolStrip { get; }
+        public MetadataIdCollection MetadataIds { get; } = new MetadataIdCollection();
+        public virtual BrariVanToolStrip ToolStrip { get { return null; } }
+
+        protected virtual void ApplyMetadata() { }
+
+        /// <summary>The designer's metadata ids are used as they are: nothing to merge.</summary>
+        public void ConsolidateMetadataIds() { }
+
+        /// <summary>Takes the panel's tool strip out of the window it was put in.</summary>
+        public void CleanupPanelResources()
+        {
+            BrariVanToolStrip toolStrip = ToolStrip;
+            if (toolStrip != null && toolStrip.Parent != null && toolStrip.Parent != this) toolStrip.Parent.Controls.Remove(toolStrip);
+        }
+
+        internal void ApplyAllMetadata()
+        {
+            MetadataApplier.Apply(MetadataIds, this);
+            ApplyMetadata();
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            BrariVanToolStrip toolStrip = e.Control as BrariVanToolStrip;
+            if (toolStrip != null) toolStrip.OwnerPanel = this;
+            base.OnControlAdded(e);
+        }
     }
 
-    public class BrariVanToolStripPanel_MetadataIds
-    {
-        public void Add(MetadataContainer metadataContainer1) { throw new NotImplementedException(); }
-    }
-
+    /// <summary>A split button; its settings are not persisted.</summary>
     public class BrariVanToolStripSplitButton : System.Windows.Forms.ToolStripSplitButton
     {
-        public void LoadComponentSettings() { throw new NotImplementedException(); }
+        public void LoadComponentSettings() { }
         public string SettingsKey { get; set; }
     }
 
@@ -247,57 +757,153 @@ namespace BrariVan.Application.Framework.WinForms
 
     public enum ControlValidationStatus
     {
-        Error
+        Valid, Error
     }
 
+    /// <summary>
+    /// OK, Cancel and Help buttons. A click raises its event; if the handler did not close the
+    /// form itself (SaveAndClose/CancelAndClose), OK and Cancel close it with AcceptResult and
+    /// CancelResult. FormDefaultButtons makes them the form's Enter and Escape buttons.
+    /// </summary>
     public class DialogButtonBar : System.Windows.Forms.UserControl
     {
+        readonly Button _acceptButton = new Button { Name = "acceptButton", Text = "OK" };
+        readonly Button _cancelButton = new Button { Name = "cancelButton", Text = "Cancel" };
+        readonly Button _helpButton = new Button { Name = "helpButton", Text = "Help" };
+
         public event EventHandler AcceptButtonClick;
         public event EventHandler CancelButtonClick;
         public event EventHandler HelpButtonClick;
-        public void ConsolidateMetadataIds() { throw new NotImplementedException(); }
-        public DialogButtonBar_AcceptButton AcceptButton { get; set; }
+
+        public DialogButtonBar()
+        {
+            AcceptResult = DialogResult.OK;
+            CancelResult = DialogResult.Cancel;
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, FlowDirection = FlowDirection.RightToLeft, WrapContents = false };
+            buttons.Controls.AddRange(new Control[] { _helpButton, _cancelButton, _acceptButton });
+            Controls.Add(buttons);
+            _acceptButton.Click += (sender, e) => Raise(AcceptButtonClick, AcceptResult, e);
+            _cancelButton.Click += (sender, e) => Raise(CancelButtonClick, CancelResult, e);
+            _helpButton.Click += (sender, e) => { if (HelpButtonClick != null) HelpButtonClick(this, e); };
+        }
+
+        public Button AcceptButton { get { return _acceptButton; } }
         public DialogResult AcceptResult { get; set; }
         public DialogResult CancelResult { get; set; }
         public bool FormDefaultButtons { get; set; }
-        public DialogButtonBar_MetadataIds MetadataIds { get; set; }
+        public MetadataIdCollection MetadataIds { get; } = new MetadataIdCollection();
+
+        /// <summary>The designer's metadata ids are used as they are: nothing to merge.</summary>
+        public void ConsolidateMetadataIds() { }
+
+        void Raise(EventHandler handler, DialogResult result, EventArgs e)
+        {
+            BrariVanForm brariVanForm = FindForm() as BrariVanForm;
+            int closeRequests = brariVanForm == null ? 0 : brariVanForm.CloseRequests;
+            if (handler != null) handler(this, e);
+            Form form = FindForm();
+            if (form == null || form.IsDisposed || brariVanForm != null && brariVanForm.CloseRequests != closeRequests) return;
+            form.DialogResult = result;
+            if (!form.Modal) form.Close();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            MetadataApplier.Apply(MetadataIds, this);
+            Form form = FindForm();
+            if (FormDefaultButtons && form != null)
+            {
+                form.AcceptButton = _acceptButton;
+                form.CancelButton = _cancelButton;
+                _cancelButton.DialogResult = DialogResult.None;
+            }
+            base.OnLoad(e);
+        }
     }
 
-    public class DialogButtonBar_AcceptButton
+    /// <summary>A list of metadata nodes (MetadataLeaf, MetadataLinkableContainer, MetadataContainer).</summary>
+    public class MetadataIdCollection : List<object>
     {
-        public bool Enabled { get; set; }
     }
 
-    public class DialogButtonBar_MetadataIds
-    {
-        public void Add(MetadataLeaf helpButton_MetadataLeaf) { throw new NotImplementedException(); }
-    }
-
-    public class MetadataContainer
-    {
-        public string ComponentName { get; set; }
-        public MetadataContainer_MetadataIds MetadataIds { get; set; }
-        public ScrollableControl ThisComponent { get; set; }
-    }
-
-    public class MetadataContainer_MetadataIds : System.Collections.IEnumerable
-    {
-        public void Add(object internalMenuStrip_LinkableMetadataContainer) { throw new NotImplementedException(); }
-        public IEnumerator GetEnumerator() { throw new NotImplementedException(); }
-    }
-
-    public class MetadataLeaf
+    /// <summary>
+    /// A node of a metadata tree: the label with id Id goes on ThisComponent, or on the component
+    /// named ComponentName inside the enclosing container's component.
+    /// </summary>
+    public abstract class MetadataNode
     {
         public string ComponentName { get; set; }
         public int Id { get; set; }
         public Component ThisComponent { get; set; }
     }
 
-    public class MetadataLinkableContainer
+    /// <summary>A component with its own label and nodes for the components inside it.</summary>
+    public class MetadataContainer : MetadataNode
     {
-        public object ComponentName { get; set; }
-        public int Id { get; set; }
-        public BrariVanToolStripMenuItem ThisComponent { get; set; }
+        public MetadataIdCollection MetadataIds { get; } = new MetadataIdCollection();
+    }
+
+    public class MetadataLeaf : MetadataNode
+    {
+    }
+
+    /// <summary>A menu item whose own items get their ids through SetMetadataId.</summary>
+    public class MetadataLinkableContainer : MetadataNode
+    {
+    }
+
+    /// <summary>Puts label texts on components: a Caption where the control has one, else Text.</summary>
+    internal static class MetadataApplier
+    {
+        internal static void Apply(IEnumerable nodes, object scope)
+        {
+            foreach (MetadataNode node in nodes.OfType<MetadataNode>())
+            {
+                object component = node.ThisComponent ?? Find(scope, node.ComponentName);
+                SetText(component, node.Id);
+                MetadataContainer container = node as MetadataContainer;
+                if (container != null) Apply(container.MetadataIds, component ?? scope);
+            }
+        }
+
+        /// <summary>Id 0 or less, or an id with no label, leaves the designer's text.</summary>
+        internal static void SetText(object component, int metadataId)
+        {
+            if (component == null || metadataId <= 0) return;
+            string text = new Localizer().GetLabelLocalized(metadataId, null);
+            if (text == null) return;
+            PropertyInfo caption = component.GetType().GetProperty("Caption", typeof(string));
+            if (caption != null && caption.CanWrite) caption.SetValue(component, text, null);
+            else if (component is ToolStripItem) ((ToolStripItem)component).Text = text;
+            else if (component is Control) ((Control)component).Text = text;
+        }
+
+        static object Find(object scope, string name)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            ToolStrip toolStrip = scope as ToolStrip;
+            if (toolStrip != null && toolStrip.Items.Find(name, true).Length > 0) return toolStrip.Items.Find(name, true)[0];
+            Control control = scope as Control;
+            if (control == null) return null;
+            if (control.Name == name) return control;
+            Control[] found = control.Controls.Find(name, true);
+            return found.Length > 0 ? found[0] : null;
+        }
+
+        internal static IEnumerable<Control> Descendants(Control root)
+        {
+            foreach (Control child in root.Controls)
+            {
+                yield return child;
+                foreach (Control descendant in Descendants(child)) yield return descendant;
+            }
+        }
+
+        internal static bool? BoolProperty(object component, string name)
+        {
+            PropertyInfo property = component.GetType().GetProperty(name, typeof(bool));
+            return property == null ? (bool?)null : (bool)property.GetValue(component, null);
+        }
     }
 
     public enum Outcome
@@ -305,10 +911,36 @@ namespace BrariVan.Application.Framework.WinForms
         Failed, Succeeded
     }
 
+    /// <summary>What an action did to one object, and why it failed (the resource that holds a lock).</summary>
     public class OutcomeSummary
     {
-        public OutcomeSummary(object name, object failed, object reason, string resourceName) { }
         public OutcomeSummary() { }
+
+        public OutcomeSummary(string name, Outcome outcome, Reason reason, string resourceName)
+        {
+            Name = name;
+            Outcome = outcome;
+            Reason = reason;
+            ResourceName = resourceName;
+        }
+
+        public string Name { get; set; }
+        public Outcome Outcome { get; set; }
+        public Reason Reason { get; set; }
+        public string ResourceName { get; set; }
+
+        public string ReasonText
+        {
+            get
+            {
+                switch (Reason)
+                {
+                    case Reason.Locked: return "Locked by " + ResourceName;
+                    case Reason.Dependency: return "Other records depend on it";
+                    default: return string.Empty;
+                }
+            }
+        }
     }
 
     public enum Reason
@@ -316,16 +948,24 @@ namespace BrariVan.Application.Framework.WinForms
         Dependency, Locked, NotProvided
     }
 
+    /// <summary>Keeps the tab order the designer gave the table layouts' controls (TabIndex): nothing to reorder.</summary>
     public class TableLayoutOrganizer : System.ComponentModel.Component
     {
-        public TableLayoutOrganizer(IContainer components) { }
-        public bool IsSettingTabIndexes { get; set; }
+        public TableLayoutOrganizer(IContainer components) { components.Add(this); }
         public TableLayoutOrganizer() { }
+        public bool IsSettingTabIndexes { get; set; }
     }
 
     public static class UiUtils
     {
-        public static void BindLookupList(UserControl departmentComboBox, object departmentInfos) { throw new NotImplementedException(); }
+        /// <summary>Makes a lookup list the items of a labelled combo box or an entity search control.</summary>
+        public static void BindLookupList(Control lookupControl, object list)
+        {
+            BrariVanLabeledComboBox comboBox = lookupControl as BrariVanLabeledComboBox;
+            if (comboBox != null) comboBox.DataSource = list;
+            else ((EntitySearchControl)lookupControl).DataSource = list;
+        }
+
         /// <summary>Adds to the collection an observer that keeps the controls enabled while the command is.</summary>
         public static void CreateCommandObserver(ApplicationCommand command, CommandObserverCollection commandObservers, params Component[] controls)
         {
@@ -337,17 +977,29 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class ValidatingCancelEventArgs : System.ComponentModel.CancelEventArgs
     {
-        public object ValidationStatus { get; set; }
+        public ControlValidationStatus ValidationStatus { get; set; }
     }
 
     public static class ValidatorManager
     {
-        public static void RegisterCustomValidator(object parentBrariVanForm, BrariVanLabeledTextBox licensesOwnedTextBox, int arg3, object validatingEventHandler) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Adds a check of a control that the form runs on leaving the control and before a save;
+        /// its message is the label of errorMessageId (the handler may set another).
+        /// </summary>
+        public static void RegisterCustomValidator(BrariVanForm form, Control control, int errorMessageId, CustomValidator.ValidatingEventHandler validatingEventHandler)
+        {
+            string message = errorMessageId > 0 ? form.Localizer[errorMessageId] : string.Empty;
+            form.AddValidator(new CustomValidator(control, message, validatingEventHandler));
+        }
     }
 
+    /// <summary>Shows the wait cursor until disposed.</summary>
     public class WaitCursor : System.IDisposable
     {
-        public void Dispose() { throw new NotImplementedException(); }
+        readonly Cursor _previous = Cursor.Current;
+
+        public WaitCursor() { Cursor.Current = Cursors.WaitCursor; }
+        public void Dispose() { Cursor.Current = _previous; }
     }
 
     public class WinFormErrorCode : BrariVan.Framework.ErrorHandling.ErrorCode
