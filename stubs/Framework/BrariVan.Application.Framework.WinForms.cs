@@ -323,7 +323,6 @@ namespace BrariVan.Application.Framework.WinForms
         {
             if (_errorProvider == null) _errorProvider = new ErrorProvider { ContainerControl = this };
             _validators.Add(validator);
-            validator.Control.Validated += (sender, e) => validator.Validate(_errorProvider);
         }
 
         /// <summary>
@@ -361,13 +360,15 @@ namespace BrariVan.Application.Framework.WinForms
             return true;
         }
 
-        /// <summary>Puts the object's values back as they were when the form bound it.</summary>
+        /// <summary>Puts the object's values back as they were when the form bound it, and shows them.</summary>
         internal void CancelChanges()
         {
             try
             {
                 IEditableObject editable = EditableObject as IEditableObject;
                 if (editable != null) editable.CancelEdit();
+                foreach (Control control in MetadataApplier.Descendants(this))
+                    foreach (Binding binding in control.DataBindings) binding.ReadValue();
                 IsDirty = false;
             }
             catch (Exception ex)
@@ -654,7 +655,7 @@ namespace BrariVan.Application.Framework.WinForms
     /// A tool strip; when it is placed it applies its metadata ids (its own name is the label of
     /// ToolStripMetadataId) and those of the tool strip panel it came from. Settings are not persisted.
     /// </summary>
-    public class BrariVanToolStrip : System.Windows.Forms.ToolStrip, IPersistComponentSettings
+    public class BrariVanToolStrip : System.Windows.Forms.ToolStrip, IPersistComponentSettings, ISupportInitialize
     {
         public MetadataIdCollection MetadataIds { get; } = new MetadataIdCollection();
         public int ToolStripMetadataId { get; set; }
@@ -666,6 +667,8 @@ namespace BrariVan.Application.Framework.WinForms
         public void LoadComponentSettings() { }
         public void SaveComponentSettings() { }
         public void ResetComponentSettings() { }
+        public void BeginInit() { }
+        public void EndInit() { }
 
         protected override void OnParentChanged(EventArgs e)
         {
@@ -983,7 +986,7 @@ namespace BrariVan.Application.Framework.WinForms
     public static class ValidatorManager
     {
         /// <summary>
-        /// Adds a check of a control that the form runs on leaving the control and before a save;
+        /// Adds a check of a control that the form runs before a save;
         /// its message is the label of errorMessageId (the handler may set another).
         /// </summary>
         public static void RegisterCustomValidator(BrariVanForm form, Control control, int errorMessageId, CustomValidator.ValidatingEventHandler validatingEventHandler)
