@@ -184,7 +184,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 			this.licenseGrid.ViewDefinitions[0].UnboundFields.Add(new UnboundFieldObject("PurchaseOrderNumber", UnboundColumnType.String, "PurchaseInformation.PurchaseOrderNumber"));
 			this.licenseGrid.ViewDefinitions[0].UnboundFields.Add(new UnboundFieldObject("LocationName", UnboundColumnType.String, "Location.Name"));
 			this.licenseGrid.ViewDefinitions[0].UnboundFields.Add(new UnboundFieldObject("DepartmentName", UnboundColumnType.String, "Department.Name"));
-			this.licenseGrid.ViewDefinitions[0].UnboundFields.Add(new UnboundFieldObject("TitleName", UnboundColumnType.String, "SoftwareTitle.Name"));
+			this.licenseGrid.ViewDefinitions[0].UnboundFields.Add(new UnboundFieldObject("TitleName", UnboundColumnType.String, "Title.Name"));
 			this.licenseGrid.ViewDefinitions[0].UnboundFields.Add(new UnboundFieldObject("VendorName", UnboundColumnType.String, "Vendor.Name"));
 			this.licenseGrid.ViewDefinitions[0].UnboundFields.Add(new UnboundFieldObject("OriginType", UnboundColumnType.String, "Origin.LocalizedName"));
 			this.licenseGrid.ViewDefinitions[0].UnboundFields.Add(new UnboundFieldObject("TypeName", UnboundColumnType.String, "Type.Name"));

@@ -127,7 +127,7 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Shows one row per object of the collection.</summary>
         public void InitializeGrid(object credentials, object collection)
         {
-            _collection = (IEnumerable)collection;
+            Follow((IEnumerable)collection);
             _sourceTable = null;
             LoadData();
         }
@@ -146,8 +146,24 @@ namespace BrariVan.Application.Framework.WinForms
         /// </summary>
         public void RefreshData(object data)
         {
-            if (_collection != null && data is IEnumerable) _collection = (IEnumerable)data;
+            if (_collection != null && data is IEnumerable) Follow((IEnumerable)data);
             LoadData();
+        }
+
+        /// <summary>Shows the collection; a bindable one (IBindingList) is followed: its adds and removes reload the rows.</summary>
+        void Follow(IEnumerable collection)
+        {
+            var followed = _collection as IBindingList;
+            if (followed != null) followed.ListChanged -= Collection_ListChanged;
+            _collection = collection;
+            var list = collection as IBindingList;
+            if (list != null) list.ListChanged += Collection_ListChanged;
+        }
+
+        void Collection_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (IsDisposed) ((IBindingList)sender).ListChanged -= Collection_ListChanged;
+            else if (_loaded && sender == _collection) LoadData();
         }
 
         /// <summary>Removes the rows whose primary key field holds one of the ids.</summary>

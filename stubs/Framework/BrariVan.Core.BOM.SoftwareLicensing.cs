@@ -224,7 +224,8 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
         public override string ToString() { return Name; }
     }
 
-    public class SoftwareLicenseCollection : List<SoftwareLicense> { }
+    /// <summary>A bindable list of licences: a grid that shows it follows its adds and removes.</summary>
+    public class SoftwareLicenseCollection : BindingList<SoftwareLicense> { }
 
     public class SoftwareLicensePermission
     {

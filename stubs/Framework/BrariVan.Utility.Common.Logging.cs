@@ -5,12 +5,17 @@ namespace BrariVan.Utility.Common.Logging
     {
         public static void Debug(string arg1) { throw new NotImplementedException(); }
         public static void Error(Exception e) { throw new NotImplementedException(); }
-        public static void Timing(Stopwatch span, string arg2, object id) { throw new NotImplementedException(); }
+        /// <summary>Writes the message, formatted with the id, and the time taken to the trace.</summary>
+        public static void Timing(Stopwatch span, string message, object id) { System.Diagnostics.Trace.WriteLine(string.Format(message, id) + " (" + span.Elapsed.TotalMilliseconds + " ms)"); }
     }
 
     public class Stopwatch
     {
-        public Stopwatch Stop() { throw new NotImplementedException(); }
+        readonly System.Diagnostics.Stopwatch _watch = System.Diagnostics.Stopwatch.StartNew();
+
+        /// <summary>Stops the watch started when it was made; the result holds the time taken.</summary>
+        public Stopwatch Stop() { _watch.Stop(); return this; }
+        public TimeSpan Elapsed { get { return _watch.Elapsed; } }
     }
 
 }

@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
+using BrariVan.Core.BOM.SoftwareLicensing;
+using Xunit;
+
+namespace SoftwareLicensing.Tests
+{
+    public class LicenseTests
+    {
+        [Fact]
+        public void LicencesTabShowsTheStatusViewsAndDeletesALicence()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 1);
+                LicensePanel panel = window.LicensePanel;
+                var grid = Field<BrariVanGrid>(panel, "licenseGrid");
+                Assert.Equal(new[] { 1, 2 }, Ids(grid));
+                Assert.Equal("Northwind Office 2019", grid.Grid.Rows[0].Cells["TitleName"].Value);
+                var views = Field<ViewComboBox>(panel, "licenseStatusViewComboBox");
+                views.SelectedIndex = 3; // none assigned
+                Assert.Equal(new[] { 2 }, Ids(grid));
+                views.SelectedIndex = 0;
+
+                Select(grid, 1);
+                Answer("Yes");
+                Field<Button>(panel, "deleteButton").PerformClick();
+                Assert.Equal(new[] { 2 }, window.Title.Licenses.Select(l => l.Id));
+                Assert.Equal(new[] { 2 }, Ids(grid));
+                Close(window);
+            }
+        }
+
+        internal static TitleDetailWindow OpenTitle(Client client, int titleId)
+        {
+            client.BehindLicenceCheck().OpenTitle(titleId);
+            return Application.OpenForms.OfType<TitleDetailWindow>().Single();
+        }
+
+        internal static void Close(Form window)
+        {
+            ((BrariVanForm)window).IsDirty = false;
+            window.Close();
+        }
+
+        internal static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (field != null) return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>The Id field of each row the grid shows.</summary>
+        internal static int[] Ids(BrariVanGrid grid, string idField = "Id")
+        {
+            return grid.Grid.Rows.Cast<DataGridViewRow>().Select(row => (int)((DataRowView)row.DataBoundItem)[idField]).ToArray();
+        }
+
+        internal static void Select(BrariVanGrid grid, int id, string idField = "Id")
+        {
+            grid.Grid.CurrentCell = null;
+            grid.Grid.ClearSelection();
+            DataGridViewRow row = grid.Grid.Rows.Cast<DataGridViewRow>().Single(r => (int)((DataRowView)r.DataBoundItem)[idField] == id);
+            row.Selected = true;
+            grid.Grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
+        }
+
+        /// <summary>Answers the next modal dialog: fill (if given) runs on it, then the button of that text is clicked.</summary>
+        internal static void Answer(string button, Action<Form> fill = null)
+        {
+            var timer = new Timer { Interval = 50 };
+            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && !seen.Contains(form));
+                if (dialog == null) return;
+                timer.Stop();
+                timer.Dispose();
+                if (fill != null) fill(dialog);
+                ButtonOf(dialog, button).PerformClick();
+            };
+            timer.Start();
+        }
+
+        internal static Button ButtonOf(Control parent, string text)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is Button && control.Visible && control.Text.Replace("&", "") == text) return (Button)control;
+                Button found = ButtonOf(control, text);
+                if (found != null) return found;
+            }
+            return null;
+        }
+    }
+}
