@@ -230,8 +230,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // The settings key must be set before LoadComponentSettings, or the saved tab layout
             // is read under the wrong key.
             tabControl.UserSettingsKey = LicenseDetailTabKey;
-            // The General tab is the preferred page; it is looked up by its localized caption.
-            tabControl.PreferredTabPageName = SoftwareLicensingAddIn.Instance.Localizer[GeneralTabId];
+            // The General tab is the preferred page; it is looked up by its page name.
+            tabControl.PreferredTabPageName = GeneralTabName;
 
             // After the User Settings Key has been set, Load Settings
             tabControl.LoadComponentSettings();

@@ -188,6 +188,17 @@ namespace BrariVan.Application.Framework.WinForms
             CausesDirty = true;
             Controls.Add(_captionLabel);
             _captionLabel.LinkClicked += delegate { OnCaptionLinkClicked(); };
+            WriteEmptyAsNull(base.DataBindings);
+        }
+
+        /// <summary>An editor left empty writes null to its bound property (Mono would write DBNull, which no property of an object takes).</summary>
+        internal static void WriteEmptyAsNull(ControlBindingsCollection bindings)
+        {
+            bindings.CollectionChanged += (sender, e) =>
+            {
+                var binding = e.Element as Binding;
+                if (binding != null) binding.DataSourceNullValue = null;
+            };
         }
 
         public string Caption
@@ -221,6 +232,17 @@ namespace BrariVan.Application.Framework.WinForms
         public bool HasPaddingForErrorIcon { get; set; }
 
         protected LinkLabel CaptionLabel { get { return _captionLabel; } }
+
+        /// <summary>
+        /// None until the editor sits on a form: its bindings are checked there, after the designer's
+        /// binding sources have finished initializing (Mono checks a binding as it is added, and
+        /// refuses a path such as "Status.Description" on a source still initializing).
+        /// </summary>
+        public override BindingContext BindingContext
+        {
+            get { return FindForm() == null ? null : base.BindingContext; }
+            set { base.BindingContext = value; }
+        }
 
         /// <summary>Puts the editor control under the caption.</summary>
         protected void AddEditor(Control editor, DockStyle dock)
@@ -261,6 +283,7 @@ namespace BrariVan.Application.Framework.WinForms
             _row.Controls.Add(_comboBox);
             _row.Controls.Add(_newButton);
             AddEditor(_row, DockStyle.Top);
+            WriteEmptyAsNull(_comboBox.DataBindings);
             _newButton.Click += delegate { CreateEntity(); };
             _comboBox.SelectedIndexChanged += delegate { UpdateCaptionLink(); };
         }

@@ -41,10 +41,70 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         protected override void LoadCommands()
         {
             Commands.Add(new DisplayAdministrationConsole(this));
+            Commands.Add(new NewLookupEntityCommand<DepartmentInfo>(this, "NewDepartment", "Department", CachedEntityType.DepartmentInfoEntityType));
+            Commands.Add(new NewLookupEntityCommand<LocationInfo>(this, "NewLocation", "Location", CachedEntityType.LocationInfoEntityType));
+            Commands.Add(new NewLookupEntityCommand<VendorInfo>(this, "NewVendor", "Vendor", CachedEntityType.VendorInfoEntityType));
+            Commands.Add(new OpenLookupEntityCommand<DepartmentInfo>(this, "OpenDepartment", "Department"));
+            Commands.Add(new OpenLookupEntityCommand<LocationInfo>(this, "OpenLocation", "Location"));
+            Commands.Add(new OpenLookupEntityCommand<VendorInfo>(this, "OpenVendor", "Vendor"));
         }
 
         public AdministrationModuleEvents Events { get; private set; }
         public BrariVan.Business.Administration.Administration Service { get; private set; }
+    }
+
+    /// <summary>
+    /// New department, location or vendor on the fly: stores one of the typed name (the console's
+    /// editor is not rebuilt) and hands back its info object; no name cancels.
+    /// </summary>
+    public class NewLookupEntityCommand<TInfo> : CreateEntityCommand where TInfo : InfoObject, new()
+    {
+        readonly string _name, _table;
+        readonly CachedEntityType _cachedEntityType;
+
+        public NewLookupEntityCommand(ApplicationModule module, string name, string table, CachedEntityType cachedEntityType) : base(module)
+        {
+            _name = name;
+            _table = table;
+            _cachedEntityType = cachedEntityType;
+        }
+
+        public override string Name { get { return _name; } }
+
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+            if (string.IsNullOrEmpty(EntityName)) { args.Cancel = true; return; }
+            DataRow row = DataStore.Data.Tables[_table].NewRow();
+            row["Id"] = DataStore.NextId(_table);
+            row["Name"] = EntityName;
+            DataStore.Data.Tables[_table].Rows.Add(row);
+            AdministrationAddIn.Instance.DataCache.SetRefreshCacheFlag(_cachedEntityType);
+            NewEntityInfo = RefreshInfoObject(row["Id"]);
+        }
+
+        protected override object GetInfoObject(DBSession dbSession, int id) { return BrariVan.Business.SoftwareLicensing.SoftwareLicensing.Info<TInfo>(_table, id); }
+
+        public override object Clone() { return new NewLookupEntityCommand<TInfo>(Module, _name, _table, _cachedEntityType); }
+    }
+
+    /// <summary>Open department, location or vendor: the console's editor is not rebuilt; hands back the stored entity's info object as it now is.</summary>
+    public class OpenLookupEntityCommand<TInfo> : OpenLookupTableEntityCommand where TInfo : InfoObject, new()
+    {
+        readonly string _name, _table;
+
+        public OpenLookupEntityCommand(ApplicationModule module, string name, string table) : base(module)
+        {
+            _name = name;
+            _table = table;
+        }
+
+        public override string Name { get { return _name; } }
+
+        public override InfoObject RetrieveLookupInfoObject(object id) { return BrariVan.Business.SoftwareLicensing.SoftwareLicensing.Info<TInfo>(_table, id); }
+
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { ModifiedInfoObject = RetrieveLookupInfoObject(InfoObject.Id); }
+
+        public override object Clone() { return new OpenLookupEntityCommand<TInfo>(Module, _name, _table); }
     }
 
     /// <summary>Raised when the administration console loads and when an editor asks for its pages.</summary>

@@ -3,8 +3,9 @@ namespace BrariVan.Utility.Common.Logging
 {
     public class Log
     {
-        public static void Debug(string arg1) { throw new NotImplementedException(); }
-        public static void Error(Exception e) { throw new NotImplementedException(); }
+        /// <summary>Writes the message to the trace.</summary>
+        public static void Debug(string message) { System.Diagnostics.Trace.WriteLine(message); }
+        public static void Error(Exception e) { System.Diagnostics.Trace.WriteLine(e); }
         /// <summary>Writes the message, formatted with the id, and the time taken to the trace.</summary>
         public static void Timing(Stopwatch span, string message, object id) { System.Diagnostics.Trace.WriteLine(string.Format(message, id) + " (" + span.Elapsed.TotalMilliseconds + " ms)"); }
     }

@@ -7,12 +7,27 @@ using System.Windows.Forms;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
 using BrariVan.Core.BOM.SoftwareLicensing;
+using BrariVan.Core.DataAccess;
 using Xunit;
 
 namespace SoftwareLicensing.Tests
 {
-    public class LicenseTests
+    public class LicenseTests : IDisposable
     {
+        /// <summary>Failures inside a window's events and the dialog answers: each test fails on them.</summary>
+        static readonly List<Exception> _errors = new List<Exception>();
+
+        public LicenseTests()
+        {
+            _errors.Clear();
+            Application.ThreadException -= OnThreadException;
+            Application.ThreadException += OnThreadException;
+        }
+
+        static void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e) { _errors.Add(e.Exception); }
+
+        public void Dispose() { Assert.Empty(_errors); }
+
         [Fact]
         public void LicencesTabShowsTheStatusViewsAndDeletesALicence()
         {
@@ -33,6 +48,33 @@ namespace SoftwareLicensing.Tests
                 Field<Button>(panel, "deleteButton").PerformClick();
                 Assert.Equal(new[] { 2 }, window.Title.Licenses.Select(l => l.Id));
                 Assert.Equal(new[] { 2 }, Ids(grid));
+                Close(window);
+            }
+        }
+
+        [Fact]
+        public void AddLicenceGivesTheTitleTheNewLicenceAndSaveStoresIt()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 1);
+                Answer("OK", dialog =>
+                {
+                    Assert.Equal("generalTab", Field<TabControl>(dialog, "tabControl").SelectedTab.Name);
+                    Field<BrariVanLabeledTextBox>(Field<LicenseDetailHeaderPanel>(dialog, "headerPanel"), "licenseDescriptionTextBox1").Text = "Office 2019 site licence";
+                    var general = (LicenseGeneralPanel)Field<TabControl>(dialog, "tabControl").SelectedTab.Controls[0];
+                    BrariVanLabeledComboBox type = Field<BrariVanLabeledComboBox>(general, "licenseTypeComboBox");
+                    type.ComboBox.SelectedIndex = type.ComboBox.FindStringExact("Site");
+                });
+                Field<Button>(window.LicensePanel, "addButton").PerformClick();
+
+                SoftwareLicense added = window.Title.Licenses.Single(l => l.Id == 0);
+                Assert.Equal("Office 2019 site licence", added.Description);
+                Assert.Equal("Site", added.Type.Name);
+                Assert.True(window.IsDirty);
+                Assert.Equal(3, Ids(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid")).Length);
+                window.Save();
+                Assert.Contains(DataStore.Rows("License", "TitleId", 1), row => (string)row["Description"] == "Office 2019 site licence" && (int)row["TypeId"] == 2);
                 Close(window);
             }
         }
@@ -85,7 +127,8 @@ namespace SoftwareLicensing.Tests
                 if (dialog == null) return;
                 timer.Stop();
                 timer.Dispose();
-                if (fill != null) fill(dialog);
+                try { if (fill != null) fill(dialog); }
+                catch (Exception exception) { _errors.Add(exception); }
                 ButtonOf(dialog, button).PerformClick();
             };
             timer.Start();
@@ -95,7 +138,7 @@ namespace SoftwareLicensing.Tests
         {
             foreach (Control control in parent.Controls)
             {
-                if (control is Button && control.Visible && control.Text.Replace("&", "") == text) return (Button)control;
+                if (control is Button && control.Visible && (control.Text.Replace("&", "") == text || control.Name == text)) return (Button)control;
                 Button found = ButtonOf(control, text);
                 if (found != null) return found;
             }
