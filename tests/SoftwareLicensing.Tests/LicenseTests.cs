@@ -61,7 +61,7 @@ namespace SoftwareLicensing.Tests
                 Answer("OK", dialog =>
                 {
                     Assert.Equal("generalTab", Field<TabControl>(dialog, "tabControl").SelectedTab.Name);
-                    Field<BrariVanLabeledTextBox>(Field<LicenseDetailHeaderPanel>(dialog, "headerPanel"), "licenseDescriptionTextBox1").Text = "Office 2019 site licence";
+                    Header(dialog, "licenseDescriptionTextBox1").Text = "Office 2019 site licence";
                     var general = (LicenseGeneralPanel)Field<TabControl>(dialog, "tabControl").SelectedTab.Controls[0];
                     BrariVanLabeledComboBox type = Field<BrariVanLabeledComboBox>(general, "licenseTypeComboBox");
                     type.ComboBox.SelectedIndex = type.ComboBox.FindStringExact("Site");
@@ -77,6 +77,63 @@ namespace SoftwareLicensing.Tests
                 Assert.Contains(DataStore.Rows("License", "TitleId", 1), row => (string)row["Description"] == "Office 2019 site licence" && (int)row["TypeId"] == 2);
                 Close(window);
             }
+        }
+
+        [Fact]
+        public void OpenedLicenceHandsItsChangeBackToTheTitle()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 1);
+                BrariVanGrid grid = Field<BrariVanGrid>(window.LicensePanel, "licenseGrid");
+                Select(grid, 2);
+                Answer("OK", dialog => Header(dialog, "serialNumberTextBox").Text = "NW-19-0999");
+                Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
+                Assert.Equal("NW-19-0999", window.Title.Licenses[1].SerialNumber);
+                Close(window);
+            }
+        }
+
+        [Fact]
+        public void LicencesOwnedBelowTheAssignedAssetsAreRefused()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 1);
+                Select(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid"), 1);
+                bool refused = false;
+                Answer("Cancel", dialog =>
+                {
+                    Header(dialog, "licensesOwnedTextBox").Text = "2";
+                    ButtonOf(dialog, "OK").PerformClick();
+                    refused = dialog.Visible;
+                });
+                Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
+                Assert.True(refused);
+                Assert.Equal(10, window.Title.Licenses[0].LicenseCount);
+                Close(window);
+            }
+        }
+
+        [Fact]
+        public void LicenceWindowIsReadOnlyWithoutModifyTitle()
+        {
+            using (var client = new Client())
+            {
+                client.SignIn("tnguyen", "ViewTitle");
+                TitleDetailWindow window = OpenTitle(client, 1);
+                Select(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid"), 2);
+                bool acceptEnabled = true;
+                Answer("Cancel", dialog => acceptEnabled = ButtonOf(dialog, "OK").Enabled);
+                Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
+                Assert.False(acceptEnabled);
+                Close(window);
+            }
+        }
+
+        static BrariVanLabeledTextBox Header(Form dialog, string name)
+        {
+            return Field<BrariVanLabeledTextBox>(Field<LicenseDetailHeaderPanel>(dialog, "headerPanel"), name);
         }
 
         internal static TitleDetailWindow OpenTitle(Client client, int titleId)
