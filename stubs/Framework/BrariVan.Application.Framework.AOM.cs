@@ -461,8 +461,20 @@ namespace BrariVan.Application.Framework.AOM
         void Close();
     }
 
+    /// <summary>
+    /// A page that a module adds to another module's editor. The host shows a new instance from
+    /// UserControl (in PositionIndex order, captioned LocalizedPageName), hands it the edited
+    /// entity through EntityObject, and calls Save with its session when the page is dirty.
+    /// </summary>
     public interface IEditorPage
     {
+        object EntityObject { get; set; }
+        bool IsDirty { get; }
+        string LocalizedPageName { get; }
+        string PageName { get; }
+        int PositionIndex { get; }
+        void Save(DBSession dbSession);
+        UserControl UserControl { get; }
     }
 
     public interface IExplorer

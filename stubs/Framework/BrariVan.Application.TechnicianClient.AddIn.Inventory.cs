@@ -59,10 +59,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
         }
     }
 
-    /// <summary>The pages that other modules add to an editor; a page is known by its control name.</summary>
-    public class EditorPageRegistry : List<BrariVanPanel>
+    /// <summary>The pages that other modules add to an editor; a page is known by its PageName.</summary>
+    public class EditorPageRegistry : List<IEditorPage>
     {
-        public bool Contains(string name) { return Exists(page => page.Name == name); }
+        public bool Contains(string pageName) { return Exists(page => page.PageName == pageName); }
     }
 
     public class InventoryModuleErrorCode : BrariVan.Framework.ErrorHandling.ErrorCode
@@ -102,10 +102,61 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
         public static readonly EntitySearchMetadata MasterItemsSearchMetadataIds = new EntitySearchMetadata();
     }
 
-    public class MasterItemDialog : System.Windows.Forms.Form
+    /// <summary>
+    /// The master item (product) dialog. When it loads it raises the administration module's
+    /// EditorPageLoad for its HostName, so modules register their pages, then shows a tab for each
+    /// page of the Inventory module's MasterItemEditorPageRegistry: a new instance of the page
+    /// (IEditorPage.UserControl) with the product as its EntityObject and this dialog as its parent
+    /// form (and so its session). OK saves the dirty pages in the dialog's session.
+    /// </summary>
+    public class MasterItemDialog : BrariVanDialog
     {
-        public MasterItemDialog(Product productInfo, object editObject) { }
-        public MasterItemDialog() { }
+        public const string HostName = "MasterItemDialog";
+
+        readonly TabControl _tabControl = new TabControl { Name = "pagesTabControl", Dock = DockStyle.Fill };
+        readonly DialogButtonBar _dialogButtonBar = new DialogButtonBar { Name = "dialogButtonBar", Dock = DockStyle.Bottom, Height = 32, FormDefaultButtons = true };
+        readonly List<IEditorPage> _pages = new List<IEditorPage>();
+
+        public MasterItemDialog(Product product, EditableObjectChangeType editableObjectChangeType)
+            : base(product, editableObjectChangeType)
+        {
+            Text = product.Name;
+            Size = new Size(520, 520);
+            StartPosition = FormStartPosition.CenterParent;
+            Controls.Add(_tabControl);
+            Controls.Add(_dialogButtonBar);
+            _dialogButtonBar.AcceptButtonClick += (sender, e) => SavePages();
+        }
+
+        /// <summary>The pages shown, in their tabs' order.</summary>
+        public List<IEditorPage> Pages { get { return _pages; } }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            AdministrationAddIn.Instance.AdministrationModule.Events.OnEditorPageLoad(this, new EditorPageLoadEventArgs { HostName = HostName });
+            var registered = new List<IEditorPage>(InventoryAddIn.Instance.InventoryModule.MasterItemEditorPageRegistry);
+            registered.Sort((first, second) => first.PositionIndex.CompareTo(second.PositionIndex));
+            foreach (IEditorPage registeredPage in registered)
+            {
+                UserControl control = registeredPage.UserControl;
+                IEditorPage page = (IEditorPage)control;
+                page.EntityObject = EditableObject;
+                BrariVanPanel panel = control as BrariVanPanel;
+                if (panel != null) panel.ParentBrariVanForm = this;
+                control.Dock = DockStyle.Fill;
+                var tabPage = new TabPage(page.LocalizedPageName) { Name = page.PageName };
+                tabPage.Controls.Add(control);
+                _tabControl.TabPages.Add(tabPage);
+                _pages.Add(page);
+            }
+            base.OnLoad(e);
+        }
+
+        void SavePages()
+        {
+            foreach (IEditorPage page in _pages)
+                if (page.IsDirty) page.Save(DBSession);
+        }
     }
 
     [CommandHandler("NewMasterItem")]
@@ -149,7 +200,20 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     {
         public OpenMasterItemCommand(ApplicationModule owner) : base(owner) { }
         public OpenMasterItemCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        /// <summary>Opens the master item dialog, modally, for each product id of ArgumentList.</summary>
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+            foreach (int productId in ArgumentList)
+            {
+                DBSession dbSession = DBSession.OpenNew(TDE.Credentials);
+                Product product = InventoryAddIn.Instance.InventoryModule.Service.GetProduct(dbSession, productId);
+                dbSession.Close();
+                if (product == null) throw new ObjectNotFoundException("No master item has the id " + productId + ".");
+                using (var dialog = new MasterItemDialog(product, EditableObjectChangeType.EditObject))
+                    dialog.ShowDialog();
+            }
+        }
         public override object Clone() { return MemberwiseClone(); }
     }
 
