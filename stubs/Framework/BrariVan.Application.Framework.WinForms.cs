@@ -748,10 +748,13 @@ namespace BrariVan.Application.Framework.WinForms
     }
 
     /// <summary>A split button; its settings are not persisted.</summary>
-    public class BrariVanToolStripSplitButton : System.Windows.Forms.ToolStripSplitButton
+    public class BrariVanToolStripSplitButton : System.Windows.Forms.ToolStripSplitButton, IPersistComponentSettings
     {
         public void LoadComponentSettings() { }
+        public void SaveComponentSettings() { }
+        public void ResetComponentSettings() { }
         public string SettingsKey { get; set; }
+        public bool SaveSettings { get; set; }
     }
 
     public class BrariVanToolStripStatusLabel : System.Windows.Forms.ToolStripStatusLabel
