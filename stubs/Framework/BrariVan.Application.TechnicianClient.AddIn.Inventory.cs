@@ -31,6 +31,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
         {
             InventoryModule = (InventoryModule)AddModule(new InventoryModule(this));
             TDE.Integration.InventoryModule = InventoryModule;
+            TDE.Integration.OpenLookupAssetCommand = new OpenAssetCommand(InventoryModule);
         }
     }
 
@@ -117,12 +118,24 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
         public override object Clone() { return MemberwiseClone(); }
     }
 
+    /// <summary>
+    /// Opens the asset of InfoObject: the Inventory asset editor is not rebuilt, so a plain window
+    /// shows the asset's row of the store's view vWorkstatWithUser.
+    /// </summary>
     [CommandHandler("OpenAsset")]
-    public class OpenAssetCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    public class OpenAssetCommand : OpenLookupTableEntityCommand
     {
         public OpenAssetCommand(ApplicationModule owner) : base(owner) { }
         public OpenAssetCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+            var row = new DataView(DataStore.GetView("vWorkstatWithUser")) { RowFilter = "[WS_NUM] = " + InfoObject.Id };
+            var window = new Form { Name = "assetWindow", Text = InfoObject.Name, Size = new Size(700, 150) };
+            window.Controls.Add(new DataGridView { Dock = DockStyle.Fill, DataSource = row, ReadOnly = true, Name = "assetRow" });
+            window.Show();
+        }
+
         public override object Clone() { return MemberwiseClone(); }
     }
 
