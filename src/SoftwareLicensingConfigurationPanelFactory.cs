@@ -210,7 +210,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 new DeleteBaseDataCommand 
                 (SoftwareLicensingAddIn.Instance.SoftwareLicensingModule, 
                     typeof(SoftwareLicensingFactory), 
-                    "GetSoftwareLicenseTypes", 
+                    "GetSoftwareLicenseType", 
                     "DeleteSoftwareLicenseType", 
                     3886,
                     3887);

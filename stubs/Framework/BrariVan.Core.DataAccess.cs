@@ -404,6 +404,8 @@ namespace BrariVan.Core.DataAccess
             Table(data, "WorkOrderTemplate", "Key", s, "IsWorkOrderGenerationEnabled", b, "WorkOrderSummary", s, "Description", s,
                 "Category", s, "TaskType", s, "SubTaskType", s, "PriorityId", i, "TechnicianId", i, "UserLookup1Id", i, "UserLookup2Id", i,
                 "NotifyDaysPend", i, "NotifyUsageLevel", i);
+            // The report file that prints a module's report, by report key (print output settings).
+            Table(data, "PrintOutput", "ReportKey", s, "ModuleName", s, "ReportFile", s);
             return data;
         }
 
