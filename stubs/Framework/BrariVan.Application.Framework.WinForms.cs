@@ -10,7 +10,7 @@ namespace BrariVan.Application.Framework.WinForms
     {
         public ActionOutcomeDialog() : this(string.Empty, new ArrayList(), null, null) { }
 
-        /// <summary>The settings key and layout name name where the list's layout is kept; UI settings are not persisted here.</summary>
+        /// <summary>The settings key and layout name under which the list's layout is kept; UI settings are not persisted here.</summary>
         public ActionOutcomeDialog(string actionDescription, ArrayList outcomeSummaries, string settingsKey, string layoutName)
         {
             Text = actionDescription;
