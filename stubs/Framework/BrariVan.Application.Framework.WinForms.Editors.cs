@@ -190,6 +190,23 @@ namespace BrariVan.Application.Framework.WinForms
             _captionLabel.LinkClicked += delegate { OnCaptionLinkClicked(); };
         }
 
+        /// <summary>
+        /// No binding context of its own before the control is created: its bindings are checked
+        /// once the form gives it the one they bind in (Mono checks a binding as soon as it has a
+        /// context, and a nested member of a source still empty would fail).
+        /// </summary>
+        public override BindingContext BindingContext
+        {
+            get { return Created ? base.BindingContext : null; }
+            set { base.BindingContext = value; }
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            OnBindingContextChanged(EventArgs.Empty);
+        }
+
         public string Caption
         {
             get { return _captionLabel.Text; }
