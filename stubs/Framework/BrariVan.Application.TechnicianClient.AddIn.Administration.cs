@@ -41,9 +41,19 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             Service = BrariVan.Business.Administration.AdministrationFactory.GetInstance(TDE.Credentials);
         }
 
+        protected override void InitializeCore() { IsVisible = true; }
+
         protected override void LoadCommands()
         {
             Commands.Add(new DisplayAdministrationConsole(this));
+        }
+
+        /// <summary>Tools > Administration opens the administration console.</summary>
+        public override void AddCommonMenuItems(CommandBarCollection commandBars)
+        {
+            MenuBarItem item = ((MainMenuBar)commandBars[CommandBarName.MainMenuBar])["Tools"].Add("Tools.Administration", 0);
+            item.WindowsTag.Text = "&Administration...";
+            item.Click += delegate { Commands["DisplayAdministrationConsole"].Execute(null); };
         }
 
         public AdministrationModuleEvents Events { get; private set; }
@@ -433,7 +443,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         /// <summary>Calls the service's method of that name that takes a session and an id.</summary>
         static object Call(object service, string methodName, DBSession session, int id)
         {
-            MethodInfo method = service.GetType().GetMethods().First(m => m.Name == methodName && m.GetParameters().Length == 2);
+            MethodInfo method = service.GetType().GetMethods().FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == 2);
+            if (method == null) throw new MissingMethodException(service.GetType().FullName, methodName);
             try
             {
                 return method.Invoke(service, new object[] { session, id });

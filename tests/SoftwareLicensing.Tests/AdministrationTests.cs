@@ -99,7 +99,9 @@ namespace SoftwareLicensing.Tests
             using (var client = new Client())
             {
                 client.BehindLicenceCheck();
-                OpenConsole(null).Close();
+                using (var window = new ClientWindow())
+                    window.MainMenuBar["Tools"]["Tools.Administration"].WindowsTag.PerformClick();
+                Application.OpenForms.OfType<AdministrationConsole>().Single().Close();
                 using (AdministrationConsole console = OpenConsole("GeneratedWorkOrdersLandingConfigurationPanel"))
                 {
                     Assert.Single(console.Tree.Nodes.Find("SoftwareLicenseManagementLandingConfigurationPanel", true));
