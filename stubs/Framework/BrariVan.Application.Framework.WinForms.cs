@@ -10,7 +10,7 @@ namespace BrariVan.Application.Framework.WinForms
     {
         public ActionOutcomeDialog() : this(string.Empty, new ArrayList(), null, null) { }
 
-        /// <summary>The settings key and layout name name where the list's layout is kept; UI settings are not persisted here.</summary>
+        /// <summary>The settings key and layout name under which the list's layout is kept; UI settings are not persisted here.</summary>
         public ActionOutcomeDialog(string actionDescription, ArrayList outcomeSummaries, string settingsKey, string layoutName)
         {
             Text = actionDescription;
@@ -748,10 +748,13 @@ namespace BrariVan.Application.Framework.WinForms
     }
 
     /// <summary>A split button; its settings are not persisted.</summary>
-    public class BrariVanToolStripSplitButton : System.Windows.Forms.ToolStripSplitButton
+    public class BrariVanToolStripSplitButton : System.Windows.Forms.ToolStripSplitButton, IPersistComponentSettings
     {
         public void LoadComponentSettings() { }
+        public void SaveComponentSettings() { }
+        public void ResetComponentSettings() { }
         public string SettingsKey { get; set; }
+        public bool SaveSettings { get; set; }
     }
 
     public class BrariVanToolStripStatusLabel : System.Windows.Forms.ToolStripStatusLabel
