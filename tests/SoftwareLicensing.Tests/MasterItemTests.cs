@@ -22,7 +22,7 @@ namespace SoftwareLicensing.Tests
         const int BackupTitleId = 4;
 
         [Fact]
-        public void SoftwarePageLinksATitleAndRemovesAnother()
+        public void SoftwarePageLinksRemovesAndOpensTitles()
         {
             using (var client = new Client())
             {
@@ -87,14 +87,22 @@ namespace SoftwareLicensing.Tests
                 .Select(row => (int)row["TitleId"]).OrderBy(id => id).ToArray();
         }
 
-        /// <summary>Runs each step on a timer, again until it returns true, while the modal windows are shown.</summary>
+        /// <summary>
+        /// Runs each step on a timer, again until it returns true, while the modal windows are
+        /// shown; after ten seconds it closes them, so a step that never succeeds fails the test.
+        /// </summary>
         static void Answer(params Func<bool>[] steps)
         {
-            int next = 0;
+            int next = 0, ticks = 0;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                if (steps[next]()) next++;
+                if (++ticks > 200)
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList()) form.Close();
+                    next = steps.Length;
+                }
+                else if (steps[next]()) next++;
                 if (next == steps.Length) timer.Dispose();
             };
             timer.Start();
