@@ -250,17 +250,6 @@ namespace BrariVan.Application.Framework.WinForms
 
         protected LinkLabel CaptionLabel { get { return _captionLabel; } }
 
-        /// <summary>
-        /// None until the editor sits on a form: its bindings are checked there, after the designer's
-        /// binding sources have finished initializing (Mono checks a binding as it is added, and
-        /// refuses a path such as "Status.Description" on a source still initializing).
-        /// </summary>
-        public override BindingContext BindingContext
-        {
-            get { return FindForm() == null ? null : base.BindingContext; }
-            set { base.BindingContext = value; }
-        }
-
         /// <summary>Puts the editor control under the caption.</summary>
         protected void AddEditor(Control editor, DockStyle dock)
         {
