@@ -421,6 +421,13 @@ namespace BrariVan.Application.Framework.WinForms
             if (--_selectionLock == 0) { OnSelectionChanged(); OnFocusedRowChanged(); }
         }
 
+        /// <summary>A grid of objects first shown (such as one on a tab page never opened) reads its collection as it is now.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (_loaded && _collection != null) LoadData();
+        }
+
         protected override void OnContextMenuStripChanged(EventArgs e)
         {
             _grid.ContextMenuStrip = ContextMenuStrip;

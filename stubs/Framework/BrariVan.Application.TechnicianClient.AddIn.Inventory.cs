@@ -6,7 +6,14 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     {
         public GetAssetIdsFromDataRowsCommand(ApplicationModule owner) : base(owner) { }
         public GetAssetIdsFromDataRowsCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        /// <summary>The asset ids (WS_NUM) of the search rows in Data (one row or an array of rows): an IdCollection in Result.</summary>
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+            var ids = new IdCollection();
+            foreach (BrariVanDataRow row in Data as BrariVanDataRow[] ?? new[] { (BrariVanDataRow)Data }) ids.Add(row["WS_NUM"]);
+            Result = ids;
+        }
         public override object Clone() { return MemberwiseClone(); }
     }
 

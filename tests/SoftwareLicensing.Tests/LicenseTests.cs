@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
 using BrariVan.Core.BOM.SoftwareLicensing;
@@ -20,6 +21,8 @@ namespace SoftwareLicensing.Tests
         public LicenseTests()
         {
             _errors.Clear();
+            // Windows a failed test left open.
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
             Application.ThreadException -= OnThreadException;
             Application.ThreadException += OnThreadException;
         }
@@ -129,6 +132,63 @@ namespace SoftwareLicensing.Tests
                 Assert.False(acceptEnabled);
                 Close(window);
             }
+        }
+
+        [Fact]
+        public void LicenceAssetsAreAddedThroughTheAssetSearchAndOpened()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 1);
+                Select(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid"), 2);
+                bool opened = false;
+                Answer("OK", dialog =>
+                {
+                    AddAsset(dialog, 4);
+                    var tabs = Field<TabControl>(dialog, "tabControl");
+                    tabs.SelectedTab = tabs.TabPages["assetsTab"];
+                    var assets = (LicenseAssetsPanel)tabs.SelectedTab.Controls[0];
+                    Select(Field<BrariVanGrid>(assets, "assetsGrid"), 4, "AssetId");
+                    Field<ToolStripItem>(assets, "openToolStripMenuItem").PerformClick();
+                    Form asset = Application.OpenForms.Cast<Form>().Single(form => form.Name == "assetWindow");
+                    opened = true;
+                    asset.Close();
+                });
+                Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
+                Assert.Equal(new[] { 4 }, window.Title.Licenses[1].AssociatedAssets.Select(asset => asset.AssetRelationship.Id));
+                Assert.True(opened);
+                Close(window);
+            }
+        }
+
+        [Fact]
+        public void SeatCheckRefusesOneAssetTooMany()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 3);
+                Select(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid"), 4);
+                string message = null;
+                Answer("Cancel", dialog => AddAsset(dialog, 1, box => message = box.Text));
+                Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
+                Assert.Equal(new Localizer()[3535], message);
+                Assert.Equal(3, window.Title.Licenses[0].AssociatedAssets.Count);
+                Close(window);
+            }
+        }
+
+        /// <summary>The licence window's Add Asset: searches the workstations and picks the asset; refusal, if given, reads the message box that follows.</summary>
+        static void AddAsset(Form licenceWindow, int assetId, Action<Form> refusal = null)
+        {
+            Answer("OK", search =>
+            {
+                var panel = Field<Control>(search, "_panel");
+                Field<TextBox>(panel, "SearchTextBox").Text = "Workstation";
+                Field<Button>(panel, "SearchButton").PerformClick();
+                Select(Field<BrariVanGrid>(panel, "ResultGrid"), assetId, "WS_NUM");
+                if (refusal != null) Answer("OK", refusal);
+            });
+            Field<ToolStripItem>(licenceWindow, "addAssetButton").PerformClick();
         }
 
         static BrariVanLabeledTextBox Header(Form dialog, string name)
