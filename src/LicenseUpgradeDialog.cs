@@ -88,9 +88,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
       private void selectAssetsButton_Click(object sender, EventArgs e)
       {
          AssetListingDialog assetListingDialog = new AssetListingDialog(this._license, this._assets);
-         assetListingDialog.ShowDialog();
-         // The selection is taken whatever way the listing dialog closed.
-         _assets = assetListingDialog.SelectedAssets;
+         // The selection is taken only when the listing dialog closed with OK.
+         if (assetListingDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+         {
+            _assets = assetListingDialog.SelectedAssets;
+         }
          RefreshAssetsCount();
       }
 

@@ -191,6 +191,114 @@ namespace SoftwareLicensing.Tests
             Field<ToolStripItem>(licenceWindow, "addAssetButton").PerformClick();
         }
 
+        [Fact]
+        public void RetiredLicenceLeavesItsAssetsAfterTheQuestion()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 1);
+                Select(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid"), 1);
+                Answer("Yes");
+                Field<ToolStripItem>(window.LicensePanel, "retireLicenseContextMenu").PerformClick();
+                SoftwareLicense retired = window.Title.Licenses[0];
+                Assert.True(retired.IsRetired);
+                Assert.Empty(retired.AssociatedAssets);
+                Close(window);
+            }
+        }
+
+        [Fact]
+        public void UpgradeCreatesTheNewLicenceWithTheChosenAssets()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 1);
+                Upgrade(window, "upgradeLicenseContextMenu", "okButton", dialog => ChooseUpgrade(dialog, 5, 1, 2));
+                SoftwareLicense upgraded = window.Title.Licenses[2];
+                Assert.Equal(new[] { 1, 2 }, upgraded.AssociatedAssets.Select(asset => asset.AssetRelationship.Id));
+                Assert.Equal(5, upgraded.LicenseCount);
+                Assert.Equal("Office 2021 upgrade", upgraded.Description);
+                Assert.Equal(1, upgraded.PreviousLicenseId);
+                Assert.True(window.Title.Licenses[0].IsRetired);
+                Close(window);
+            }
+        }
+
+        [Fact]
+        public void CancelledAssetListingKeepsTheUpgradesAssets()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 1);
+                Upgrade(window, "upgradeLicenseContextMenu", "okButton", dialog =>
+                {
+                    Field<BrariVanLabeledNumericUpDown>(dialog, "upgradeCountUpDown").UpDown.Value = 5;
+                    Answer("Cancel");
+                    Field<Button>(dialog, "selectAssetsButton").PerformClick();
+                });
+                Assert.Equal(new[] { 1, 2, 3 }, window.Title.Licenses[2].AssociatedAssets.Select(asset => asset.AssetRelationship.Id));
+                Close(window);
+            }
+        }
+
+        [Theory]
+        [InlineData(1, new[] { 1, 2 }, 4809)] // more assets than new licences
+        [InlineData(9, new[] { 1 }, 4806)] // fewer assets than the licences left out need
+        public void UpgradeRefusesAnAssetChoiceTheLicencesCannotCover(int count, int[] assetIds, int captionId)
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 1);
+                string caption = null;
+                Upgrade(window, "upgradeLicenseContextMenu", "cancelButton", dialog =>
+                {
+                    ChooseUpgrade(dialog, count, assetIds);
+                    Answer("OK", box => caption = box.Text);
+                    ButtonOf(dialog, "okButton").PerformClick();
+                });
+                Assert.Equal(new Localizer()[captionId], caption);
+                Assert.Equal(2, window.Title.Licenses.Count);
+                Close(window);
+            }
+        }
+
+        [Fact]
+        public void RenewalReplacesTheLicenceForAnotherYear()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 3);
+                Upgrade(window, "renewLicenseContextMenu", "okButton", dialog => Answer("Cancel"), 4);
+                SoftwareLicense renewed = window.Title.Licenses[1];
+                Assert.Equal(new DateTime(2027, 6, 30), renewed.ExpirationDate);
+                Assert.Equal(new[] { 2, 3, 6 }, renewed.AssociatedAssets.Select(asset => asset.AssetRelationship.Id));
+                Assert.True(window.Title.Licenses[0].IsRetired);
+                Close(window);
+            }
+        }
+
+        /// <summary>Runs the licence panel's upgrade or renewal of the licence; fill works the dialog, whose button is then clicked.</summary>
+        static void Upgrade(TitleDetailWindow window, string menuItem, string button, Action<Form> fill, int licenceId = 1)
+        {
+            Select(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid"), licenceId);
+            Answer(button, fill);
+            Field<ToolStripItem>(window.LicensePanel, menuItem).PerformClick();
+        }
+
+        /// <summary>The upgrade dialog's choice: its description, licence count and, through Select Assets, the assets.</summary>
+        static void ChooseUpgrade(Form dialog, int count, params int[] assetIds)
+        {
+            Field<BrariVanLabeledTextBox>(dialog, "upgradeDescription").Text = "Office 2021 upgrade";
+            Field<BrariVanLabeledNumericUpDown>(dialog, "upgradeCountUpDown").UpDown.Value = count;
+            Answer("OK", listing =>
+            {
+                BrariVanGrid assets = Field<BrariVanGrid>(listing, "assetGrid");
+                Select(assets, assetIds[0], "AssetId");
+                foreach (int id in assetIds.Skip(1)) assets.Grid.Rows.Cast<DataGridViewRow>().Single(row => IdOf(row, "AssetId") == id).Selected = true;
+            });
+            Field<Button>(dialog, "selectAssetsButton").PerformClick();
+        }
+
         static BrariVanLabeledTextBox Header(Form dialog, string name)
         {
             return Field<BrariVanLabeledTextBox>(Field<LicenseDetailHeaderPanel>(dialog, "headerPanel"), name);
@@ -221,14 +329,16 @@ namespace SoftwareLicensing.Tests
         /// <summary>The Id field of each row the grid shows.</summary>
         internal static int[] Ids(BrariVanGrid grid, string idField = "Id")
         {
-            return grid.Grid.Rows.Cast<DataGridViewRow>().Select(row => (int)((DataRowView)row.DataBoundItem)[idField]).ToArray();
+            return grid.Grid.Rows.Cast<DataGridViewRow>().Select(row => IdOf(row, idField)).ToArray();
         }
+
+        static int IdOf(DataGridViewRow row, string idField) { return Convert.ToInt32(((DataRowView)row.DataBoundItem)[idField]); }
 
         internal static void Select(BrariVanGrid grid, int id, string idField = "Id")
         {
             grid.Grid.CurrentCell = null;
             grid.Grid.ClearSelection();
-            DataGridViewRow row = grid.Grid.Rows.Cast<DataGridViewRow>().Single(r => (int)((DataRowView)r.DataBoundItem)[idField] == id);
+            DataGridViewRow row = grid.Grid.Rows.Cast<DataGridViewRow>().Single(r => IdOf(r, idField) == id);
             row.Selected = true;
             grid.Grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
         }
