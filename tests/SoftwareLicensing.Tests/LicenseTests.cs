@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
+using BrariVan.Core.BOM.Common;
 using BrariVan.Core.BOM.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using Xunit;
@@ -273,6 +274,36 @@ namespace SoftwareLicensing.Tests
                 Assert.Equal(new DateTime(2027, 6, 30), renewed.ExpirationDate);
                 Assert.Equal(new[] { 2, 3, 6 }, renewed.AssociatedAssets.Select(asset => asset.AssetRelationship.Id));
                 Assert.True(window.Title.Licenses[0].IsRetired);
+                Close(window);
+            }
+        }
+
+        [Fact]
+        public void AttachmentsPanelKeepsItsAttachmentsOnTheLicenceAndSaveStoresThem()
+        {
+            using (var client = new Client())
+            {
+                // The licence window adds this tab only when attachments are licensed, which the
+                // licence check refuses: the test begins behind it, with the panel itself.
+                TitleDetailWindow window = OpenTitle(client, 1);
+                SoftwareLicense license = window.Title.Licenses[1];
+                string file = System.IO.Path.GetTempFileName();
+                using (var host = new BrariVanDialog(license, window.DBSession))
+                {
+                    var panel = new LicenseAttachmentsPanel(host);
+                    host.Controls.Add(panel);
+                    host.Show();
+                    var attachments = Field<BrariVanAttachmentsControl>(panel, "licenseAttachmentsControl");
+                    BaseAttachment removed = attachments.AddAttachment(file + ".old");
+                    attachments.AddAttachment(file);
+                    attachments.RemoveAttachment(removed);
+                    panel.SynchronizeAttachments();
+                }
+                Assert.Equal(new[] { file }, license.Attachments.Select(attachment => attachment.LocalName));
+                window.IsDirty = true;
+                window.Save();
+                Assert.Single(DataStore.Rows("LicenseAttachment", "LicenseId", 2), row => (string)row["Name"] == System.IO.Path.GetFileName(file));
+                System.IO.File.Delete(file);
                 Close(window);
             }
         }
