@@ -72,8 +72,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             _publisher = publisher as Publisher;
 
             // Editing is enabled when the current user is an administrator or when the change type
-            // is Open. In every other case the dialog is read-only.
-            bool isAdministrator = TDE.Security.IsAdministrator() || editableObjectChangeType == EditableObjectChangeType.Open;
+            // is New. In every other case the dialog is read-only.
+            bool isAdministrator = TDE.Security.IsAdministrator() || editableObjectChangeType == EditableObjectChangeType.New;
 
 
             this.ReadOnly = !isAdministrator;

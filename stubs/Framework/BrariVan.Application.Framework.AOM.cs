@@ -426,9 +426,13 @@ namespace BrariVan.Application.Framework.AOM
         public EditableObjectChangeType ChangeType { get; set; }
     }
 
+    /// <summary>
+    /// What is done to an edited object. The add-in names one state by several names: a new
+    /// object is Add, Added or New; an existing one is Edit, Modified or EditObject.
+    /// </summary>
     public enum EditableObjectChangeType
     {
-        Add, Added, Delete, Edit, EditObject, Modified, New, Open
+        Add, Added = Add, New = Add, Edit, Modified = Edit, EditObject = Edit, Delete
     }
 
     /// <summary>The ids of the objects selected in a browser.</summary>

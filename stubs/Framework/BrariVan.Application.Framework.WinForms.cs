@@ -225,11 +225,7 @@ namespace BrariVan.Application.Framework.WinForms
 
         internal bool IsNewObject
         {
-            get
-            {
-                EditableObjectChangeType type = _formConversationManager.EditableObjectChangeType;
-                return type == EditableObjectChangeType.Add || type == EditableObjectChangeType.Added || type == EditableObjectChangeType.New;
-            }
+            get { return _formConversationManager.EditableObjectChangeType == EditableObjectChangeType.Add; }
         }
 
         protected virtual ErrorCode SaveErrorCode { get { return null; } }
