@@ -76,7 +76,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             DataView rows = new DataView(DataStore.GetView(tableAndColumn[0]));
             rows.RowFilter = ids.Count == 0 ? "false" : "[" + tableAndColumn[1] + "] IN (" + string.Join(",", ids) + ")";
             var window = new Form { Text = reportKey, Size = new Size(700, 400) };
-            window.Controls.Add(new DataGridView { Dock = DockStyle.Fill, DataSource = rows, ReadOnly = true, Name = "reportRows" });
+            window.Controls.Add(new DataGridView { Dock = DockStyle.Fill, DataSource = rows, ReadOnly = true, AllowUserToAddRows = false, Name = "reportRows" });
             window.Show();
             return window;
         }

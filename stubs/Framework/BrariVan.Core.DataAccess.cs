@@ -139,13 +139,15 @@ namespace BrariVan.Core.DataAccess
 
         /// <summary>
         /// A named view of the store (a grid's TableName), computed afresh from the stored rows;
-        /// a name that is no view gives a copy of the stored table of that name.
+        /// a name that is no view gives a copy of the stored table of that name. The reports name
+        /// the titles SL_SOFTWARETITLE.
         /// </summary>
         public static DataTable GetView(string name)
         {
             switch (name)
             {
-                case "vSL_SoftwareTitle$All": return TitlesView();
+                case "vSL_SoftwareTitle$All":
+                case "SL_SOFTWARETITLE": return TitlesView();
                 case "vMasterItem_Title": return MasterItemTitlesView();
                 case "SL_LicenseType": return BaseDataView("LicenseType", "LicenseTypeId");
                 case "SL_LicenseSourceType": return BaseDataView("LicenseSourceType", "LicenseSourceTypeId");

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using BrariVan.Core.Credential;
 using BrariVan.Core.DataAccess;
 
@@ -58,9 +59,10 @@ namespace BrariVan.Application.Framework.AOM
             }
         }
 
-        /// <summary>Disposes the add-ins (and so their modules) and forgets them.</summary>
+        /// <summary>Closes the client's windows unasked, disposes the add-ins (and so their modules) and forgets them.</summary>
         public static void Stop()
         {
+            foreach (System.Windows.Forms.Form form in new List<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>())) form.Dispose();
             foreach (ApplicationAddIn addIn in TDE.AddIns) addIn.Dispose();
             TDE.AddIns.Clear();
             TDE.IsRunning = false;
