@@ -90,8 +90,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
                         IdCollection nonDeletableTitles = new IdCollection();
                         IdCollection deletableTitles = new IdCollection();
+                        // The ids are read once: closing a title's own window clears its title.
+                        IdCollection selectedTitleIds = this.SelectedTitleIds;
 
-                        foreach (int titleId in this.SelectedTitleIds)
+                        foreach (int titleId in selectedTitleIds)
                         {
                             IEditor editor = TDE.FindOpenedEditor(
                                 TitleDetailWindow.BuildIdentifier(titleId));
@@ -135,7 +137,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                         string title = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(526);
 
                         // Lists which of the selected titles failed, out of all those selected.
-                        TitleCommand.ShowOutcomes(title, this.SelectedTitleIds, nonDeletableTitles);
+                        TitleCommand.ShowOutcomes(title, selectedTitleIds, nonDeletableTitles);
 
                         // Only titles actually deleted are raised in the event, so listeners do
                         // not drop rows that still exist.

@@ -77,9 +77,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                     try
                     {
                         IdCollection notRetirableTitles = new IdCollection();
+                        // The ids are read once: closing a title's own window clears its title.
+                        IdCollection selectedTitleIds = this.SelectedTitleIds;
                         // No transaction is opened; each retirement goes through the session and
                         // is saved together afterwards.
-                        foreach (int titleId in this.SelectedTitleIds)
+                        foreach (int titleId in selectedTitleIds)
                         {
                             try
                             {
@@ -115,11 +117,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
                         string title = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(2700);
 
-                        TitleCommand.ShowOutcomes(title, this.SelectedTitleIds, notRetirableTitles);
+                        TitleCommand.ShowOutcomes(title, selectedTitleIds, notRetirableTitles);
 
                         // The event lists every selected title, including those that failed to
                         // retire.
-                        SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Events.TitleRetired(sender, new TitleChangeEventArgs(this.SelectedTitleIds, EditableObjectChangeType.Edit));
+                        SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Events.TitleRetired(sender, new TitleChangeEventArgs(selectedTitleIds, EditableObjectChangeType.Edit));
                         }
                     finally
                     {

@@ -185,6 +185,16 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
+    /// A module's commands by their [CommandHandler] name. Each window binds the command it gets
+    /// to itself (ApplicationWindow, observers, arguments), so a lookup hands out a copy of the
+    /// registered command.
+    /// </summary>
+    public class ModuleCommandCollection : CommandCollection
+    {
+        public new ApplicationCommand this[string name] { get { return (ApplicationCommand)base[name].Clone(); } }
+    }
+
+    /// <summary>
     /// A business object opened in its editor; Activate brings forward the editor that is open for
     /// it or creates one.
     /// </summary>
@@ -228,7 +238,7 @@ namespace BrariVan.Application.Framework.AOM
             Key = key;
             AddIn = addIn;
             IsVisible = true;
-            Commands = new CommandCollection();
+            Commands = new ModuleCommandCollection();
             EntitySearchItems = new EntitySearchItemCollection();
             MenuItemsCommands = new Dictionary<string, ApplicationCommand>();
             MenuItemsCommandObservers = new Dictionary<string, CommandObserver>();
@@ -237,7 +247,7 @@ namespace BrariVan.Application.Framework.AOM
         public string Key { get; private set; }
         public ApplicationAddIn AddIn { get; private set; }
         public string Name { get { return AddIn.Localizer[NameMetadataId]; } }
-        public CommandCollection Commands { get; private set; }
+        public ModuleCommandCollection Commands { get; private set; }
         public EntitySearchItemCollection EntitySearchItems { get; private set; }
         public Dictionary<string, ApplicationCommand> MenuItemsCommands { get; private set; }
         public Dictionary<string, CommandObserver> MenuItemsCommandObservers { get; private set; }

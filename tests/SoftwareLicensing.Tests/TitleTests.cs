@@ -266,6 +266,43 @@ namespace SoftwareLicensing.Tests
         }
 
         [Fact]
+        public void DeletingFromTheTitleWindowClosesItAndTheGridLosesTheRow()
+        {
+            using (var client = new Client())
+            {
+                ClientWindow window;
+                BrariVanGrid grid = Explorer(client, out window);
+                Select(grid, BackupAgent);
+                Raise(grid.Grid, "OnDoubleClick", EventArgs.Empty);
+                Answer("Yes");
+                Item(TitleWindows().Single(), "deleteToolStripButton").PerformClick();
+                Assert.Null(StoredTitle(BackupAgent));
+                Assert.DoesNotContain("Contoso Backup Agent", GridNames(grid));
+                Assert.Empty(TitleWindows());
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void TheExplorerDeletesItsSelectionWhileATitleWindowIsOpen()
+        {
+            using (var client = new Client())
+            {
+                ClientWindow window;
+                BrariVanGrid grid = Explorer(client, out window);
+                Select(grid, BackupAgent);
+                Raise(grid.Grid, "OnDoubleClick", EventArgs.Empty);
+                Select(grid, 6);
+                Answer("Yes");
+                Click(window, "Edit", "Edit.Delete");
+                Assert.Null(StoredTitle(6));
+                Assert.NotNull(StoredTitle(BackupAgent));
+                Assert.Single(TitleWindows());
+                window.Close();
+            }
+        }
+
+        [Fact]
         public void RetiredTitleIsMarkedInTheStoreAndTheGrid()
         {
             using (var client = new Client())
