@@ -14,6 +14,8 @@ static class Program
     static void Main()
     {
         Application.EnableVisualStyles();
+        // The client shows an error that a window's action did not handle, and goes on.
+        Application.ThreadException += (sender, e) => TDE.ShowDialog(e.Exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         ClientHost.Start();
         ClientHost.LoadAddIns(new AdministrationAddIn(), new InventoryAddIn(), new SoftwareLicensingAddIn());
         ClientHost.InitializeModules();
