@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
+using BrariVan.Core.DataAccess;
+using Xunit;
+
+namespace SoftwareLicensing.Tests
+{
+    public class TitleItemsTests
+    {
+        [Fact]
+        public void ProgramsAddedThroughTheSearchAndOneRemovedAreTheTitlesRowsAndTheGrids()
+        {
+            using (var client = new Client())
+            {
+                client.BehindLicenceCheck().OpenTitle(1);
+                var window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
+                var panel = All(window).OfType<TitleProgramsPanel>().Single();
+                var grid = All(panel).OfType<BrariVanGrid>().Single();
+
+                Answer<EntitySearchDialog>(dialog => Pick(dialog, "open tools", 0, 1));
+                Click(panel, "addButton");
+                Assert.Equal(new[] { 1, 7, 8 }, Ids("TitleProgram", "ProgramId"));
+                Assert.Equal(3, grid.Grid.Rows.Count);
+
+                Select(grid, 1);
+                AnswerMessageBox("Yes");
+                Click(panel, "deleteButton");
+                Assert.Equal(2, Ids("TitleProgram", "ProgramId").Length);
+                Assert.Equal(2, grid.Grid.Rows.Count);
+                window.Close();
+            }
+        }
+
+        static int[] Ids(string table, string column)
+        {
+            return DataStore.Data.Tables[table].Select("TitleId = 1", column).Select(row => (int)row[column]).ToArray();
+        }
+
+        static void Pick(Form dialog, string text, params int[] rows)
+        {
+            All(dialog).OfType<TextBox>().Single().Text = text;
+            var buttons = All(dialog).OfType<Button>().ToList();
+            buttons[0].PerformClick();
+            var grid = All(dialog).OfType<BrariVanGrid>().Single();
+            foreach (int row in rows) grid.ActiveView.SelectRow(row);
+            buttons.Single(button => button.Parent is FlowLayoutPanel && button != dialog.CancelButton).PerformClick();
+        }
+
+        static void Select(BrariVanGrid grid, int row)
+        {
+            grid.ActiveView.ClearSelection();
+            grid.ActiveView.SelectRow(row);
+        }
+
+        static void Click(Control parent, string name)
+        {
+            ((Button)All(parent).Single(control => control.Name == name)).PerformClick();
+        }
+
+        /// <summary>Once a form that matches opens, answers it as the user would.</summary>
+        static void When(Func<Form, bool> match, Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(match);
+                if (form == null) return;
+                timer.Dispose();
+                answer(form);
+            };
+            timer.Start();
+        }
+
+        static void Answer<T>(Action<T> answer) where T : Form
+        {
+            When(form => form is T, form => answer((T)form));
+        }
+
+        static void AnswerMessageBox(string text)
+        {
+            Func<Form, Button> button = form => All(form).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == text);
+            When(form => button(form) != null, form => button(form).PerformClick());
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child)) yield return grandChild;
+            }
+        }
+    }
+}
