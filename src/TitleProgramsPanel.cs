@@ -369,7 +369,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
         private void titleProgramsGrid_DoubleClick(object sender, EventArgs e)
         {
-            EditInstalledProgram();
+            if (_openCommand != null && _openCommand.Enabled)
+            {
+                EditInstalledProgram();
+            }
         }
 
         private void removeMenuItem_Click(object sender, EventArgs e)

@@ -657,10 +657,15 @@ namespace BrariVan.Application.Framework.WinForms
             ResultGrid.InitializeGrid(result != null && result.Tables.Count > 0 ? result.Tables[0] : new DataTable());
         }
 
-        /// <summary>Runs a copy of one of the item's module commands, set up first, and returns it.</summary>
+        /// <summary>
+        /// Runs a copy of a command, set up first, and returns it: the item's module's command of that
+        /// name, else the first loaded module's (an item may name another module's command).
+        /// </summary>
         internal ApplicationCommand RunCopy(string commandName, Form owner, Action<ApplicationCommand> setUp)
         {
-            var command = (ApplicationCommand)_item.Module.Commands[commandName].Clone();
+            CommandCollection commands = _item.Module.Commands.Contains(commandName) ? _item.Module.Commands
+                : TDE.AddIns.SelectMany(addIn => addIn.Modules).Select(module => module.Commands).First(moduleCommands => moduleCommands.Contains(commandName));
+            var command = (ApplicationCommand)commands[commandName].Clone();
             setUp(command);
             command.Execute(owner);
             return command;

@@ -15,7 +15,14 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     {
         public GetMasterItemIdsFromDataRowsCommand(ApplicationModule owner) : base(owner) { }
         public GetMasterItemIdsFromDataRowsCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        /// <summary>Result: the ids (Product_Id) of the master item rows in Data, a BrariVanDataRow[] or one BrariVanDataRow.</summary>
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+            var ids = new IdCollection();
+            foreach (BrariVanDataRow row in Data as BrariVanDataRow[] ?? new[] { (BrariVanDataRow)Data }) ids.Add((int)row["Product_Id"]);
+            Result = ids;
+        }
         public override object Clone() { return MemberwiseClone(); }
     }
 
@@ -131,7 +138,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     {
         public OpenInstalledFileCommand(ApplicationModule owner) : base(owner) { }
         public object InstalledFileId { get; set; }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        /// <summary>Shows the installed file in its window; a cancelled window cancels the command.</summary>
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { args.Cancel = !InstalledItemWindow.Edit("InstalledFile", InstalledFileId); }
         public override object Clone() { return MemberwiseClone(); }
     }
 
@@ -140,8 +149,53 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     {
         public OpenInstalledProgramCommand(ApplicationModule owner) : base(owner) { }
         public object InstalledProgramId { get; set; }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        /// <summary>Shows the installed program in its window; a cancelled window cancels the command.</summary>
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { args.Cancel = !InstalledItemWindow.Edit("InstalledProgram", InstalledProgramId); }
         public override object Clone() { return MemberwiseClone(); }
+    }
+
+    /// <summary>
+    /// The Inventory module's window of an installed program or file, reduced to its stored row: each
+    /// field in an editable grid (the key read-only); OK writes the fields back to the store.
+    /// </summary>
+    public class InstalledItemWindow : System.Windows.Forms.Form
+    {
+        readonly DataTable _fields;
+
+        InstalledItemWindow(DataRow row)
+        {
+            Text = row.Table.TableName + " " + row[row.Table.PrimaryKey[0]];
+            Size = new Size(480, 360);
+            StartPosition = FormStartPosition.CenterParent;
+            _fields = row.Table.Clone();
+            _fields.ImportRow(row);
+            var grid = new DataGridView { Dock = DockStyle.Fill, DataSource = _fields, AllowUserToAddRows = false };
+            grid.DataBindingComplete += (sender, e) => grid.Columns[row.Table.PrimaryKey[0].ColumnName].ReadOnly = true;
+            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
+            buttons.Controls.Add(cancel);
+            buttons.Controls.Add(ok);
+            Controls.Add(grid);
+            Controls.Add(buttons);
+            AcceptButton = ok;
+            CancelButton = cancel;
+        }
+
+        /// <summary>Shows the stored row of that id (modal); true when the user saved it with OK.</summary>
+        public static bool Edit(string table, object id)
+        {
+            DataRow row = DataStore.Find(table, id);
+            if (row == null) throw new ObjectNotFoundException("No " + table + " has the id " + id + ".");
+            using (var window = new InstalledItemWindow(row))
+            {
+                if (window.ShowDialog() != DialogResult.OK) return false;
+                window.Validate();
+                row.ItemArray = window._fields.Rows[0].ItemArray;
+                return true;
+            }
+        }
     }
 
     [CommandHandler("OpenMasterItem")]

@@ -19,7 +19,7 @@ namespace SoftwareLicensing.Tests
             {
                 client.BehindLicenceCheck().OpenTitle(1);
                 var window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
-                var panel = All(window).OfType<TitleProgramsPanel>().Single();
+                var panel = Tab<TitleProgramsPanel>(window);
                 var grid = All(panel).OfType<BrariVanGrid>().Single();
 
                 Answer<EntitySearchDialog>(dialog => Pick(dialog, "open tools", 0, 1));
@@ -34,6 +34,64 @@ namespace SoftwareLicensing.Tests
                 Assert.Equal(2, grid.Grid.Rows.Count);
                 window.Close();
             }
+        }
+
+        [Fact]
+        public void FilesAddedThroughTheSearchAndOneRemovedAreTheTitlesRowsAndTheGrids()
+        {
+            using (var client = new Client())
+            {
+                client.BehindLicenceCheck().OpenTitle(1);
+                var window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
+                var panel = Tab<TitleFilesPanel>(window);
+                var grid = All(panel).OfType<BrariVanGrid>().Single();
+
+                Answer<EntitySearchDialog>(dialog => Pick(dialog, "contoso", 0, 1));
+                Click(panel, "addButton");
+                Assert.Equal(new[] { 1, 3, 4 }, Ids("TitleFile", "SoftwareId"));
+                Assert.Equal(3, grid.Grid.Rows.Count);
+
+                Select(grid, 1);
+                AnswerMessageBox("Yes");
+                Click(panel, "deleteButton");
+                Assert.Equal(2, Ids("TitleFile", "SoftwareId").Length);
+                Assert.Equal(2, grid.Grid.Rows.Count);
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void MasterItemsAddedThroughTheSearchAndOneRemovedAreTheTitlesRowsAndTheGrids()
+        {
+            using (var client = new Client())
+            {
+                client.BehindLicenceCheck().OpenTitle(1);
+                var window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
+                var panel = Tab<MasterItemsPanel>(window);
+                var grid = All(panel).OfType<BrariVanGrid>().Single();
+
+                Answer<EntitySearchDialog>(dialog => Pick(dialog, "fabrikam", 0, 1));
+                Click(panel, "addButton");
+                Assert.Equal(new[] { 1, 3, 4 }, Ids("TitleProduct", "ProductId"));
+                Assert.Equal(3, grid.Grid.Rows.Count);
+
+                Select(grid, 1);
+                AnswerMessageBox("Yes");
+                Click(panel, "deleteButton");
+                Assert.Equal(2, Ids("TitleProduct", "ProductId").Length);
+                Assert.Equal(2, grid.Grid.Rows.Count);
+                window.Close();
+            }
+        }
+
+        /// <summary>The window's panel of that type, its tab selected as the user selects it.</summary>
+        static T Tab<T>(Form window) where T : Control
+        {
+            T panel = All(window).OfType<T>().Single();
+            Control page = panel;
+            while (!(page is TabPage)) page = page.Parent;
+            ((TabControl)page.Parent).SelectedTab = (TabPage)page;
+            return panel;
         }
 
         static int[] Ids(string table, string column)
@@ -71,7 +129,7 @@ namespace SoftwareLicensing.Tests
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(match);
                 if (form == null) return;
                 timer.Dispose();
-                answer(form);
+                try { answer(form); } catch (Exception ex) { Console.WriteLine(ex); throw; }
             };
             timer.Start();
         }
