@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.TechnicianClient.AddIn.Inventory;
 using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using Xunit;
@@ -84,6 +86,70 @@ namespace SoftwareLicensing.Tests
             }
         }
 
+        [Fact]
+        public void ProgramOpenedAndSavedShowsItsStoredValues()
+        {
+            using (var client = new Client())
+            {
+                client.BehindLicenceCheck().OpenTitle(1);
+                var window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
+                var grid = All(Tab<TitleProgramsPanel>(window)).OfType<BrariVanGrid>().Single();
+                DataStore.Find("InstalledProgram", 1)["Publisher"] = "Northwind Ltd";
+
+                Select(grid, 0);
+                Answer<InstalledItemWindow>(dialog => dialog.AcceptButton.PerformClick());
+                grid.ContextMenuStrip.Items["openMenuItem"].PerformClick();
+                Assert.Equal("Northwind Ltd", grid.Grid.Rows[0].Cells["Publisher"].Value);
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void ProgramSearchLeavesOutTheTitlesProgramsAndAnEmptyTextFindsNothing()
+        {
+            using (var client = new Client())
+            {
+                SoftwareLicensingModule module = client.BehindLicenceCheck();
+                module.OpenTitle(1);
+                var window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
+                int[] offered = null;
+                Answer<EntitySearchDialog>(dialog =>
+                {
+                    Pick(dialog, "northwind");
+                    offered = ((DataTable)All(dialog).OfType<BrariVanGrid>().Single().Grid.DataSource).Select().Select(row => (int)row["Id"]).ToArray();
+                    dialog.CancelButton.PerformClick();
+                });
+                Click(Tab<TitleProgramsPanel>(window), "addButton");
+                Assert.Equal(new[] { 2 }, offered);
+
+                foreach (string name in new[] { "SearchInstalledPrograms", "SearchInstalledFiles", "SearchMasterItems" })
+                {
+                    var search = (SearchCommand)module.Commands[name].Clone();
+                    search.SearchString = "";
+                    search.Execute(window);
+                    Assert.Empty(((DataSet)search.Result).Tables);
+                    search.SearchString = null;
+                    Assert.Throws<NullReferenceException>(() => search.Execute(window));
+                }
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void CancelledMasterItemSearchAddsNothingAndSaysNothing()
+        {
+            using (var client = new Client())
+            {
+                client.BehindLicenceCheck().OpenTitle(1);
+                var window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
+                Answer<EntitySearchDialog>(dialog => dialog.CancelButton.PerformClick());
+                Click(Tab<MasterItemsPanel>(window), "addButton");
+                Assert.Equal(new[] { 1 }, Ids("TitleProduct", "ProductId"));
+                Assert.Equal("", All(window).OfType<StatusStrip>().Single().Items[0].Text);
+                window.Close();
+            }
+        }
+
         /// <summary>The window's panel of that type, its tab selected as the user selects it.</summary>
         static T Tab<T>(Form window) where T : Control
         {
@@ -106,7 +172,7 @@ namespace SoftwareLicensing.Tests
             buttons[0].PerformClick();
             var grid = All(dialog).OfType<BrariVanGrid>().Single();
             foreach (int row in rows) grid.ActiveView.SelectRow(row);
-            buttons.Single(button => button.Parent is FlowLayoutPanel && button != dialog.CancelButton).PerformClick();
+            if (rows.Length > 0) buttons.Single(button => button.Parent is FlowLayoutPanel && button != dialog.CancelButton).PerformClick();
         }
 
         static void Select(BrariVanGrid grid, int row)
@@ -129,7 +195,7 @@ namespace SoftwareLicensing.Tests
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(match);
                 if (form == null) return;
                 timer.Dispose();
-                try { answer(form); } catch (Exception ex) { Console.WriteLine(ex); throw; }
+                answer(form);
             };
             timer.Start();
         }
