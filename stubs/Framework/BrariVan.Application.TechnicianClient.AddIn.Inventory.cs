@@ -15,7 +15,14 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     {
         public GetMasterItemIdsFromDataRowsCommand(ApplicationModule owner) : base(owner) { }
         public GetMasterItemIdsFromDataRowsCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        /// <summary>Result: the ids (Product_Id) of the master item rows in Data, a BrariVanDataRow[] or one BrariVanDataRow.</summary>
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+            var ids = new IdCollection();
+            foreach (BrariVanDataRow row in Data as BrariVanDataRow[] ?? new[] { (BrariVanDataRow)Data }) ids.Add((int)row["Product_Id"]);
+            Result = ids;
+        }
         public override object Clone() { return MemberwiseClone(); }
     }
 
@@ -31,6 +38,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
         {
             InventoryModule = (InventoryModule)AddModule(new InventoryModule(this));
             TDE.Integration.InventoryModule = InventoryModule;
+            TDE.Integration.OpenLookupAssetCommand = new OpenAssetCommand(InventoryModule);
         }
     }
 
@@ -59,10 +67,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
         }
     }
 
-    /// <summary>The pages that other modules add to an editor; a page is known by its control name.</summary>
-    public class EditorPageRegistry : List<BrariVanPanel>
+    /// <summary>The pages that other modules add to an editor; a page is known by its PageName.</summary>
+    public class EditorPageRegistry : List<IEditorPage>
     {
-        public bool Contains(string name) { return Exists(page => page.Name == name); }
+        public bool Contains(string pageName) { return Exists(page => page.PageName == pageName); }
     }
 
     public class InventoryModuleErrorCode : BrariVan.Framework.ErrorHandling.ErrorCode
@@ -102,10 +110,61 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
         public static readonly EntitySearchMetadata MasterItemsSearchMetadataIds = new EntitySearchMetadata();
     }
 
-    public class MasterItemDialog : System.Windows.Forms.Form
+    /// <summary>
+    /// The master item (product) dialog. When it loads it raises the administration module's
+    /// EditorPageLoad for its HostName, so modules register their pages, then shows a tab for each
+    /// page of the Inventory module's MasterItemEditorPageRegistry: a new instance of the page
+    /// (IEditorPage.UserControl) with the product as its EntityObject and this dialog as its parent
+    /// form (and so its session). OK saves the dirty pages in the dialog's session.
+    /// </summary>
+    public class MasterItemDialog : BrariVanDialog
     {
-        public MasterItemDialog(Product productInfo, object editObject) { }
-        public MasterItemDialog() { }
+        public const string HostName = "MasterItemDialog";
+
+        readonly TabControl _tabControl = new TabControl { Name = "pagesTabControl", Dock = DockStyle.Fill };
+        readonly DialogButtonBar _dialogButtonBar = new DialogButtonBar { Name = "dialogButtonBar", Dock = DockStyle.Bottom, Height = 32, FormDefaultButtons = true };
+        readonly List<IEditorPage> _pages = new List<IEditorPage>();
+
+        public MasterItemDialog(Product product, EditableObjectChangeType editableObjectChangeType)
+            : base(product, editableObjectChangeType)
+        {
+            Text = product.Name;
+            Size = new Size(520, 520);
+            StartPosition = FormStartPosition.CenterParent;
+            Controls.Add(_tabControl);
+            Controls.Add(_dialogButtonBar);
+            _dialogButtonBar.AcceptButtonClick += (sender, e) => SavePages();
+        }
+
+        /// <summary>The pages shown, in their tabs' order.</summary>
+        public List<IEditorPage> Pages { get { return _pages; } }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            AdministrationAddIn.Instance.AdministrationModule.Events.OnEditorPageLoad(this, new EditorPageLoadEventArgs { HostName = HostName });
+            var registered = new List<IEditorPage>(InventoryAddIn.Instance.InventoryModule.MasterItemEditorPageRegistry);
+            registered.Sort((first, second) => first.PositionIndex.CompareTo(second.PositionIndex));
+            foreach (IEditorPage registeredPage in registered)
+            {
+                UserControl control = registeredPage.UserControl;
+                IEditorPage page = (IEditorPage)control;
+                page.EntityObject = EditableObject;
+                BrariVanPanel panel = control as BrariVanPanel;
+                if (panel != null) panel.ParentBrariVanForm = this;
+                control.Dock = DockStyle.Fill;
+                var tabPage = new TabPage(page.LocalizedPageName) { Name = page.PageName };
+                tabPage.Controls.Add(control);
+                _tabControl.TabPages.Add(tabPage);
+                _pages.Add(page);
+            }
+            base.OnLoad(e);
+        }
+
+        void SavePages()
+        {
+            foreach (IEditorPage page in _pages)
+                if (page.IsDirty) page.Save(DBSession);
+        }
     }
 
     [CommandHandler("NewMasterItem")]
@@ -117,12 +176,24 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
         public override object Clone() { return MemberwiseClone(); }
     }
 
+    /// <summary>
+    /// Opens the asset of InfoObject: the Inventory asset editor is not rebuilt, so a plain window
+    /// shows the asset's row of the store's view vWorkstatWithUser.
+    /// </summary>
     [CommandHandler("OpenAsset")]
-    public class OpenAssetCommand : BrariVan.Application.Framework.AOM.ApplicationCommand
+    public class OpenAssetCommand : OpenLookupTableEntityCommand
     {
         public OpenAssetCommand(ApplicationModule owner) : base(owner) { }
         public OpenAssetCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+            var row = new DataView(DataStore.GetView("vWorkstatWithUser")) { RowFilter = "[WS_NUM] = " + InfoObject.Id };
+            var window = new Form { Name = "assetWindow", Text = InfoObject.Name, Size = new Size(700, 150) };
+            window.Controls.Add(new DataGridView { Dock = DockStyle.Fill, DataSource = row, ReadOnly = true, Name = "assetRow" });
+            window.Show();
+        }
+
         public override object Clone() { return MemberwiseClone(); }
     }
 
@@ -131,7 +202,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     {
         public OpenInstalledFileCommand(ApplicationModule owner) : base(owner) { }
         public object InstalledFileId { get; set; }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        /// <summary>Shows the installed file in its window; a cancelled window cancels the command.</summary>
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { args.Cancel = !InstalledItemWindow.Edit("InstalledFile", InstalledFileId); }
         public override object Clone() { return MemberwiseClone(); }
     }
 
@@ -140,8 +213,53 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     {
         public OpenInstalledProgramCommand(ApplicationModule owner) : base(owner) { }
         public object InstalledProgramId { get; set; }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        /// <summary>Shows the installed program in its window; a cancelled window cancels the command.</summary>
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { args.Cancel = !InstalledItemWindow.Edit("InstalledProgram", InstalledProgramId); }
         public override object Clone() { return MemberwiseClone(); }
+    }
+
+    /// <summary>
+    /// The Inventory module's window of an installed program or file, reduced to its stored row: each
+    /// field in an editable grid (the key read-only); OK writes the fields back to the store.
+    /// </summary>
+    public class InstalledItemWindow : System.Windows.Forms.Form
+    {
+        readonly DataTable _fields;
+
+        InstalledItemWindow(DataRow row)
+        {
+            Text = row.Table.TableName + " " + row[row.Table.PrimaryKey[0]];
+            Size = new Size(480, 360);
+            StartPosition = FormStartPosition.CenterParent;
+            _fields = row.Table.Clone();
+            _fields.ImportRow(row);
+            var grid = new DataGridView { Dock = DockStyle.Fill, DataSource = _fields, AllowUserToAddRows = false };
+            grid.DataBindingComplete += (sender, e) => grid.Columns[row.Table.PrimaryKey[0].ColumnName].ReadOnly = true;
+            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
+            buttons.Controls.Add(cancel);
+            buttons.Controls.Add(ok);
+            Controls.Add(grid);
+            Controls.Add(buttons);
+            AcceptButton = ok;
+            CancelButton = cancel;
+        }
+
+        /// <summary>Shows the stored row of that id (modal); true when the user saved it with OK.</summary>
+        public static bool Edit(string table, object id)
+        {
+            DataRow row = DataStore.Find(table, id);
+            if (row == null) throw new ObjectNotFoundException("No " + table + " has the id " + id + ".");
+            using (var window = new InstalledItemWindow(row))
+            {
+                if (window.ShowDialog() != DialogResult.OK) return false;
+                window.Validate();
+                row.ItemArray = window._fields.Rows[0].ItemArray;
+                return true;
+            }
+        }
     }
 
     [CommandHandler("OpenMasterItem")]
@@ -149,7 +267,20 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     {
         public OpenMasterItemCommand(ApplicationModule owner) : base(owner) { }
         public OpenMasterItemCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        /// <summary>Opens the master item dialog, modally, for each product id of ArgumentList.</summary>
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+            foreach (int productId in ArgumentList)
+            {
+                DBSession dbSession = DBSession.OpenNew(TDE.Credentials);
+                Product product = InventoryAddIn.Instance.InventoryModule.Service.GetProduct(dbSession, productId);
+                dbSession.Close();
+                if (product == null) throw new ObjectNotFoundException("No master item has the id " + productId + ".");
+                using (var dialog = new MasterItemDialog(product, EditableObjectChangeType.EditObject))
+                    dialog.ShowDialog();
+            }
+        }
         public override object Clone() { return MemberwiseClone(); }
     }
 
