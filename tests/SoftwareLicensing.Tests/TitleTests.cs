@@ -74,7 +74,7 @@ namespace SoftwareLicensing.Tests
                 {
                     Button found = All(form).OfType<Button>().FirstOrDefault(b => (b.Text.Replace("&", "") == button || b.Name == button) && b.Visible);
                     if (found == null || !form.Modal) continue;
-                    timer.Stop();
+                    timer.Dispose();
                     if (fill != null) fill(form);
                     found.PerformClick();
                     return;
