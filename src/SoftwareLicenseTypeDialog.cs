@@ -38,7 +38,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             this._softwareLicenseType = softwareLicenseType;
             // Administrators may edit any record; other technicians may only fill in a new one, so
             // an existing record opens read-only for them.
-            bool adminOrAdd = ((TDE.Security.IsAdministrator()) || (editableObjectChangeType == EditableObjectChangeType.New));
+            bool adminOrAdd = ((TDE.Security.IsAdministrator()) || (editableObjectChangeType == EditableObjectChangeType.Added));
 
             this.ReadOnly = !adminOrAdd;
         }
