@@ -641,6 +641,7 @@ namespace BrariVan.Application.Framework.WinForms
             Controls.Add(searchBar);
             SearchButton.Click += (sender, e) => Search();
             SearchTextBox.KeyDown += (sender, e) => { if (e.KeyCode == Keys.Enter) { e.Handled = e.SuppressKeyPress = true; Search(); } };
+            ResultGrid.Previewing += (sender, e) => RunCopy(_item.ShowItemPreviewCommandName, FindForm(), command => command.Data = ResultGrid.SelectedDataRow);
         }
 
         internal Dictionary<string, object> SearchAttributes { get; set; }
@@ -664,6 +665,7 @@ namespace BrariVan.Application.Framework.WinForms
                 ResultGrid.ViewDefinitions.Clear();
                 ResultGrid.ViewDefinitions.Add(view);
                 ResultGrid.ViewKey = value.GridViewKey;
+                ResultGrid.AllowPreviewing = value.AllowPreviewing && value.ShowItemPreviewCommandName != null;
             }
         }
 

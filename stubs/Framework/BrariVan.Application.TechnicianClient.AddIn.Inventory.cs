@@ -195,8 +195,16 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
 
         protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
         {
-            var row = new DataView(DataStore.GetView("vWorkstatWithUser")) { RowFilter = "[WS_NUM] = " + InfoObject.Id };
-            var window = new Form { Name = "assetWindow", Text = InfoObject.Name, Size = new Size(700, 150) };
+            ShowAsset(new Form { Name = "assetWindow" }, InfoObject.Id);
+        }
+
+        /// <summary>Shows the asset's row of the store in the window, titled with its identifier.</summary>
+        internal static void ShowAsset(Form window, int assetId)
+        {
+            var row = new DataView(DataStore.GetView("vWorkstatWithUser")) { RowFilter = "[WS_NUM] = " + assetId };
+            window.Text = row.Count == 0 ? "" : (string)row[0]["Identifier"];
+            window.Size = new Size(700, 150);
+            window.Controls.Clear();
             window.Controls.Add(new DataGridView { Dock = DockStyle.Fill, DataSource = row, ReadOnly = true, Name = "assetRow" });
             window.Show();
         }
@@ -296,7 +304,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
     {
         public ShowAssetPreviewCommand(ApplicationModule owner) : base(owner) { }
         public ShowAssetPreviewCommand() { }
-        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args) { throw new NotImplementedException(); }
+
+        /// <summary>Shows the asset of the row in Data in the preview window, opened once and reused.</summary>
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+            Form preview = System.Windows.Forms.Application.OpenForms["assetPreview"] ?? new Form { Name = "assetPreview" };
+            OpenAssetCommand.ShowAsset(preview, (int)((DataRow)Data)["WS_NUM"]);
+        }
         public override object Clone() { return MemberwiseClone(); }
     }
 

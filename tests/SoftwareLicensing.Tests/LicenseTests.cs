@@ -158,6 +158,7 @@ namespace SoftwareLicensing.Tests
                 Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
                 Assert.Equal(new[] { 4 }, window.Title.Licenses[1].AssociatedAssets.Select(asset => asset.AssetRelationship.Id));
                 Assert.True(opened);
+                Assert.Equal("WS-004", Application.OpenForms["assetPreview"].Text);
                 Close(window);
             }
         }
