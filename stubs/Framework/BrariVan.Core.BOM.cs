@@ -18,6 +18,15 @@ namespace BrariVan.Core.BOM
         public string Name { get; set; }
 
         public override string ToString() { return Name; }
+
+        /// <summary>Two infos are equal when they are of one type and have one id: a new info of the selected entity selects it.</summary>
+        public override bool Equals(object obj)
+        {
+            var other = obj as InfoObject;
+            return other != null && other.GetType() == GetType() && other.Id == Id;
+        }
+
+        public override int GetHashCode() { return Id; }
     }
 
     /// <summary>

@@ -176,6 +176,7 @@ namespace SoftwareLicensing.Tests
                 Click(window, "File", "Edit.Open");
                 TitleDetailWindow titleWindow = TitleWindows().Single();
                 Assert.NotNull(DataStore.Data.Tables["TitleLock"].Rows.Find(BackupAgent));
+                Assert.Equal("Contoso Systems", Named<BrariVanLabeledComboBox>(titleWindow, "publisherComboBox").SelectedItem.ToString());
 
                 Named<Control>(titleWindow, "titleNameTextBox").Text = "Contoso Backup Agent 2";
                 Answer("acceptButton", dialog => Named<Control>(dialog, "nameTextBox").Text = "Litware");
