@@ -741,6 +741,14 @@ namespace BrariVan.Application.Framework.WinForms
             if (toolStrip != null) toolStrip.OwnerPanel = this;
             base.OnControlAdded(e);
         }
+
+        /// <summary>The panel's tool strip goes with it, also when it was taken out into a window.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            BrariVanToolStrip toolStrip = disposing ? ToolStrip : null;
+            if (toolStrip != null && toolStrip.Parent != this) toolStrip.Dispose();
+            base.Dispose(disposing);
+        }
     }
 
     /// <summary>A split button; its settings are not persisted.</summary>
