@@ -697,6 +697,20 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
+    /// <summary>Lays out a plain window: its content above a bar of its accept and cancel buttons.</summary>
+    internal static class PlainWindow
+    {
+        internal static void Arrange(Form window, Control content, Button accept, Button cancel)
+        {
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
+            buttons.Controls.Add(cancel);
+            buttons.Controls.Add(accept);
+            window.Controls.Add(content);
+            window.Controls.Add(buttons);
+            window.CancelButton = cancel;
+        }
+    }
+
     /// <summary>
     /// The non-modal search window of a module (Tools > Search, the search tool strip): searches with
     /// the item's search command and opens the chosen rows with its EditCommandName command, which
@@ -712,12 +726,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
             Size = new Size(640, 480);
             StartPosition = FormStartPosition.CenterScreen;
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.Add(_closeButton);
-            buttons.Controls.Add(_openButton);
-            Controls.Add(_panel);
-            Controls.Add(buttons);
-            CancelButton = _closeButton;
+            PlainWindow.Arrange(this, _panel, _openButton, _closeButton);
             _closeButton.Click += (sender, e) => Close();
             _openButton.Click += (sender, e) => OpenSelected();
             _panel.ResultGrid.DoubleClick += (sender, e) => OpenSelected();
@@ -772,12 +781,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
             Size = new Size(640, 480);
             StartPosition = FormStartPosition.CenterParent;
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.Add(_cancelButton);
-            buttons.Controls.Add(_okButton);
-            Controls.Add(_panel);
-            Controls.Add(buttons);
-            CancelButton = _cancelButton;
+            PlainWindow.Arrange(this, _panel, _okButton, _cancelButton);
             SearchAttributes = new Dictionary<string, object>();
             _okButton.Click += (sender, e) => Accept();
             _panel.ResultGrid.DoubleClick += (sender, e) => Accept();

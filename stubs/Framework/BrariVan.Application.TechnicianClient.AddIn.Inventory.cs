@@ -253,13 +253,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Inventory
             grid.DataBindingComplete += (sender, e) => grid.Columns[row.Table.PrimaryKey[0].ColumnName].ReadOnly = true;
             var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
             var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.Add(cancel);
-            buttons.Controls.Add(ok);
-            Controls.Add(grid);
-            Controls.Add(buttons);
+            PlainWindow.Arrange(this, grid, ok, cancel);
             AcceptButton = ok;
-            CancelButton = cancel;
         }
 
         /// <summary>Shows the stored row of that id (modal); true when the user saved it with OK.</summary>
