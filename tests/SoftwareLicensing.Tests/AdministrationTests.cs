@@ -9,6 +9,7 @@ using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static SoftwareLicensing.Tests.Ui;
 
 namespace SoftwareLicensing.Tests
 {
@@ -63,15 +64,6 @@ namespace SoftwareLicensing.Tests
                 Descendants(form).OfType<BrariVanLabeledTextBox>().First().Text = name;
                 return Click("OK")(form);
             };
-        }
-
-        static IEnumerable<Control> Descendants(Control root)
-        {
-            foreach (Control child in root.Controls)
-            {
-                yield return child;
-                foreach (Control descendant in Descendants(child)) yield return descendant;
-            }
         }
 
         static void Press(BaseDataConfigurationPanel panel, string button)

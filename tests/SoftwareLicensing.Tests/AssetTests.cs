@@ -6,6 +6,7 @@ using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static SoftwareLicensing.Tests.Ui;
 
 namespace SoftwareLicensing.Tests
 {
@@ -132,23 +133,5 @@ namespace SoftwareLicensing.Tests
             parent.Controls.Find(button, true).Concat(Descendants(parent).Where(control => control.Text == button)).OfType<Button>().First().PerformClick();
         }
 
-        static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(control => new[] { control }.Concat(Descendants(control)));
-        }
-
-        /// <summary>Answers the next modal form of that type (a MessageBox is a plain Form) with the action.</summary>
-        static void Answer<T>(Action<T> answer) where T : Form
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(open => open.Modal);
-                if (form == null) return;
-                timer.Stop();
-                answer(form);
-            };
-            timer.Start();
-        }
     }
 }

@@ -11,6 +11,7 @@ using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
 using BrariVan.Core.BOM.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static SoftwareLicensing.Tests.Ui;
 
 namespace SoftwareLicensing.Tests
 {
@@ -126,15 +127,6 @@ namespace SoftwareLicensing.Tests
             // Posted, so a modal window that the click opens does not hold up the timer.
             button.BeginInvoke((Action)button.PerformClick);
             return true;
-        }
-
-        static IEnumerable<Control> Descendants(Control root)
-        {
-            foreach (Control child in root.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in Descendants(child)) yield return grandChild;
-            }
         }
 
         /// <summary>Selects the grid row of the title.</summary>

@@ -9,6 +9,7 @@ using BrariVan.Application.TechnicianClient.AddIn.Inventory;
 using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static SoftwareLicensing.Tests.Ui;
 
 namespace SoftwareLicensing.Tests
 {
@@ -22,7 +23,7 @@ namespace SoftwareLicensing.Tests
                 client.BehindLicenceCheck().OpenTitle(1);
                 var window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
                 var panel = Tab<TitleProgramsPanel>(window);
-                var grid = All(panel).OfType<BrariVanGrid>().Single();
+                var grid = Descendants(panel).OfType<BrariVanGrid>().Single();
 
                 Answer<EntitySearchDialog>(dialog => Pick(dialog, "open tools", 0, 1));
                 Click(panel, "addButton");
@@ -46,7 +47,7 @@ namespace SoftwareLicensing.Tests
                 client.BehindLicenceCheck().OpenTitle(1);
                 var window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
                 var panel = Tab<TitleFilesPanel>(window);
-                var grid = All(panel).OfType<BrariVanGrid>().Single();
+                var grid = Descendants(panel).OfType<BrariVanGrid>().Single();
 
                 Answer<EntitySearchDialog>(dialog => Pick(dialog, "contoso", 0, 1));
                 Click(panel, "addButton");
@@ -70,7 +71,7 @@ namespace SoftwareLicensing.Tests
                 client.BehindLicenceCheck().OpenTitle(1);
                 var window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
                 var panel = Tab<MasterItemsPanel>(window);
-                var grid = All(panel).OfType<BrariVanGrid>().Single();
+                var grid = Descendants(panel).OfType<BrariVanGrid>().Single();
 
                 Answer<EntitySearchDialog>(dialog => Pick(dialog, "fabrikam", 0, 1));
                 Click(panel, "addButton");
@@ -93,7 +94,7 @@ namespace SoftwareLicensing.Tests
             {
                 client.BehindLicenceCheck().OpenTitle(1);
                 var window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
-                var grid = All(Tab<TitleProgramsPanel>(window)).OfType<BrariVanGrid>().Single();
+                var grid = Descendants(Tab<TitleProgramsPanel>(window)).OfType<BrariVanGrid>().Single();
                 DataStore.Find("InstalledProgram", 1)["Publisher"] = "Northwind Ltd";
 
                 Select(grid, 0);
@@ -116,7 +117,7 @@ namespace SoftwareLicensing.Tests
                 Answer<EntitySearchDialog>(dialog =>
                 {
                     Pick(dialog, "northwind");
-                    offered = ((DataTable)All(dialog).OfType<BrariVanGrid>().Single().Grid.DataSource).Select().Select(row => (int)row["Id"]).ToArray();
+                    offered = ((DataTable)Descendants(dialog).OfType<BrariVanGrid>().Single().Grid.DataSource).Select().Select(row => (int)row["Id"]).ToArray();
                     dialog.CancelButton.PerformClick();
                 });
                 Click(Tab<TitleProgramsPanel>(window), "addButton");
@@ -145,7 +146,7 @@ namespace SoftwareLicensing.Tests
                 Answer<EntitySearchDialog>(dialog => dialog.CancelButton.PerformClick());
                 Click(Tab<MasterItemsPanel>(window), "addButton");
                 Assert.Equal(new[] { 1 }, Ids("TitleProduct", "ProductId"));
-                Assert.Equal("", All(window).OfType<StatusStrip>().Single().Items[0].Text);
+                Assert.Equal("", Descendants(window).OfType<StatusStrip>().Single().Items[0].Text);
                 window.Close();
             }
         }
@@ -153,7 +154,7 @@ namespace SoftwareLicensing.Tests
         /// <summary>The window's panel of that type, its tab selected as the user selects it.</summary>
         static T Tab<T>(Form window) where T : Control
         {
-            T panel = All(window).OfType<T>().Single();
+            T panel = Descendants(window).OfType<T>().Single();
             Control page = panel;
             while (!(page is TabPage)) page = page.Parent;
             ((TabControl)page.Parent).SelectedTab = (TabPage)page;
@@ -167,10 +168,10 @@ namespace SoftwareLicensing.Tests
 
         static void Pick(Form dialog, string text, params int[] rows)
         {
-            All(dialog).OfType<TextBox>().Single().Text = text;
-            var buttons = All(dialog).OfType<Button>().ToList();
+            Descendants(dialog).OfType<TextBox>().Single().Text = text;
+            var buttons = Descendants(dialog).OfType<Button>().ToList();
             buttons[0].PerformClick();
-            var grid = All(dialog).OfType<BrariVanGrid>().Single();
+            var grid = Descendants(dialog).OfType<BrariVanGrid>().Single();
             foreach (int row in rows) grid.ActiveView.SelectRow(row);
             if (rows.Length > 0) buttons.Single(button => button.Parent is FlowLayoutPanel && button != dialog.CancelButton).PerformClick();
         }
@@ -183,7 +184,7 @@ namespace SoftwareLicensing.Tests
 
         static void Click(Control parent, string name)
         {
-            ((Button)All(parent).Single(control => control.Name == name)).PerformClick();
+            ((Button)Descendants(parent).Single(control => control.Name == name)).PerformClick();
         }
 
         /// <summary>Once a form that matches opens, answers it as the user would.</summary>
@@ -200,24 +201,10 @@ namespace SoftwareLicensing.Tests
             timer.Start();
         }
 
-        static void Answer<T>(Action<T> answer) where T : Form
-        {
-            When(form => form is T, form => answer((T)form));
-        }
-
         static void AnswerMessageBox(string text)
         {
-            Func<Form, Button> button = form => All(form).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == text);
+            Func<Form, Button> button = form => Descendants(form).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == text);
             When(form => button(form) != null, form => button(form).PerformClick());
-        }
-
-        static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child)) yield return grandChild;
-            }
         }
     }
 }

@@ -9,6 +9,7 @@ using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using Xunit;
+using static SoftwareLicensing.Tests.Ui;
 
 namespace SoftwareLicensing.Tests
 {
@@ -47,18 +48,9 @@ namespace SoftwareLicensing.Tests
 
         static List<TitleDetailWindow> TitleWindows() { return Application.OpenForms.OfType<TitleDetailWindow>().ToList(); }
 
-        static IEnumerable<Control> All(Control root)
-        {
-            foreach (Control child in root.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child)) yield return grandChild;
-            }
-        }
-
         static T Named<T>(Control root, string name) where T : Control
         {
-            return All(root).OfType<T>().First(control => control.Name == name);
+            return Descendants(root).OfType<T>().First(control => control.Name == name);
         }
 
         /// <summary>
@@ -72,7 +64,7 @@ namespace SoftwareLicensing.Tests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
                 {
-                    Button found = All(form).OfType<Button>().FirstOrDefault(b => (b.Text.Replace("&", "") == button || b.Name == button) && b.Visible);
+                    Button found = Descendants(form).OfType<Button>().FirstOrDefault(b => (b.Text.Replace("&", "") == button || b.Name == button) && b.Visible);
                     if (found == null || !form.Modal) continue;
                     timer.Dispose();
                     if (fill != null) fill(form);
@@ -86,7 +78,7 @@ namespace SoftwareLicensing.Tests
         /// <summary>The menu or tool strip item of that name on the window.</summary>
         static ToolStripItem Item(Form form, string name)
         {
-            return All(form).OfType<ToolStrip>().SelectMany(strip => Items(strip.Items)).First(item => item.Name == name);
+            return Descendants(form).OfType<ToolStrip>().SelectMany(strip => Items(strip.Items)).First(item => item.Name == name);
         }
 
         static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
@@ -347,9 +339,9 @@ namespace SoftwareLicensing.Tests
                 Explorer(client, out window);
                 Click(window, "Tools", "Tools.Search");
                 Form dialog = Application.OpenForms.OfType<ModuleSearchDialog>().Single();
-                All(dialog).OfType<TextBox>().Single().Text = "designer";
-                All(dialog).OfType<Button>().Single(button => button.Text == "Search").PerformClick();
-                BrariVanGrid result = All(dialog).OfType<BrariVanGrid>().Single();
+                Descendants(dialog).OfType<TextBox>().Single().Text = "designer";
+                Descendants(dialog).OfType<Button>().Single(button => button.Text == "Search").PerformClick();
+                BrariVanGrid result = Descendants(dialog).OfType<BrariVanGrid>().Single();
                 Assert.Equal(new[] { "Fabrikam Designer 2022", "Fabrikam Designer 2020" }, GridNames(result));
                 Select(result, 5);
                 Raise(result.Grid, "OnDoubleClick", EventArgs.Empty);
@@ -380,7 +372,7 @@ namespace SoftwareLicensing.Tests
                 List<string> offered = null;
                 Answer("acceptButton", dialog =>
                 {
-                    BrariVanGrid titles = All(dialog).OfType<BrariVanGrid>().Single();
+                    BrariVanGrid titles = Descendants(dialog).OfType<BrariVanGrid>().Single();
                     offered = GridNames(titles);
                     Select(titles, PdfEditor);
                 });
