@@ -17,73 +17,51 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
         private void TypeComboBoxBinding_Format(object sender, ConvertEventArgs e)
         {
-            SoftwareLicenseType type = e.Value as SoftwareLicenseType;
-            using (DBSession session = this.ParentDBSession.Connect())
-            {
-                e.Value = type == null ? null : SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.GetSoftwareLicenseTypeInfo(session, type.Id);
-            }
+            ConvertValue<SoftwareLicenseType>(e, (session, value) => SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.GetSoftwareLicenseTypeInfo(session, value.Id));
         }
 
         private void TypeComboBoxBinding_Parse(object sender, ConvertEventArgs e)
         {
-            SoftwareLicenseTypeInfo info = e.Value as SoftwareLicenseTypeInfo;
-            using (DBSession session = this.ParentDBSession.Connect())
-            {
-                e.Value = info == null ? null : SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.Convert(session, info);
-            }
+            ConvertValue<SoftwareLicenseTypeInfo>(e, (session, value) => SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.Convert(session, value));
         }
 
         private void SourceComboBoxBinding_Format(object sender, ConvertEventArgs e)
         {
-            SoftwareLicenseSourceType sourceType = e.Value as SoftwareLicenseSourceType;
-            using (DBSession session = this.ParentDBSession.Connect())
-            {
-                e.Value = sourceType == null ? null : SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.GetSoftwareLicenseSourceTypeInfo(session, sourceType.Id);
-            }
+            ConvertValue<SoftwareLicenseSourceType>(e, (session, value) => SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.GetSoftwareLicenseSourceTypeInfo(session, value.Id));
         }
 
         private void SourceComboBoxBinding_Parse(object sender, ConvertEventArgs e)
         {
-            SoftwareLicenseSourceTypeInfo info = e.Value as SoftwareLicenseSourceTypeInfo;
-            using (DBSession session = this.ParentDBSession.Connect())
-            {
-                e.Value = info == null ? null : SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.Convert(session, info);
-            }
+            ConvertValue<SoftwareLicenseSourceTypeInfo>(e, (session, value) => SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.Convert(session, value));
         }
 
         private void LocationComboBoxBinding_Format(object sender, ConvertEventArgs e)
         {
-            Location location = e.Value as Location;
-            using (DBSession session = this.ParentDBSession.Connect())
-            {
-                e.Value = location == null ? null : AdministrationAddIn.Instance.AdministrationModule.Service.GetLocationInfo(session, location.Id);
-            }
+            ConvertValue<Location>(e, (session, value) => AdministrationAddIn.Instance.AdministrationModule.Service.GetLocationInfo(session, value.Id));
         }
 
         private void LocationComboBoxBinding_Parse(object sender, ConvertEventArgs e)
         {
-            LocationInfo info = e.Value as LocationInfo;
-            using (DBSession session = this.ParentDBSession.Connect())
-            {
-                e.Value = info == null ? null : AdministrationAddIn.Instance.AdministrationModule.Service.Convert(session, info);
-            }
+            ConvertValue<LocationInfo>(e, (session, value) => AdministrationAddIn.Instance.AdministrationModule.Service.Convert(session, value));
         }
 
         private void DepartmentComboBoxBinding_Format(object sender, ConvertEventArgs e)
         {
-            Department department = e.Value as Department;
-            using (DBSession session = this.ParentDBSession.Connect())
-            {
-                e.Value = department == null ? null : AdministrationAddIn.Instance.AdministrationModule.Service.GetDepartmentInfo(session, department.Id);
-            }
+            ConvertValue<Department>(e, (session, value) => AdministrationAddIn.Instance.AdministrationModule.Service.GetDepartmentInfo(session, value.Id));
         }
 
         private void DepartmentComboBoxBinding_Parse(object sender, ConvertEventArgs e)
         {
-            DepartmentInfo info = e.Value as DepartmentInfo;
+            ConvertValue<DepartmentInfo>(e, (session, value) => AdministrationAddIn.Instance.AdministrationModule.Service.Convert(session, value));
+        }
+
+        /// <summary>Converts the binding's value, in the panel's session; a value that is not a T gives null.</summary>
+        private void ConvertValue<T>(ConvertEventArgs e, System.Func<DBSession, T, object> convert) where T : class
+        {
+            T value = e.Value as T;
             using (DBSession session = this.ParentDBSession.Connect())
             {
-                e.Value = info == null ? null : AdministrationAddIn.Instance.AdministrationModule.Service.Convert(session, info);
+                e.Value = value == null ? null : convert(session, value);
             }
         }
 
