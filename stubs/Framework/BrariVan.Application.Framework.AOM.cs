@@ -379,9 +379,6 @@ namespace BrariVan.Application.Framework.AOM
 
         public ApplicationCommand Command { get; private set; }
 
-        /// <summary>Enabled of this observer when it observes another (a menu bar item's).</summary>
-        public bool Enabled { get; private set; } = true;
-
         public void Add(object observer)
         {
             if (observer == null) return;
@@ -395,7 +392,6 @@ namespace BrariVan.Application.Framework.AOM
 
         void SetEnabled(bool enabled)
         {
-            Enabled = enabled;
             foreach (object observer in _observers.ToArray()) Update(observer, enabled);
         }
 
@@ -529,7 +525,6 @@ namespace BrariVan.Application.Framework.AOM
         readonly Dictionary<NavigationBarItem, Control> _containers = new Dictionary<NavigationBarItem, Control>();
 
         public void Add(NavigationBarItem item) { _items.Add(item); }
-        public IList<NavigationBarItem> Items { get { return _items; } }
 
         /// <summary>The item of the module with that name.</summary>
         public NavigationBarItem this[string name] { get { return _items.Find(item => item.Name == name); } }

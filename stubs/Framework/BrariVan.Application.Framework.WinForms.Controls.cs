@@ -9,7 +9,6 @@ namespace BrariVan.Application.Framework.WinForms.Controls
     public abstract class BrariVanApplicationExplorer : System.Windows.Forms.UserControl, BrariVan.Application.Framework.AOM.IExplorer
     {
         protected ToolbarManager _toolbarManager;
-        readonly Dictionary<string, EventHandler> _menuClickHandlers = new Dictionary<string, EventHandler>();
         bool _initialized;
         bool _disposed;
 
@@ -51,7 +50,6 @@ namespace BrariVan.Application.Framework.WinForms.Controls
         /// <summary>Lets the explorer set up its menus and tool bars, then shows its browse control.</summary>
         public void Activate()
         {
-            Initialize();
             ActivateCore();
             IsActive = true;
             UserControl browseControl = BrowseControl;
@@ -116,9 +114,7 @@ namespace BrariVan.Application.Framework.WinForms.Controls
         {
             MenuBarItem item = menu.Add(key, metadataId, image, index);
             item.ShortcutKeys = shortcutKeys;
-            EventHandler click = (sender, e) => handler.DynamicInvoke(sender, handler is EventHandler<ItemEventArgs> ? new ItemEventArgs() : e);
-            item.Click += click;
-            _menuClickHandlers[menu.Key + "/" + key] = click;
+            item.Click += (sender, e) => handler.DynamicInvoke(sender, handler is EventHandler<ItemEventArgs> ? new ItemEventArgs() : e);
             ExplorerCommandObservers[commandName].Add(item.CommandObserver);
         }
 
@@ -127,7 +123,6 @@ namespace BrariVan.Application.Framework.WinForms.Controls
             MenuBarItem item = menu[key];
             if (item == null) return;
             ExplorerCommandObservers[commandName].Remove(item.CommandObserver);
-            _menuClickHandlers.Remove(menu.Key + "/" + key);
             menu.Remove(key);
         }
 

@@ -38,9 +38,8 @@ namespace BrariVan.Application.Framework.AOM
             Controls.Add(menuStrip);
             MainMenuStrip = menuStrip;
 
-            Console = new ApplicationConsole();
-            TDE.ActiveApplicationConsole = Console;
-            CommandBars = new CommandBarCollection(Console.Identifier, this, MainMenuBar, NavigationBar, toolStripContainer);
+            TDE.ActiveApplicationConsole = new ApplicationConsole();
+            CommandBars = new CommandBarCollection(TDE.ActiveApplicationConsole.Identifier, this, MainMenuBar, NavigationBar, toolStripContainer);
 
             foreach (ApplicationAddIn addIn in TDE.AddIns)
             {
@@ -63,7 +62,6 @@ namespace BrariVan.Application.Framework.AOM
             }
         }
 
-        public ApplicationConsole Console { get; private set; }
         public CommandBarCollection CommandBars { get; private set; }
         public MainMenuBar MainMenuBar { get; private set; }
         public MainNavigationBar NavigationBar { get; private set; }
