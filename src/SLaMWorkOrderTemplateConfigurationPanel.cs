@@ -144,8 +144,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
             // BindPanelToData can run more than once on the same controls. The check stops a
             // second SelectedItem binding from being added, which Windows Forms rejects with an
-            // exception. These three bindings are added here and not in the designer so that the
-            // combos are filled and preselected first.
+            // exception. These bindings are added here and not in the designer so that the
+            // combos are filled and preselected first, and the check box binds in every panel.
             if (slamTypeCombo.DataBindings["SelectedItem"] == null)
             {
                 slamTypeCombo.DataBindings.Add(new System.Windows.Forms.Binding("SelectedItem", slamBindingSource, "TaskType", true));
@@ -159,6 +159,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             if (slamCategoryCombo.DataBindings["SelectedItem"] == null)
             {
                 slamCategoryCombo.DataBindings.Add(new System.Windows.Forms.Binding("SelectedItem", slamBindingSource, "Category", true));
+            }
+
+            if (slamEnableWOcheckbox.DataBindings["Checked"] == null)
+            {
+                slamEnableWOcheckbox.DataBindings.Add(new System.Windows.Forms.Binding("Checked", slamBindingSource, "IsWorkOrderGenerationEnabled", true));
             }
         }
 
@@ -520,7 +525,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // 
             slamEnableWOcheckbox.AutoSize = true;
             baseTableLayoutPanel.SetColumnSpan(slamEnableWOcheckbox, 3);
-            slamEnableWOcheckbox.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.slamBindingSource, "IsWorkOrderGenerationEnabled", true));
             slamEnableWOcheckbox.Dock = System.Windows.Forms.DockStyle.Fill;
             slamEnableWOcheckbox.Location = new System.Drawing.Point(0, 36);
             slamEnableWOcheckbox.Margin = new System.Windows.Forms.Padding(0, 10, 0, 0);

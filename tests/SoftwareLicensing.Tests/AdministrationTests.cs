@@ -153,6 +153,20 @@ namespace SoftwareLicensing.Tests
                     Find<Button>(console, "cancelButton").PerformClick();
                     Assert.Equal("Licence expires soon", template["WorkOrderSummary"]);
                     Assert.Equal("Licence expires soon", Find<BrariVanLabeledTextBox>((Control)console.CurrentPanel, "slamSummaryTextBox").Text);
+
+                    // A panel shown after another keeps Enable Work Order Generation: saved, shown again, put back by Cancel.
+                    const string retired = "SLaMWorkOrderTemplateLicenseRetiredConfigurationPanel";
+                    console.OpenPanel(retired);
+                    Find<CheckBox>((Control)console.CurrentPanel, "slamEnableWOcheckbox").Checked = true;
+                    Find<Button>(console, "saveButton").PerformClick();
+                    Assert.Equal(true, DataStore.Data.Tables["WorkOrderTemplate"].Rows.Find("SLaM.WorkOrderTemplate.LicenseRetired")["IsWorkOrderGenerationEnabled"]);
+                    console.OpenPanel("SLaMWorkOrderTemplateLicenseExpiringConfigurationPanel");
+                    console.OpenPanel(retired);
+                    var enable = Find<CheckBox>((Control)console.CurrentPanel, "slamEnableWOcheckbox");
+                    Assert.True(enable.Checked);
+                    enable.Checked = false;
+                    Find<Button>(console, "cancelButton").PerformClick();
+                    Assert.True(Find<CheckBox>((Control)console.CurrentPanel, "slamEnableWOcheckbox").Checked);
                 }
             }
         }
