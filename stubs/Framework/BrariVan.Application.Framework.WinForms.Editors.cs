@@ -87,10 +87,13 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>The client keeps no per-user layout for this list: nothing to load.</summary>
         public void LoadComponentSettings() { }
 
-        /// <summary>Writes the working list into the bound Attachments collection.</summary>
+        /// <summary>Writes the working list into the bound Attachments collection; with synchronization on, the store loses the attachments removed.</summary>
         public void SynchronizeAttachments()
         {
             if (_attachments == null) return;
+            if (IsSynchronizationEnabled && AttachmentHandler != null)
+                foreach (BaseAttachment attachment in _attachments)
+                    if (!_working.Contains(attachment)) AttachmentHandler.DeleteAttachment(EntityId, attachment.Name);
             _attachments.Clear();
             _attachments.AddRange(_working);
         }

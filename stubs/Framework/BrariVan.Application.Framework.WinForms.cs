@@ -265,6 +265,7 @@ namespace BrariVan.Application.Framework.WinForms
             foreach (BrariVanPanel panel in panels) panel.Bind();
             PostBindFormToData();
             foreach (BrariVanPanel panel in panels) panel.PostBind();
+            FollowBindingSources();
             if (ReadOnly) SetControlsReadOnly(this);
             TrackBoundControls();
             _binding = false;
@@ -293,6 +294,46 @@ namespace BrariVan.Application.Framework.WinForms
                 }
                 else control.Enabled = !ReadOnly;
             }
+        }
+
+        /// <summary>
+        /// Lets the editors bound to a BindingSource follow it, as Mono's do not: the source that
+        /// Mono makes for a nested path ("Status.Description") is joined to its parent (it is left
+        /// with the parent's value at the time it was made), and a property change of the bound
+        /// item (ItemChanged) is shown by the editors bound to that property (Mono's
+        /// CurrencyManager shows it only while it edits the item itself).
+        /// </summary>
+        void FollowBindingSources()
+        {
+            foreach (Control control in MetadataApplier.Descendants(this))
+                foreach (Binding binding in control.DataBindings)
+                {
+                    var source = binding.DataSource as BindingSource;
+                    if (source == null) continue;
+                    Action follow = () => Follow(binding, source);
+                    if (binding.BindingMemberInfo.BindingPath.Length > 0) follow();
+                    string property = binding.BindingMemberInfo.BindingMember.Split('.')[0];
+                    source.ListChanged += (sender, e) =>
+                    {
+                        if (e.ListChangedType == ListChangedType.ItemChanged && (e.PropertyDescriptor == null || e.PropertyDescriptor.Name == property)) follow();
+                    };
+                }
+        }
+
+        /// <summary>Shows the source's value again; the source of a nested path is joined to its parent anew, which gives it the parent's value.</summary>
+        static void Follow(Binding binding, BindingSource source)
+        {
+            var manager = binding.BindingManagerBase as CurrencyManager;
+            var nested = manager == null ? null : manager.List as BindingSource;
+            if (nested == null || nested == source)
+            {
+                binding.ReadValue();
+                return;
+            }
+            string member = nested.DataMember;
+            nested.DataSource = null;
+            nested.DataMember = member;
+            nested.DataSource = source;
         }
 
         /// <summary>A change of a bound value (its &lt;Property&gt;Changed event) makes the form dirty, unless the control's CausesDirty is false.</summary>

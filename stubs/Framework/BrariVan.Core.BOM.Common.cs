@@ -10,6 +10,13 @@ namespace BrariVan.Core.BOM.Common
                 if (stored["Name"].Equals((name ?? localName).ToString())) return;
             DataStore.Data.Tables["LicenseAttachment"].Rows.Add(DataStore.NextId("LicenseAttachment"), id, (name ?? localName).ToString(), slamRepositoryName);
         }
+
+        /// <summary>Removes the stored attachment of that name from the licence of that id.</summary>
+        public void DeleteAttachment(object id, object name)
+        {
+            foreach (DataRow stored in DataStore.Rows("LicenseAttachment", "LicenseId", id))
+                if (stored["Name"].Equals(Convert.ToString(name))) stored.Delete();
+        }
     }
 
     public class BaseAttachment

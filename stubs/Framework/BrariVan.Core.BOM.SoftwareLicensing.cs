@@ -52,10 +52,21 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
         public string AssetType { get; set; }
     }
 
-    public class AssociatedAssetCollection : List<AssociatedAsset>
+    /// <summary>A licence's assets; bindable, so a grid that shows them follows their adds and removes.</summary>
+    public class AssociatedAssetCollection : BindingList<AssociatedAsset>
     {
-        public AssociatedAssetCollection() { }
-        public AssociatedAssetCollection(IEnumerable<AssociatedAsset> assets) : base(assets) { }
+        public bool Exists(Predicate<AssociatedAsset> match)
+        {
+            foreach (AssociatedAsset asset in this) if (match(asset)) return true;
+            return false;
+        }
+
+        public int RemoveAll(Predicate<AssociatedAsset> match)
+        {
+            List<AssociatedAsset> removed = new List<AssociatedAsset>(this).FindAll(match);
+            foreach (AssociatedAsset asset in removed) Remove(asset);
+            return removed.Count;
+        }
 
         /// <summary>A new list of the same assets; deep copies the items as well.</summary>
         public object Clone(bool deep)
@@ -162,10 +173,14 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 
     /// <summary>
     /// A licence of a title. It lives in its title's Licenses until the title is persisted, which
-    /// stores it (Id 0 until then).
+    /// stores it (Id 0 until then). It tells of a change of its vendor, which a purchase order sets.
     /// </summary>
-    public class SoftwareLicense : BrariVan.Core.BOM.BusinessObject
+    public class SoftwareLicense : BrariVan.Core.BOM.BusinessObject, System.ComponentModel.INotifyPropertyChanged
     {
+        VendorInfo _vendor;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
         public SoftwareLicense()
         {
             AssociatedAssets = new AssociatedAssetCollection();
@@ -186,7 +201,11 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
         public SoftwareLicenseSourceType SourceType { get; set; }
         public Department Department { get; set; }
         public Location Location { get; set; }
-        public VendorInfo Vendor { get; set; }
+        public VendorInfo Vendor
+        {
+            get { return _vendor; }
+            set { if (!Equals(_vendor, value)) { _vendor = value; if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs("Vendor")); } }
+        }
         public PurchaseInformation PurchaseInformation { get; set; }
         public AssociatedAssetCollection AssociatedAssets { get; set; }
         public BaseAttachmentCollection Attachments { get; set; }
@@ -201,11 +220,15 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
         public object Clone(bool deep, bool withAssets)
         {
             var copy = (SoftwareLicense)MemberwiseClone();
+            copy.PropertyChanged = null;
             if (deep)
                 copy.PurchaseInformation = new PurchaseInformation { PurchaseOrderNumber = PurchaseInformation.PurchaseOrderNumber, PurchaseOrderDate = PurchaseInformation.PurchaseOrderDate };
             copy.AssociatedAssets = withAssets ? (AssociatedAssetCollection)AssociatedAssets.Clone(deep) : new AssociatedAssetCollection();
             return copy;
         }
+
+        /// <summary>An edit keeps the licence's own purchase data and assets, so that CancelEdit puts them back too.</summary>
+        protected override object Snapshot() { return Clone(true, true); }
     }
 
     public class SoftwareLicenseStatus

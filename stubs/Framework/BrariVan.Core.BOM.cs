@@ -30,8 +30,8 @@ namespace BrariVan.Core.BOM
     }
 
     /// <summary>
-    /// A stored entity: id, name and audit data; BeginEdit keeps a copy of its values and
-    /// CancelEdit puts them back.
+    /// A stored entity: id, name and audit data; BeginEdit keeps a copy of its values (Snapshot)
+    /// and CancelEdit puts them back (its event listeners stay).
     /// </summary>
     public abstract class BusinessObject : IEditableObject
     {
@@ -43,16 +43,19 @@ namespace BrariVan.Core.BOM
         public DateTime LastModifiedDate { get; set; }
         public BrariVan.Core.BOM.Administration.TechnicianInfo LastModifiedBy { get; set; }
 
-        public void BeginEdit() { if (_snapshot == null) _snapshot = MemberwiseClone(); }
+        public void BeginEdit() { if (_snapshot == null) _snapshot = Snapshot(); }
         public void EndEdit() { _snapshot = null; }
         public void CancelEdit()
         {
             if (_snapshot == null) return;
             for (Type type = GetType(); type != typeof(object); type = type.BaseType)
                 foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly))
-                    if (field.Name != "_snapshot") field.SetValue(this, field.GetValue(_snapshot));
+                    if (field.Name != "_snapshot" && !typeof(Delegate).IsAssignableFrom(field.FieldType)) field.SetValue(this, field.GetValue(_snapshot));
             _snapshot = null;
         }
+
+        /// <summary>The copy of the values that CancelEdit puts back.</summary>
+        protected virtual object Snapshot() { return MemberwiseClone(); }
 
         public override string ToString() { return Name; }
     }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing;
-using BrariVan.Core.BOM.Common;
 using BrariVan.Core.BOM.SoftwareLicensing;
 using BrariVan.Core.DataAccess;
 using Xunit;
@@ -65,8 +64,14 @@ namespace SoftwareLicensing.Tests
                 Answer("OK", dialog =>
                 {
                     Assert.Equal("generalTab", Field<TabControl>(dialog, "tabControl").SelectedTab.Name);
-                    Header(dialog, "licenseDescriptionTextBox1").Text = "Office 2019 site licence";
                     var general = (LicenseGeneralPanel)Field<TabControl>(dialog, "tabControl").SelectedTab.Controls[0];
+                    Assert.Equal("Active", Header(dialog, "statusTextBox").Text);
+                    Assert.Equal("Created manually", Field<BrariVanLabeledTextBox>(general, "licenseOriginationTextBox").Text);
+                    ComboBox orders = Field<ComboBox>(Field<EntitySearchControl>(general, "poNumberSearchControl"), "_comboBox");
+                    orders.SelectedIndex = orders.FindStringExact("PO-1003");
+                    Assert.Equal(new DateTime(2023, 6, 15), Field<BrariVanLabeledDateTimePicker>(general, "purchaseDateTimePicker").EditValue);
+                    Assert.Equal("Corner Computer Store", Field<BrariVanLabeledComboBox>(general, "vendorComboBox").ComboBox.Text);
+                    Header(dialog, "licenseDescriptionTextBox1").Text = "Office 2019 site licence";
                     BrariVanLabeledComboBox type = Field<BrariVanLabeledComboBox>(general, "licenseTypeComboBox");
                     type.ComboBox.SelectedIndex = type.ComboBox.FindStringExact("Site");
                 });
@@ -78,7 +83,8 @@ namespace SoftwareLicensing.Tests
                 Assert.True(window.IsDirty);
                 Assert.Equal(3, Ids(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid")).Length);
                 window.Save();
-                Assert.Contains(DataStore.Rows("License", "TitleId", 1), row => (string)row["Description"] == "Office 2019 site licence" && (int)row["TypeId"] == 2);
+                Assert.Contains(DataStore.Rows("License", "TitleId", 1), row => (string)row["Description"] == "Office 2019 site licence" && (int)row["TypeId"] == 2
+                    && (int)row["VendorId"] == 2 && (DateTime)row["PurchaseOrderDate"] == new DateTime(2023, 6, 15));
                 Close(window);
             }
         }
@@ -159,6 +165,45 @@ namespace SoftwareLicensing.Tests
                 Assert.Equal(new[] { 4 }, window.Title.Licenses[1].AssociatedAssets.Select(asset => asset.AssetRelationship.Id));
                 Assert.True(opened);
                 Assert.Equal("WS-004", Application.OpenForms["assetPreview"].Text);
+                Close(window);
+            }
+        }
+
+        [Fact]
+        public void RemovedLicenceAssetLeavesTheAssetsGrid()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 1);
+                Select(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid"), 1);
+                int[] shown = null;
+                Answer("OK", dialog =>
+                {
+                    var tabs = Field<TabControl>(dialog, "tabControl");
+                    tabs.SelectedTab = tabs.TabPages["assetsTab"];
+                    var assets = (LicenseAssetsPanel)tabs.SelectedTab.Controls[0];
+                    BrariVanGrid grid = Field<BrariVanGrid>(assets, "assetsGrid");
+                    Select(grid, 2, "AssetId");
+                    Field<Button>(assets, "removeButton").PerformClick();
+                    shown = Ids(grid, "AssetId");
+                });
+                Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
+                Assert.Equal(new[] { 1, 3 }, shown);
+                Assert.Equal(new[] { 1, 3 }, window.Title.Licenses[0].AssociatedAssets.Select(asset => asset.AssetRelationship.Id));
+                Close(window);
+            }
+        }
+
+        [Fact]
+        public void CancelledLicenceWindowKeepsTheLicencesAssets()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 1);
+                Select(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid"), 2);
+                Answer("Cancel", dialog => AddAsset(dialog, 4));
+                Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
+                Assert.Empty(window.Title.Licenses[1].AssociatedAssets);
                 Close(window);
             }
         }
@@ -286,6 +331,7 @@ namespace SoftwareLicensing.Tests
             {
                 // The licence window adds this tab only when attachments are licensed, which the
                 // licence check refuses: the test begins behind it, with the panel itself.
+                DataStore.Data.Tables["LicenseAttachment"].Rows.Add(DataStore.NextId("LicenseAttachment"), 2, "invoice.pdf", LicenseAttachmentsPanel.SlamRepositoryName);
                 TitleDetailWindow window = OpenTitle(client, 1);
                 SoftwareLicense license = window.Title.Licenses[1];
                 string file = System.IO.Path.GetTempFileName();
@@ -295,15 +341,14 @@ namespace SoftwareLicensing.Tests
                     host.Controls.Add(panel);
                     host.Show();
                     var attachments = Field<BrariVanAttachmentsControl>(panel, "licenseAttachmentsControl");
-                    BaseAttachment removed = attachments.AddAttachment(file + ".old");
                     attachments.AddAttachment(file);
-                    attachments.RemoveAttachment(removed);
+                    attachments.RemoveAttachment(license.Attachments[0]);
                     panel.SynchronizeAttachments();
                 }
                 Assert.Equal(new[] { file }, license.Attachments.Select(attachment => attachment.LocalName));
                 window.IsDirty = true;
                 window.Save();
-                Assert.Single(DataStore.Rows("LicenseAttachment", "LicenseId", 2), row => (string)row["Name"] == System.IO.Path.GetFileName(file));
+                Assert.Equal(new[] { System.IO.Path.GetFileName(file) }, DataStore.Rows("LicenseAttachment", "LicenseId", 2).Select(row => (string)row["Name"]));
                 System.IO.File.Delete(file);
                 Close(window);
             }
