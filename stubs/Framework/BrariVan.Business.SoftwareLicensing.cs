@@ -3,9 +3,10 @@ namespace BrariVan.Business.SoftwareLicensing
 {
     /// <summary>
     /// The software licensing service on the data store. Titles, publishers and licence base data
-    /// are read from and written to the store at once; a title's licences and their assets change
-    /// on the title object and are stored with it by PersistSoftwareTitle. Programs, files and
-    /// master items of a stored title are stored as soon as they are added or removed.
+    /// are read from and written to the store at once. A new licence is stored with its title by
+    /// PersistSoftwareTitle; the licence actions (change, delete, retire, upgrade, renew, assign,
+    /// revoke) store the change of a stored licence at once, in the session they are handed.
+    /// Programs, files and master items of a stored title are stored as soon as they are added or removed.
     /// </summary>
     public class SoftwareLicensing : System.IDisposable
     {
@@ -110,45 +111,55 @@ namespace BrariVan.Business.SoftwareLicensing
             foreach (SoftwareLicense license in title.Licenses) if (license.Id != 0) kept.Add(license.Id);
             foreach (DataRow stored in DataStore.Rows("License", "TitleId", title.Id))
                 if (!kept.Contains((int)stored["Id"])) DeleteLicenseRow(stored);
-            foreach (SoftwareLicense license in title.Licenses)
+            foreach (SoftwareLicense license in title.Licenses) PersistLicense(title.Id, license, technician);
+        }
+
+        /// <summary>Stores the licence (a new one gets its id) with its assets; a retired licence holds none.</summary>
+        static void PersistLicense(int titleId, SoftwareLicense license, int technician)
+        {
+            DataRow row = DataStore.Find("License", license.Id);
+            if (row == null)
             {
-                DataRow row = DataStore.Find("License", license.Id);
-                if (row == null)
-                {
-                    license.Id = DataStore.NextId("License");
-                    if (license.CreatedDate == default(DateTime)) license.CreatedDate = DateTime.Now;
-                    row = Table("License").NewRow();
-                    row["Id"] = license.Id;
-                    row["CreatedDate"] = license.CreatedDate;
-                    Table("License").Rows.Add(row);
-                }
-                row["TitleId"] = title.Id;
-                row["Description"] = Db(license.Description);
-                row["SerialNumber"] = Db(license.SerialNumber);
-                row["ActivationKey"] = Db(license.ActivationKey);
-                row["LicenseCount"] = license.LicenseCount;
-                row["TypeId"] = license.Type == null ? DBNull.Value : (object)license.Type.Id;
-                row["SourceTypeId"] = license.SourceType == null ? DBNull.Value : (object)license.SourceType.Id;
-                row["StatusId"] = license.IsRetired ? RetiredStatus : license.Status == null ? ActiveStatus : license.Status.Id;
-                row["OriginId"] = license.Origin == null ? ManualOrigin : license.Origin.Id;
-                row["DepartmentId"] = license.Department == null || license.Department.Id == 0 ? DBNull.Value : (object)license.Department.Id;
-                row["LocationId"] = license.Location == null || license.Location.Id == 0 ? DBNull.Value : (object)license.Location.Id;
-                row["VendorId"] = license.Vendor == null || license.Vendor.Id == 0 ? DBNull.Value : (object)license.Vendor.Id;
-                row["PurchaseOrderNumber"] = Db(license.PurchaseInformation == null ? null : license.PurchaseInformation.PurchaseOrderNumber);
-                row["PurchaseOrderDate"] = license.PurchaseInformation == null ? DBNull.Value : Db(license.PurchaseInformation.PurchaseOrderDate);
-                row["ExpirationDate"] = Db(license.ExpirationDate);
-                row["Comments"] = Db(license.Comments);
-                row["PreviousLicenseId"] = license.PreviousLicenseId == null || license.PreviousLicenseId == 0 ? DBNull.Value : (object)license.PreviousLicenseId;
-                row["LastModifiedDate"] = DateTime.Now;
-                row["LastModifiedBy"] = technician;
-                var assetIds = new List<int>();
-                foreach (AssociatedAsset asset in license.AssociatedAssets) if (asset.AssetRelationship != null) assetIds.Add(asset.AssetRelationship.Id);
-                foreach (DataRow stored in DataStore.Rows("LicenseAsset", "LicenseId", license.Id))
-                    if (!assetIds.Remove((int)stored["AssetId"])) stored.Delete();
-                foreach (int assetId in assetIds)
-                    Table("LicenseAsset").Rows.Add(DataStore.NextId("LicenseAsset"), license.Id, assetId, DateTime.Now, DateTime.Now, technician);
-                foreach (AssociatedAsset asset in license.AssociatedAssets) asset.License = license;
+                license.Id = DataStore.NextId("License");
+                if (license.CreatedDate == default(DateTime)) license.CreatedDate = DateTime.Now;
+                row = Table("License").NewRow();
+                row["Id"] = license.Id;
+                row["CreatedDate"] = license.CreatedDate;
+                Table("License").Rows.Add(row);
             }
+            row["TitleId"] = titleId;
+            row["Description"] = Db(license.Description);
+            row["SerialNumber"] = Db(license.SerialNumber);
+            row["ActivationKey"] = Db(license.ActivationKey);
+            row["LicenseCount"] = license.LicenseCount;
+            row["TypeId"] = license.Type == null ? DBNull.Value : (object)license.Type.Id;
+            row["SourceTypeId"] = license.SourceType == null ? DBNull.Value : (object)license.SourceType.Id;
+            row["StatusId"] = license.IsRetired ? RetiredStatus : license.Status == null ? ActiveStatus : license.Status.Id;
+            row["OriginId"] = license.Origin == null ? ManualOrigin : license.Origin.Id;
+            row["DepartmentId"] = license.Department == null || license.Department.Id == 0 ? DBNull.Value : (object)license.Department.Id;
+            row["LocationId"] = license.Location == null || license.Location.Id == 0 ? DBNull.Value : (object)license.Location.Id;
+            row["VendorId"] = license.Vendor == null || license.Vendor.Id == 0 ? DBNull.Value : (object)license.Vendor.Id;
+            row["PurchaseOrderNumber"] = Db(license.PurchaseInformation == null ? null : license.PurchaseInformation.PurchaseOrderNumber);
+            row["PurchaseOrderDate"] = license.PurchaseInformation == null ? DBNull.Value : Db(license.PurchaseInformation.PurchaseOrderDate);
+            row["ExpirationDate"] = Db(license.ExpirationDate);
+            row["Comments"] = Db(license.Comments);
+            row["PreviousLicenseId"] = license.PreviousLicenseId == null || license.PreviousLicenseId == 0 ? DBNull.Value : (object)license.PreviousLicenseId;
+            row["LastModifiedDate"] = DateTime.Now;
+            row["LastModifiedBy"] = technician;
+            var assetIds = new List<int>();
+            foreach (AssociatedAsset asset in license.AssociatedAssets) if (asset.AssetRelationship != null && !license.IsRetired) assetIds.Add(asset.AssetRelationship.Id);
+            foreach (DataRow stored in DataStore.Rows("LicenseAsset", "LicenseId", license.Id))
+                if (!assetIds.Remove((int)stored["AssetId"])) stored.Delete();
+            foreach (int assetId in assetIds)
+                Table("LicenseAsset").Rows.Add(DataStore.NextId("LicenseAsset"), license.Id, assetId, DateTime.Now, DateTime.Now, technician);
+            foreach (AssociatedAsset asset in license.AssociatedAssets) asset.License = license;
+        }
+
+        /// <summary>Stores the change of a stored licence (a new one waits for its title's persist); the licences grid shows the licence as changed.</summary>
+        void StoreLicense(DBSession session, SoftwareTitle title, SoftwareLicense license)
+        {
+            if (license.Id != 0) PersistLicense(title.Id, license, TechnicianOf(session));
+            title.Licenses.ResetItem(title.Licenses.IndexOf(license));
         }
 
         static void DeleteLicenseRow(DataRow license)
@@ -171,7 +182,7 @@ namespace BrariVan.Business.SoftwareLicensing
             row.Delete();
         }
 
-        /// <summary>Marks a title retired; refused while another technician holds it.</summary>
+        /// <summary>Marks a title and its licences retired (their assets lose them); refused while another technician holds it.</summary>
         public void RetireSoftwareTitle(DBSession dbSession, int titleId)
         {
             DataRow row = DataStore.Find("SoftwareTitle", titleId);
@@ -181,6 +192,11 @@ namespace BrariVan.Business.SoftwareLicensing
             row["IsRetired"] = true;
             row["LastModifiedDate"] = DateTime.Now;
             row["LastModifiedBy"] = TechnicianOf(dbSession);
+            foreach (DataRow license in DataStore.Rows("License", "TitleId", titleId))
+            {
+                license["StatusId"] = RetiredStatus;
+                foreach (DataRow asset in DataStore.Rows("LicenseAsset", "LicenseId", license["Id"])) asset.Delete();
+            }
         }
 
         /// <summary>The title's info; throws ObjectNotFoundException for an unknown id.</summary>
@@ -253,12 +269,12 @@ namespace BrariVan.Business.SoftwareLicensing
             return Excluding(searchHandler, "Product_Id", title.ProductReceiveRules.ConvertAll(rule => rule.ProductRelationship.Id));
         }
 
-        /// <summary>The assets found less those that hold one of the title's licences.</summary>
+        /// <summary>The assets found less those that hold one of the title's licences that are not retired.</summary>
         public DataSet GetAvailableAssetsSearchResults(DBSession dbSession, SoftwareTitle title, SoftwareLicense license, SearchHandler searchHandler)
         {
             var licensed = new List<int>();
             foreach (SoftwareLicense titleLicense in LicensesOf(title, license))
-                foreach (AssociatedAsset asset in titleLicense.AssociatedAssets) if (asset.AssetRelationship != null) licensed.Add(asset.AssetRelationship.Id);
+                foreach (AssociatedAsset asset in titleLicense.AssociatedAssets) if (asset.AssetRelationship != null && !titleLicense.IsRetired) licensed.Add(asset.AssetRelationship.Id);
             return Excluding(searchHandler, "WS_NUM", licensed);
         }
 
@@ -595,12 +611,13 @@ namespace BrariVan.Business.SoftwareLicensing
             RefreshAssets(currentTitle);
         }
 
-        /// <summary>After a licence was edited: its status follows its expiry date, and it may not hold more assets than seats.</summary>
+        /// <summary>After a licence was edited: its status follows its expiry date, and it may not hold more assets than seats; the change is stored.</summary>
         public void HandleLicenseChanged(DBSession dbSession, SoftwareTitle softwareTitle, SoftwareLicense cloneLicenseBasicData, SoftwareLicense license)
         {
             if (license.LicenseCount < license.AssociatedAssets.Count)
                 throw new InvalidOperationException("The licence has " + license.AssociatedAssets.Count + " assets and only " + license.LicenseCount + " seats.");
             if (!license.IsRetired) license.Status = StatusOf(license.IsExpired ? ExpiredStatus : ActiveStatus);
+            StoreLicense(dbSession, softwareTitle, license);
             RefreshAssets(softwareTitle);
         }
 
@@ -614,29 +631,32 @@ namespace BrariVan.Business.SoftwareLicensing
             if (orders[0]["VendorId"] != DBNull.Value) license.Vendor = Info<VendorInfo>("Vendor", orders[0]["VendorId"]);
         }
 
-        /// <summary>Retires the licence: its assets lose it.</summary>
+        /// <summary>Retires the licence: its assets lose it in the store and on the title; its own list keeps them, so the caller can count them.</summary>
         public void RetireLicense(DBSession dbSession, SoftwareTitle title, SoftwareLicense licenseToRetire)
         {
             licenseToRetire.Status = StatusOf(RetiredStatus);
             licenseToRetire.IsRetired = true;
-            licenseToRetire.AssociatedAssets.Clear();
+            StoreLicense(dbSession, title, licenseToRetire);
             RefreshAssets(title);
         }
 
         public SoftwareLicense UpgradeLicense(DBSession dbSession, SoftwareTitle title, SoftwareLicense licenseToUpgrade, string description, int licenseCount, AssociatedAssetCollection assets)
         {
-            return Replace(title, licenseToUpgrade, description, licenseCount, assets, UpgradeOrigin, licenseToUpgrade.ExpirationDate);
+            return Replace(dbSession, title, licenseToUpgrade, description, licenseCount, assets, UpgradeOrigin, licenseToUpgrade.ExpirationDate);
         }
 
         /// <summary>Renews the licence: a new licence of a year more (from its expiry, or today).</summary>
         public SoftwareLicense RenewLicense(DBSession dbSession, SoftwareTitle title, SoftwareLicense licenseToRenew, string description, int licenseCount, AssociatedAssetCollection assets)
         {
             DateTime from = licenseToRenew.ExpirationDate ?? DateTime.Today;
-            return Replace(title, licenseToRenew, description, licenseCount, assets, RenewalOrigin, from.AddYears(1));
+            return Replace(dbSession, title, licenseToRenew, description, licenseCount, assets, RenewalOrigin, from.AddYears(1));
         }
 
-        /// <summary>A new licence of the title in place of the old one, with the given assets; the old one is retired.</summary>
-        SoftwareLicense Replace(SoftwareTitle title, SoftwareLicense old, string description, int licenseCount, AssociatedAssetCollection assets, int origin, DateTime? expirationDate)
+        /// <summary>
+        /// A new licence of the title for a part of the old one: its seats and assets given. The old
+        /// one keeps the other seats and assets, and is retired when all its seats move. Both are stored.
+        /// </summary>
+        SoftwareLicense Replace(DBSession session, SoftwareTitle title, SoftwareLicense old, string description, int licenseCount, AssociatedAssetCollection assets, int origin, DateTime? expirationDate)
         {
             if (assets.Count > licenseCount) throw new InvalidOperationException("The new licence has " + licenseCount + " seats for " + assets.Count + " assets.");
             var license = (SoftwareLicense)old.Clone(true, false);
@@ -652,18 +672,25 @@ namespace BrariVan.Business.SoftwareLicensing
             license.CreatedDate = DateTime.Now;
             foreach (AssociatedAsset asset in assets)
                 if (asset.AssetRelationship != null) license.AssociatedAssets.Add(AssetOf(asset.AssetRelationship.Id, license));
-            old.Status = StatusOf(RetiredStatus);
-            old.IsRetired = true;
-            old.AssociatedAssets.Clear();
+            old.AssociatedAssets.RemoveAll(assets.Contains);
+            if (licenseCount < old.LicenseCount) old.LicenseCount -= licenseCount;
+            else { old.Status = StatusOf(RetiredStatus); old.IsRetired = true; }
             title.Licenses.Add(license);
+            if (title.Id != 0) PersistLicense(title.Id, license, TechnicianOf(session));
+            StoreLicense(session, title, old);
             RefreshAssets(title);
             return license;
         }
 
-        /// <summary>Removes the licences from the title; the title's persist deletes them.</summary>
+        /// <summary>Removes the licences from the title and the store.</summary>
         public void DeleteSoftwareLicenses(DBSession dbSession, SoftwareTitle softwareTitle, SoftwareLicenseCollection licensesToBeDeleted)
         {
-            foreach (SoftwareLicense license in licensesToBeDeleted) softwareTitle.Licenses.Remove(license);
+            foreach (SoftwareLicense license in licensesToBeDeleted)
+            {
+                softwareTitle.Licenses.Remove(license);
+                DataRow row = DataStore.Find("License", license.Id);
+                if (row != null) DeleteLicenseRow(row);
+            }
             RefreshAssets(softwareTitle);
         }
 
@@ -683,21 +710,22 @@ namespace BrariVan.Business.SoftwareLicensing
             RefreshAssets(title);
         }
 
-        /// <summary>Assigns the licence to the title's assets; refused beyond its free seats.</summary>
+        /// <summary>Assigns the licence to the title's assets; refused beyond its free seats; the licence is stored.</summary>
         public void AssignLicense(DBSession dbSession, object title, AssetRepresentationCollection assets, SoftwareLicense license)
         {
             var ids = new IdCollection();
             foreach (AssetRepresentation asset in assets) ids.Add(asset.AssetId);
             AddAssetsToLicense(dbSession, license, (SoftwareTitle)title, ids);
+            StoreLicense(dbSession, (SoftwareTitle)title, license);
         }
 
-        /// <summary>Takes the title's licences from the assets.</summary>
+        /// <summary>Takes the title's licences from the assets and stores the licences that lost them.</summary>
         public void RevokeLicense(DBSession dbSession, object title, AssetRepresentationCollection assets)
         {
             var softwareTitle = (SoftwareTitle)title;
-            foreach (AssetRepresentation representation in assets)
-                foreach (SoftwareLicense license in softwareTitle.Licenses)
-                    license.AssociatedAssets.RemoveAll(asset => asset.AssetRelationship != null && asset.AssetRelationship.Id == representation.AssetId);
+            foreach (SoftwareLicense license in softwareTitle.Licenses)
+                if (license.AssociatedAssets.RemoveAll(asset => asset.AssetRelationship != null && assets.Exists(representation => representation.AssetId == asset.AssetRelationship.Id)) > 0)
+                    StoreLicense(dbSession, softwareTitle, license);
             RefreshAssets(softwareTitle);
         }
     }

@@ -32,8 +32,7 @@ namespace SoftwareLicensing.Tests
                 Assert.Equal("1,2", offered);
                 Assert.Equal("1,2,3,4", View(panel, Licensed));
                 Assert.Equal("5", View(panel, WithoutLicense));
-                ((BrariVanDetailWindow)panel.ParentBrariVanForm).Save();
-                Assert.Contains(DataStore.Data.Tables["LicenseAsset"].Rows.Cast<DataRow>(), row => (int)row["LicenseId"] == 2 && (int)row["AssetId"] == 4);
+                Assert.Single(DataStore.Rows("LicenseAsset", "LicenseId", 2), row => (int)row["AssetId"] == 4);
 
                 View(panel, Licensed);
                 Select(panel, 4);
@@ -41,6 +40,7 @@ namespace SoftwareLicensing.Tests
                 Click(panel, "revokeLicenseButton");
                 Assert.Equal("1,2,3", View(panel, Licensed));
                 Assert.Equal("4,5", View(panel, WithoutLicense));
+                Assert.Empty(DataStore.Rows("LicenseAsset", "LicenseId", 2));
 
                 Select(panel, 4);
                 panel.Controls.Find("assetGrid", true)[0].ContextMenuStrip.Items["openAssetToolStripMenuItem"].PerformClick();

@@ -53,6 +53,7 @@ namespace SoftwareLicensing.Tests
                 Assert.Equal(new[] { 2 }, window.Title.Licenses.Select(l => l.Id));
                 Assert.Equal(new[] { 2 }, Ids(grid));
                 Close(window);
+                Assert.Null(DataStore.Find("License", 1));
             }
         }
 
@@ -84,7 +85,7 @@ namespace SoftwareLicensing.Tests
         }
 
         [Fact]
-        public void OpenedLicenceHandsItsChangeBackToTheTitle()
+        public void OpenedLicenceChangeIsStoredAndShownInTheGrid()
         {
             using (var client = new Client())
             {
@@ -94,7 +95,9 @@ namespace SoftwareLicensing.Tests
                 Answer("OK", dialog => Header(dialog, "serialNumberTextBox").Text = "NW-19-0999");
                 Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
                 Assert.Equal("NW-19-0999", window.Title.Licenses[1].SerialNumber);
+                Assert.Equal("NW-19-0999", grid.Grid.Rows[1].Cells["SerialNumber"].Value);
                 Close(window);
+                Assert.Equal("NW-19-0999", DataStore.Find("License", 2)["SerialNumber"]);
             }
         }
 
@@ -194,7 +197,7 @@ namespace SoftwareLicensing.Tests
         }
 
         [Fact]
-        public void RetiredLicenceLeavesItsAssetsAfterTheQuestion()
+        public void RetiredLicenceReleasesItsAssetsAfterTheQuestion()
         {
             using (var client = new Client())
             {
@@ -202,29 +205,36 @@ namespace SoftwareLicensing.Tests
                 Select(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid"), 1);
                 Answer("Yes");
                 Field<ToolStripItem>(window.LicensePanel, "retireLicenseContextMenu").PerformClick();
-                SoftwareLicense retired = window.Title.Licenses[0];
-                Assert.True(retired.IsRetired);
-                Assert.Empty(retired.AssociatedAssets);
+                Assert.True(window.Title.Licenses[0].IsRetired);
+                Assert.Equal(string.Format(new Localizer()[2705], 3), window.StatusLabel.Text);
+                Assert.Equal(5, window.Title.AssetsWithoutLicenseCount);
+                Assert.False(window.IsDirty);
                 Close(window);
+                Assert.Equal(2, DataStore.Find("License", 1)["StatusId"]);
+                Assert.Empty(DataStore.Rows("LicenseAsset", "LicenseId", 1));
             }
         }
 
         [Fact]
-        public void UpgradeCreatesTheNewLicenceWithTheChosenAssets()
+        public void UpgradeOfAPartMovesItToTheNewLicenceAndLeavesTheRest()
         {
             using (var client = new Client())
             {
                 TitleDetailWindow window = OpenTitle(client, 1);
-                Upgrade(window, "upgradeLicenseContextMenu", "okButton", dialog => ChooseUpgrade(dialog, 5, 1, 2));
+                Upgrade(window, "upgradeLicenseContextMenu", "okButton", dialog => ChooseUpgrade(dialog, 4, 2, 3));
                 SoftwareLicense upgraded = window.Title.Licenses[2];
-                Assert.Equal(new[] { 1, 2 }, upgraded.AssociatedAssets.Select(asset => asset.AssetRelationship.Id));
-                Assert.Equal(5, upgraded.LicenseCount);
                 Assert.Equal("Office 2021 upgrade", upgraded.Description);
-                Assert.Equal(1, upgraded.PreviousLicenseId);
-                Assert.True(window.Title.Licenses[0].IsRetired);
                 Close(window);
+                Assert.Equal(new object[] { 4, 1, 1 }, Stored(upgraded.Id, "LicenseCount", "StatusId", "PreviousLicenseId"));
+                Assert.Equal(new[] { 2, 3 }, StoredAssets(upgraded.Id));
+                Assert.Equal(new object[] { 6, 1 }, Stored(1, "LicenseCount", "StatusId"));
+                Assert.Equal(new[] { 1 }, StoredAssets(1));
             }
         }
+
+        static object[] Stored(int licenseId, params string[] columns) { return columns.Select(column => DataStore.Find("License", licenseId)[column]).ToArray(); }
+
+        static int[] StoredAssets(int licenseId) { return DataStore.Rows("LicenseAsset", "LicenseId", licenseId).Select(row => (int)row["AssetId"]).ToArray(); }
 
         [Fact]
         public void CancelledAssetListingKeepsTheUpgradesAssets()
@@ -265,17 +275,35 @@ namespace SoftwareLicensing.Tests
         }
 
         [Fact]
-        public void RenewalReplacesTheLicenceForAnotherYear()
+        public void RenewalOfAllSeatsRetiresTheLicenceForAnotherYear()
         {
             using (var client = new Client())
             {
                 TitleDetailWindow window = OpenTitle(client, 3);
-                Upgrade(window, "renewLicenseContextMenu", "okButton", dialog => Answer("Cancel"), 4);
-                SoftwareLicense renewed = window.Title.Licenses[1];
-                Assert.Equal(new DateTime(2027, 6, 30), renewed.ExpirationDate);
-                Assert.Equal(new[] { 2, 3, 6 }, renewed.AssociatedAssets.Select(asset => asset.AssetRelationship.Id));
-                Assert.True(window.Title.Licenses[0].IsRetired);
+                string[] texts = null;
+                Upgrade(window, "renewLicenseContextMenu", "okButton", dialog => { texts = new[] { dialog.Text, Field<Control>(dialog, "upgradeHeaderLabel").Text }; Answer("Cancel"); }, 4);
+                Assert.Equal(new[] { new Localizer()[2564], new Localizer()[2565] }, texts);
+                int renewed = window.Title.Licenses[1].Id;
                 Close(window);
+                Assert.Equal(new DateTime(2027, 6, 30), DataStore.Find("License", renewed)["ExpirationDate"]);
+                Assert.Equal(new[] { 2, 3, 6 }, StoredAssets(renewed));
+                Assert.Equal(2, DataStore.Find("License", 4)["StatusId"]);
+                Assert.Empty(StoredAssets(4));
+            }
+        }
+
+        [Fact]
+        public void RenewalOfAPartLeavesTheRestOnTheActiveLicence()
+        {
+            using (var client = new Client())
+            {
+                TitleDetailWindow window = OpenTitle(client, 3);
+                Upgrade(window, "renewLicenseContextMenu", "okButton", dialog => { ChooseUpgrade(dialog, 2, 2, 3); Answer("Cancel"); }, 4);
+                int renewed = window.Title.Licenses[1].Id;
+                Close(window);
+                Assert.Equal(new[] { 2, 3 }, StoredAssets(renewed));
+                Assert.Equal(new object[] { 1, 1 }, Stored(4, "LicenseCount", "StatusId"));
+                Assert.Equal(new[] { 6 }, StoredAssets(4));
             }
         }
 

@@ -308,6 +308,8 @@ namespace SoftwareLicensing.Tests
                 Assert.True((bool)StoredTitle(PdfEditor)["IsRetired"]);
                 Select(grid, PdfEditor);
                 Assert.True((bool)grid.SelectedDataRow["IsRetired"]);
+                Assert.Equal(0, grid.SelectedDataRow["LicenseOwned"]);
+                Assert.Empty(DataStore.Rows("LicenseAsset", "LicenseId", 4));
                 window.Close();
             }
         }
