@@ -383,7 +383,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             }
 
             //reset user preferences to defaults
-            if (e.Alt && e.Control && e.KeyValue == 55)
+            if (e.Alt && e.Control && e.KeyCode == Keys.D7)
             {
                 // The preference reset runs only after an explicit Yes.
                 DialogResult yesno = TDE.ShowDialog("Are you sure you want the reset the user preferences to defaults?", "User Preferences", MessageBoxButtons.YesNo, MessageBoxIcon.Question);

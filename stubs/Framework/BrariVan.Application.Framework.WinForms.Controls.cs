@@ -139,7 +139,7 @@ namespace BrariVan.Application.Framework.WinForms.Controls
     }
 
     /// <summary>
-    /// Puts the tool strips of a window's tool strip panels into its tool strip container, takes
+    /// Puts the tool strips of a window's tool strip panels side by side into its tool strip container, takes
     /// them out again, and lists them in a View > Toolbars menu where each can be shown or hidden.
     /// </summary>
     public class ToolbarManager : System.IDisposable
@@ -162,6 +162,9 @@ namespace BrariVan.Application.Framework.WinForms.Controls
                 ToolStrip toolStrip = panel.ToolStrip;
                 if (toolStrip == null || _toolStrips.Contains(toolStrip)) continue;
                 _toolStrips.Add(toolStrip);
+                // Undocked, the strip sits in the area's row beside the one before it (Mono's rows follow TabIndex).
+                toolStrip.Dock = DockStyle.None;
+                toolStrip.TabIndex = _toolStrips.Count;
                 if (_container != null) _container.TopToolStripPanel.Controls.Add(toolStrip);
             }
         }

@@ -44,6 +44,13 @@ namespace BrariVan.Application.Framework.WinForms
             _grid.EnterKeyDown += (sender, e) => OnKeyDown(e);
             _grid.DataSourceRefreshing += (sender, e) => LoadData();
             _grid.DataBindingComplete += (sender, e) => ShowColumns();
+            // A column of objects shows each one's name (its Name, else its text), not its type.
+            _grid.CellFormatting += (sender, e) =>
+            {
+                if (e.Value == null || _grid.Columns[e.ColumnIndex].ValueType != typeof(object)) return;
+                e.Value = Convert.ToString(ReadPath(e.Value, "Name") ?? e.Value);
+                e.FormattingApplied = true;
+            };
             _grid.CellMouseDown += (sender, e) =>
             {
                 // A right click acts on the row under the mouse, as the context menus expect.
@@ -289,7 +296,8 @@ namespace BrariVan.Application.Framework.WinForms
                         _grid.CurrentCell = row.Cells[_grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
                     if (selected.Contains(key)) row.Selected = true;
                 }
-                if (_grid.SelectedRows.Count == 0 && _grid.CurrentRow != null && selected.Count == 0 && !_loaded) _grid.CurrentRow.Selected = true;
+                // The current row is selected on the first load, and on each load of a single-select grid.
+                if (_grid.SelectedRows.Count == 0 && _grid.CurrentRow != null && (!MultiSelect || selected.Count == 0 && !_loaded)) _grid.CurrentRow.Selected = true;
             }
             finally { _selectionLock--; }
             _loaded = true;
@@ -302,7 +310,7 @@ namespace BrariVan.Application.Framework.WinForms
         void ShowColumns()
         {
             ViewDefinition view = ActiveViewDefinition ?? new ViewDefinition();
-            foreach (DataGridViewColumn column in _grid.Columns) column.Visible = IsShown(view, column.DataPropertyName);
+            foreach (DataGridViewColumn column in _grid.Columns) column.Visible = IsShown(view, column.DataPropertyName, _collection != null);
         }
 
         /// <summary>What identifies a row across reloads: its object, else its primary key value.</summary>
@@ -314,9 +322,11 @@ namespace BrariVan.Application.Framework.WinForms
             return keyField != null && row.Table.Columns.Contains(keyField) ? row[keyField] : null;
         }
 
-        static bool IsShown(ViewDefinition view, string fieldName)
+        /// <summary>A grid of objects hides a property only by its name as written (a data view's fields match whatever their case).</summary>
+        static bool IsShown(ViewDefinition view, string fieldName, bool ofObjects)
         {
-            if (fieldName == ItemColumnName || view.HiddenFields.Contains(fieldName)) return false;
+            bool hidden = ofObjects ? view.HiddenFields.Exists(field => field.FieldName == fieldName) : view.HiddenFields.Contains(fieldName);
+            if (fieldName == ItemColumnName || hidden) return false;
             if (view.HideKeyFields && view.KeyFields.Contains(fieldName)) return false;
             return view.DefaultFields.Count == 0 || view.DefaultFields.Contains(fieldName);
         }
@@ -816,9 +826,11 @@ namespace BrariVan.Application.Framework.WinForms
             _panel.Search();
         }
 
+        /// <summary>An item that shows all results on startup is searched for "*" (any text) as the dialog opens.</summary>
         protected override void OnLoad(EventArgs e)
         {
             _panel.SearchAttributes = SearchAttributes;
+            if (EntitySearchItem.ShowAllResultsOnStartupOnEntitySearchDialog) Search("*");
             base.OnLoad(e);
         }
 
@@ -936,6 +948,8 @@ namespace BrariVan.Application.Framework.WinForms
 
         public BrariVanSearchToolStripPanel()
         {
+            // Mono sizes a tool strip's text box to its text: it keeps its own width.
+            _searchTextBox.TextBox.MinimumSize = _searchTextBox.Size;
             _toolStrip.Items.Add(_searchTextBox);
             _toolStrip.Items.Add(_searchButton);
             _toolStrip.Dock = DockStyle.Fill;

@@ -276,13 +276,15 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>
         /// Makes the bound editors under the root follow ReadOnly (editors with a ReadOnly property
         /// keep a read-only state their designer gave them; others are disabled). Editors whose
-        /// InheritReadOnly is false are left alone.
+        /// InheritReadOnly is false are left alone. A labelled combo box's bindings are its combo's.
         /// </summary>
         public void SetControlsReadOnly(Control root)
         {
             foreach (Control control in MetadataApplier.Descendants(root))
             {
-                if (control.DataBindings.Count == 0 || MetadataApplier.BoolProperty(control, "InheritReadOnly") == false) continue;
+                var labeledComboBox = control as BrariVanLabeledComboBox;
+                ControlBindingsCollection bindings = labeledComboBox != null ? labeledComboBox.DataBindings : control.DataBindings;
+                if (bindings.Count == 0 || MetadataApplier.BoolProperty(control, "InheritReadOnly") == false) continue;
                 PropertyInfo readOnly = control.GetType().GetProperty("ReadOnly", typeof(bool));
                 if (readOnly != null && readOnly.CanWrite)
                 {
@@ -751,7 +753,7 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
-    /// <summary>A split button; its settings are not persisted.</summary>
+    /// <summary>A split button; a click on its face runs its DefaultItem (Mono's does not). Its settings are not persisted.</summary>
     public class BrariVanToolStripSplitButton : System.Windows.Forms.ToolStripSplitButton, IPersistComponentSettings
     {
         public void LoadComponentSettings() { }
@@ -759,6 +761,12 @@ namespace BrariVan.Application.Framework.WinForms
         public void ResetComponentSettings() { }
         public string SettingsKey { get; set; }
         public bool SaveSettings { get; set; }
+
+        protected override void OnButtonClick(EventArgs e)
+        {
+            base.OnButtonClick(e);
+            if (DefaultItem != null) DefaultItem.PerformClick();
+        }
     }
 
     public class BrariVanToolStripStatusLabel : System.Windows.Forms.ToolStripStatusLabel
@@ -780,6 +788,7 @@ namespace BrariVan.Application.Framework.WinForms
         readonly Button _acceptButton = new Button { Name = "acceptButton", Text = "OK" };
         readonly Button _cancelButton = new Button { Name = "cancelButton", Text = "Cancel" };
         readonly Button _helpButton = new Button { Name = "helpButton", Text = "Help" };
+        readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, FlowDirection = FlowDirection.RightToLeft, WrapContents = false };
 
         public event EventHandler AcceptButtonClick;
         public event EventHandler CancelButtonClick;
@@ -789,9 +798,8 @@ namespace BrariVan.Application.Framework.WinForms
         {
             AcceptResult = DialogResult.OK;
             CancelResult = DialogResult.Cancel;
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, FlowDirection = FlowDirection.RightToLeft, WrapContents = false };
-            buttons.Controls.AddRange(new Control[] { _helpButton, _cancelButton, _acceptButton });
-            Controls.Add(buttons);
+            _buttons.Controls.AddRange(new Control[] { _helpButton, _cancelButton, _acceptButton });
+            Controls.Add(_buttons);
             _acceptButton.Click += (sender, e) => Raise(AcceptButtonClick, AcceptResult, e);
             _cancelButton.Click += (sender, e) => Raise(CancelButtonClick, CancelResult, e);
             _helpButton.Click += (sender, e) => { if (HelpButtonClick != null) HelpButtonClick(this, e); };
@@ -805,6 +813,12 @@ namespace BrariVan.Application.Framework.WinForms
 
         /// <summary>The designer's metadata ids are used as they are: nothing to merge.</summary>
         public void ConsolidateMetadataIds() { }
+
+        /// <summary>As tall as its padding and its buttons need (Mono's own size leaves out the docked buttons).</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return new Size(base.GetPreferredSize(proposedSize).Width, Padding.Vertical + _buttons.PreferredSize.Height);
+        }
 
         void Raise(EventHandler handler, DialogResult result, EventArgs e)
         {

@@ -289,9 +289,9 @@ namespace BrariVan.Business.SoftwareLicensing
             foreach (int id in installedProgramIds)
             {
                 if (softwareTitle.InstallationVerification.AssociatedPrograms.Exists(program => program.ProgramRelationship.Id == id)) continue;
-                var associated = new AssociatedProgram { ProgramRelationship = ProgramOf(id), CreatedDate = DateTime.Now, LastModifiedDate = DateTime.Now };
-                if (softwareTitle.Id != 0) associated.Id = AddRelation("TitleProgram", softwareTitle.Id, id, TechnicianOf(dBSession));
-                softwareTitle.InstallationVerification.AssociatedPrograms.Add(associated);
+                // The link is written first, so the program's SoftwareTitle reads this title.
+                int linkId = softwareTitle.Id != 0 ? AddRelation("TitleProgram", softwareTitle.Id, id, TechnicianOf(dBSession)) : 0;
+                softwareTitle.InstallationVerification.AssociatedPrograms.Add(new AssociatedProgram { Id = linkId, ProgramRelationship = ProgramOf(id), CreatedDate = DateTime.Now, LastModifiedDate = DateTime.Now });
             }
             RefreshAssets(softwareTitle);
         }

@@ -48,7 +48,7 @@ namespace SoftwareLicensing.Tests
         {
             return form =>
             {
-                Button button = Descendants(form).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text.Replace("&", "") == text);
+                Button button = Descendants(form).OfType<Button>().FirstOrDefault(b => Shown(b) && b.Text.Replace("&", "") == text);
                 if (button == null) return false;
                 button.PerformClick();
                 return true;

@@ -130,7 +130,7 @@ namespace SoftwareLicensing.Tests
 
         static void Click(Control parent, string button)
         {
-            parent.Controls.Find(button, true).Concat(Descendants(parent).Where(control => control.Text == button)).OfType<Button>().First().PerformClick();
+            parent.Controls.Find(button, true).Concat(Descendants(parent).Where(control => control.Text == button)).OfType<Button>().First(Shown).PerformClick();
         }
 
     }

@@ -52,6 +52,8 @@ namespace SoftwareLicensing.Tests
                 Field<Button>(panel, "deleteButton").PerformClick();
                 Assert.Equal(new[] { 2 }, window.Title.Licenses.Select(l => l.Id));
                 Assert.Equal(new[] { 2 }, Ids(grid));
+                Assert.Equal(2, ((SoftwareLicense)grid.SelectedRow).Id);
+                Assert.True(Field<Button>(panel, "deleteButton").Enabled);
                 Close(window);
             }
         }
@@ -397,7 +399,7 @@ namespace SoftwareLicensing.Tests
         {
             foreach (Control control in parent.Controls)
             {
-                if (control is Button && control.Visible && (control.Text.Replace("&", "") == text || control.Name == text)) return (Button)control;
+                if (control is Button && Ui.Shown(control) && (control.Text.Replace("&", "") == text || control.Name == text)) return (Button)control;
                 Button found = ButtonOf(control, text);
                 if (found != null) return found;
             }

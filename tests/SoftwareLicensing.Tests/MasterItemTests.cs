@@ -122,7 +122,7 @@ namespace SoftwareLicensing.Tests
         /// <summary>Clicks the first enabled button of one of the names (names or texts) in the window.</summary>
         static bool Click(Control root, params string[] names)
         {
-            Button button = root == null ? null : Descendants(root).OfType<Button>().FirstOrDefault(b => b.Enabled && (names.Contains(b.Name) || names.Contains(b.Text)));
+            Button button = root == null ? null : Descendants(root).OfType<Button>().FirstOrDefault(b => b.Enabled && Shown(b) && (names.Contains(b.Name) || names.Contains(b.Text)));
             if (button == null) return false;
             // Posted, so a modal window that the click opens does not hold up the timer.
             button.BeginInvoke((Action)button.PerformClick);

@@ -25,10 +25,19 @@ namespace SoftwareLicensing.Tests
                 var panel = Tab<TitleProgramsPanel>(window);
                 var grid = Descendants(panel).OfType<BrariVanGrid>().Single();
 
-                Answer<EntitySearchDialog>(dialog => Pick(dialog, "open tools", 0, 1));
+                int offered = 0;
+                Answer<EntitySearchDialog>(dialog =>
+                {
+                    offered = Descendants(dialog).OfType<BrariVanGrid>().Single().Grid.Rows.Count;
+                    Pick(dialog, "open tools", 0, 1);
+                });
                 Click(panel, "addButton");
+                Assert.Equal(DataStore.Data.Tables["InstalledProgram"].Rows.Count - 1, offered);
                 Assert.Equal(new[] { 1, 7, 8 }, Ids("TitleProgram", "ProgramId"));
                 Assert.Equal(3, grid.Grid.Rows.Count);
+                Assert.Equal("Plain Text Viewer", grid.Grid.Rows[1].Cells["ProgramRelationship"].FormattedValue);
+                Assert.True(grid.Grid.Rows[1].Cells["ProgramRelationship"].Visible);
+                Assert.Equal("Northwind Office 2019", grid.Grid.Rows[1].Cells["SoftwareTitle"].Value);
 
                 Select(grid, 1);
                 AnswerMessageBox("Yes");

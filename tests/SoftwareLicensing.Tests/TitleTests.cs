@@ -64,7 +64,7 @@ namespace SoftwareLicensing.Tests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
                 {
-                    Button found = Descendants(form).OfType<Button>().FirstOrDefault(b => (b.Text.Replace("&", "") == button || b.Name == button) && b.Visible);
+                    Button found = Descendants(form).OfType<Button>().FirstOrDefault(b => (b.Text.Replace("&", "") == button || b.Name == button) && Shown(b));
                     if (found == null || !form.Modal) continue;
                     timer.Dispose();
                     if (fill != null) fill(form);
@@ -123,6 +123,20 @@ namespace SoftwareLicensing.Tests
                 Assert.Equal("For the sales team.", stored["Comments"]);
                 Assert.Contains("Litware Notes 3", GridNames(grid));
                 Assert.Empty(TitleWindows());
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void TheNewTitleButtonOpensAnEmptyTitleWindow()
+        {
+            using (var client = new Client())
+            {
+                ClientWindow window;
+                Explorer(client, out window);
+                ((ToolStripSplitButton)Item(window, "newToolStripSplitButton")).PerformButtonClick();
+                Assert.Equal(0, TitleWindows().Single().Title.Id);
+                TitleWindows().Single().Close();
                 window.Close();
             }
         }
@@ -215,6 +229,7 @@ namespace SoftwareLicensing.Tests
                 Assert.Equal("Software Title Locked", notice);
                 Assert.True(titleWindow.ReadOnly);
                 Assert.False(Item(titleWindow, "saveMenuItem").Enabled);
+                Assert.DoesNotContain(Descendants(Named<BrariVanLabeledComboBox>(titleWindow, "publisherComboBox")).OfType<Button>(), Shown);
                 titleWindow.Close();
                 Assert.Equal(2, DataStore.Data.Tables["TitleLock"].Rows.Find(PdfEditor)["TechnicianId"]);
             }
@@ -347,6 +362,47 @@ namespace SoftwareLicensing.Tests
                 Raise(result.Grid, "OnDoubleClick", EventArgs.Empty);
                 Assert.Equal(5, TitleWindows().Single().Title.Id);
                 dialog.Close();
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void TheSearchToolbarSitsBesideTheStandardOneAndFindsTitles()
+        {
+            using (var client = new Client())
+            {
+                ClientWindow window;
+                BrariVanGrid grid = Explorer(client, out window);
+                Raise(grid.Grid, "OnDoubleClick", EventArgs.Empty);
+                foreach (Form form in new Form[] { TitleWindows().Single(), window })
+                {
+                    ToolStrip[] strips = Descendants(form).OfType<ToolStrip>().Where(strip => strip.Parent is ToolStripPanel).ToArray();
+                    Assert.Equal(strips[0].Right, strips[1].Left);
+                    Assert.Equal(strips[0].Top, strips[1].Top);
+                }
+                ToolStripTextBox text = Descendants(window).OfType<ToolStrip>().SelectMany(strip => strip.Items.OfType<ToolStripTextBox>()).Single();
+                Assert.True(Shown(text.Control) && text.Control.Width == text.Width);
+                text.Text = "designer";
+                text.Owner.Items.Cast<ToolStripItem>().Single(item => item.Text == "Search").PerformClick();
+                Form dialog = Application.OpenForms.OfType<ModuleSearchDialog>().Single();
+                Assert.Equal(new[] { "Fabrikam Designer 2022", "Fabrikam Designer 2020" }, GridNames(Descendants(dialog).OfType<BrariVanGrid>().Single()));
+                dialog.Close();
+                TitleWindows().Single().Close();
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void CtrlAlt7InTheTitlesGridAsksBeforeResettingThePreferences()
+        {
+            using (var client = new Client())
+            {
+                ClientWindow window;
+                BrariVanGrid grid = Explorer(client, out window);
+                string asked = null;
+                Answer("No", box => asked = box.Text);
+                Raise(grid.Grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Alt | Keys.D7));
+                Assert.Equal("User Preferences", asked);
                 window.Close();
             }
         }

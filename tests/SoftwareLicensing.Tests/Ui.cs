@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -16,6 +17,17 @@ namespace SoftwareLicensing.Tests
                 yield return child;
                 foreach (Control descendant in Descendants(child)) yield return descendant;
             }
+        }
+
+        /// <summary>Whether a user sees the control: it and each control it sits in are visible, and more than half of each is inside the one around it.</summary>
+        public static bool Shown(Control control)
+        {
+            for (; control.Parent != null; control = control.Parent)
+            {
+                Rectangle seen = Rectangle.Intersect(control.Parent.ClientRectangle, control.Bounds);
+                if (!control.Visible || seen.Width * 2 <= control.Width || seen.Height * 2 <= control.Height) return false;
+            }
+            return control.Visible;
         }
 
         /// <summary>Answers the next modal form of that type (a MessageBox is a plain Form) with the action.</summary>
