@@ -563,11 +563,18 @@ namespace BrariVan.Application.Framework.WinForms
         Default, None, SpecifiedStatic
     }
 
-    /// <summary>Lists a grid's views; choosing one makes it the grid's active view, which reloads the grid.</summary>
+    /// <summary>Lists a grid's views by the label text of their names; choosing one makes it the grid's active view, which reloads the grid.</summary>
     public class ViewComboBox : System.Windows.Forms.ComboBox
     {
         BrariVanGrid _grid;
         bool _filling;
+
+        protected override void OnFormat(ListControlConvertEventArgs e)
+        {
+            var view = e.ListItem as ViewDefinition;
+            if (view != null) e.Value = new Localizer()[view.TableName];
+            base.OnFormat(e);
+        }
 
         public BrariVanGrid Grid
         {

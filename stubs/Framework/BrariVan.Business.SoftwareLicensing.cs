@@ -406,7 +406,7 @@ namespace BrariVan.Business.SoftwareLicensing
 
         /// <summary>
         /// Rebuilds, in place, the title's assets: those on which one of its programs or files is
-        /// installed and those holding one of its licences that is not retired.
+        /// installed and those holding one of its licences that is not retired; the title tells of its new counts.
         /// </summary>
         static void RefreshAssets(SoftwareTitle title)
         {
@@ -441,6 +441,7 @@ namespace BrariVan.Business.SoftwareLicensing
                     AssignedLicenseId = license == null ? (int?)null : license.Id
                 });
             }
+            title.CountsChanged();
         }
 
         // ---- Publishers and licence base data ----

@@ -275,10 +275,20 @@ namespace BrariVan.Core.BOM.SoftwareLicensing
 
     /// <summary>
     /// A software title with what belongs to it: its licences, the assets that have it installed
-    /// or hold a licence, its programs and files, its master items; and who holds it open.
+    /// or hold a licence, its programs and files, its master items; and who holds it open. It
+    /// tells of a change of its counts, which follow its licences and assets.
     /// </summary>
-    public class SoftwareTitle : BrariVan.Core.BOM.BusinessObject
+    public class SoftwareTitle : BrariVan.Core.BOM.BusinessObject, System.ComponentModel.INotifyPropertyChanged
     {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        internal void CountsChanged()
+        {
+            if (PropertyChanged == null) return;
+            foreach (string count in new[] { "LicenseOwned", "AuthorizedWithLicense", "AssetsWithoutLicenseCount" })
+                PropertyChanged(this, new PropertyChangedEventArgs(count));
+        }
+
         public SoftwareTitle()
         {
             Licenses = new SoftwareLicenseCollection();

@@ -42,7 +42,8 @@ namespace SoftwareLicensing.Tests
                 Assert.Equal(new[] { 1, 2 }, Ids(grid));
                 Assert.Equal("Northwind Office 2019", grid.Grid.Rows[0].Cells["TitleName"].Value);
                 var views = Field<ViewComboBox>(panel, "licenseStatusViewComboBox");
-                views.SelectedIndex = 3; // none assigned
+                views.SelectedIndex = 3;
+                Assert.Equal("None Assigned", views.Text);
                 Assert.Equal(new[] { 2 }, Ids(grid));
                 views.SelectedIndex = 0;
 
@@ -53,6 +54,7 @@ namespace SoftwareLicensing.Tests
                 Assert.Equal(new[] { 2 }, Ids(grid));
                 Assert.Equal(2, ((SoftwareLicense)grid.SelectedRow).Id);
                 Assert.True(Field<Button>(panel, "deleteButton").Enabled);
+                Assert.Equal("5", Field<BrariVanLabeledTextBox>(Field<TitleDetailHeaderPanel>(window, "titleDetailHeaderPanel"), "licensesOwnedTextBox").Text);
                 Close(window);
                 Assert.Null(DataStore.Find("License", 1));
             }
