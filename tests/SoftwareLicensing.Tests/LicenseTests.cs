@@ -159,9 +159,7 @@ namespace SoftwareLicensing.Tests
                 Answer("OK", dialog =>
                 {
                     AddAsset(dialog, 4);
-                    var tabs = Field<TabControl>(dialog, "tabControl");
-                    tabs.SelectedTab = tabs.TabPages["assetsTab"];
-                    var assets = (LicenseAssetsPanel)tabs.SelectedTab.Controls[0];
+                    LicenseAssetsPanel assets = AssetsTab(dialog);
                     Select(Field<BrariVanGrid>(assets, "assetsGrid"), 4, "AssetId");
                     Field<ToolStripItem>(assets, "openToolStripMenuItem").PerformClick();
                     Form asset = Application.OpenForms.Cast<Form>().Single(form => form.Name == "assetWindow");
@@ -186,9 +184,7 @@ namespace SoftwareLicensing.Tests
                 int[] shown = null;
                 Answer("OK", dialog =>
                 {
-                    var tabs = Field<TabControl>(dialog, "tabControl");
-                    tabs.SelectedTab = tabs.TabPages["assetsTab"];
-                    var assets = (LicenseAssetsPanel)tabs.SelectedTab.Controls[0];
+                    LicenseAssetsPanel assets = AssetsTab(dialog);
                     BrariVanGrid grid = Field<BrariVanGrid>(assets, "assetsGrid");
                     Select(grid, 2, "AssetId");
                     Field<Button>(assets, "removeButton").PerformClick();
@@ -232,6 +228,14 @@ namespace SoftwareLicensing.Tests
         }
 
         /// <summary>The licence window's Add Asset: searches the workstations and picks the asset; refusal, if given, reads the message box that follows.</summary>
+        /// <summary>Shows the licence window's Assets tab and gives its panel.</summary>
+        static LicenseAssetsPanel AssetsTab(Form licenceWindow)
+        {
+            var tabs = Field<TabControl>(licenceWindow, "tabControl");
+            tabs.SelectedTab = tabs.TabPages["assetsTab"];
+            return (LicenseAssetsPanel)tabs.SelectedTab.Controls[0];
+        }
+
         static void AddAsset(Form licenceWindow, int assetId, Action<Form> refusal = null)
         {
             Answer("OK", search =>
