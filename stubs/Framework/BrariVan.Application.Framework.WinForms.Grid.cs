@@ -296,8 +296,8 @@ namespace BrariVan.Application.Framework.WinForms
                         _grid.CurrentCell = row.Cells[_grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
                     if (selected.Contains(key)) row.Selected = true;
                 }
-                // The current row is selected on the first load, and on each load of a single-select grid.
-                if (_grid.SelectedRows.Count == 0 && _grid.CurrentRow != null && (!MultiSelect || selected.Count == 0 && !_loaded)) _grid.CurrentRow.Selected = true;
+                // The current row is selected on the first load, on each load of a single-select grid, and when the rows selected before are gone.
+                if (_grid.SelectedRows.Count == 0 && _grid.CurrentRow != null && (!MultiSelect || !_loaded || selected.Count > 0)) _grid.CurrentRow.Selected = true;
             }
             finally { _selectionLock--; }
             _loaded = true;
@@ -415,7 +415,7 @@ namespace BrariVan.Application.Framework.WinForms
             if (current == _focusedRow) return;
             _focusedRow = current;
             if (SelectedRowChanged != null) SelectedRowChanged(this, new RowChangedEventArgs());
-            if (AllowPreviewing && current != null && Previewing != null) Previewing(this, new PreviewEventArgs());
+            if (AllowPreviewing && current != null && current.Selected && Previewing != null) Previewing(this, new PreviewEventArgs());
         }
 
         void OnGridDataChanged()

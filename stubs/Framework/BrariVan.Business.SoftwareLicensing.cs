@@ -410,11 +410,7 @@ namespace BrariVan.Business.SoftwareLicensing
         /// </summary>
         static void RefreshAssets(SoftwareTitle title)
         {
-            var installed = new HashSet<int>();
-            foreach (AssociatedProgram program in title.InstallationVerification.AssociatedPrograms)
-                foreach (DataRow row in DataStore.Rows("AssetProgram", "ProgramId", program.ProgramRelationship.Id)) installed.Add((int)row["AssetId"]);
-            foreach (AssociatedFile file in title.InstallationVerification.AssociatedFiles)
-                foreach (DataRow row in DataStore.Rows("AssetFile", "SoftwareId", file.FileRelationship.Id)) installed.Add((int)row["AssetId"]);
+            HashSet<int> installed = InstalledAssets(title);
             var assigned = new Dictionary<int, SoftwareLicense>();
             foreach (SoftwareLicense license in title.Licenses)
             {
@@ -442,6 +438,17 @@ namespace BrariVan.Business.SoftwareLicensing
                 });
             }
             title.CountsChanged();
+        }
+
+        /// <summary>The assets on which one of the title's programs or files is installed.</summary>
+        static HashSet<int> InstalledAssets(SoftwareTitle title)
+        {
+            var installed = new HashSet<int>();
+            foreach (AssociatedProgram program in title.InstallationVerification.AssociatedPrograms)
+                foreach (DataRow row in DataStore.Rows("AssetProgram", "ProgramId", program.ProgramRelationship.Id)) installed.Add((int)row["AssetId"]);
+            foreach (AssociatedFile file in title.InstallationVerification.AssociatedFiles)
+                foreach (DataRow row in DataStore.Rows("AssetFile", "SoftwareId", file.FileRelationship.Id)) installed.Add((int)row["AssetId"]);
+            return installed;
         }
 
         // ---- Publishers and licence base data ----
@@ -695,7 +702,10 @@ namespace BrariVan.Business.SoftwareLicensing
             RefreshAssets(softwareTitle);
         }
 
-        /// <summary>Gives the licence to the assets (each leaves another licence of the title it held); refused beyond the licence's seats.</summary>
+        /// <summary>
+        /// Gives the licence to the assets (each leaves another licence of the title it held); refused beyond the licence's seats.
+        /// The title's assets follow when the licence is accepted (HandleLicenseChanged, AddSoftwareLicense) or assigned.
+        /// </summary>
         public void AddAssetsToLicense(DBSession dbSession, SoftwareLicense license, SoftwareTitle title, IdCollection selectedAssetIds)
         {
             var ids = new List<int>();
@@ -703,12 +713,14 @@ namespace BrariVan.Business.SoftwareLicensing
                 if (!ids.Contains(id) && !license.AssociatedAssets.Exists(asset => asset.AssetRelationship != null && asset.AssetRelationship.Id == id)) ids.Add(id);
             if (license.AssociatedAssets.Count + ids.Count > license.LicenseCount)
                 throw new InvalidOperationException("The licence has " + license.LicenseCount + " seats.");
+            HashSet<int> installed = InstalledAssets(title);
             foreach (int id in ids)
             {
                 foreach (SoftwareLicense other in title.Licenses) other.AssociatedAssets.RemoveAll(asset => asset.AssetRelationship != null && asset.AssetRelationship.Id == id);
-                license.AssociatedAssets.Add(AssetOf(id, license));
+                AssociatedAsset added = AssetOf(id, license);
+                added.AssetRelationship.HasSoftwareTitle = installed.Contains(id);
+                license.AssociatedAssets.Add(added);
             }
-            RefreshAssets(title);
         }
 
         /// <summary>Assigns the licence to the title's assets; refused beyond its free seats; the licence is stored.</summary>
@@ -718,6 +730,7 @@ namespace BrariVan.Business.SoftwareLicensing
             foreach (AssetRepresentation asset in assets) ids.Add(asset.AssetId);
             AddAssetsToLicense(dbSession, license, (SoftwareTitle)title, ids);
             StoreLicense(dbSession, (SoftwareTitle)title, license);
+            RefreshAssets((SoftwareTitle)title);
         }
 
         /// <summary>Takes the title's licences from the assets and stores the licences that lost them.</summary>

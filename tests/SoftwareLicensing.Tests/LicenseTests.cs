@@ -168,6 +168,7 @@ namespace SoftwareLicensing.Tests
                 });
                 Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
                 Assert.Equal(new[] { 4 }, window.Title.Licenses[1].AssociatedAssets.Select(asset => asset.AssetRelationship.Id));
+                Assert.Equal("4/1", AssignedAndUnlicensed(window));
                 Assert.True(opened);
                 Assert.Equal("WS-004", Application.OpenForms["assetPreview"].Text);
                 Close(window);
@@ -198,15 +199,21 @@ namespace SoftwareLicensing.Tests
         }
 
         [Fact]
-        public void CancelledLicenceWindowKeepsTheLicencesAssets()
+        public void CancelledLicenceWindowKeepsTheLicencesAndTheTitlesAssets()
         {
             using (var client = new Client())
             {
                 TitleDetailWindow window = OpenTitle(client, 1);
+                string before = AssignedAndUnlicensed(window);
                 Select(Field<BrariVanGrid>(window.LicensePanel, "licenseGrid"), 2);
                 Answer("Cancel", dialog => AddAsset(dialog, 4));
                 Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
                 Assert.Empty(window.Title.Licenses[1].AssociatedAssets);
+                Assert.Equal(before, AssignedAndUnlicensed(window));
+                var page = (TabPage)window.Controls.Find("assets", true)[0];
+                ((TabControl)page.Parent).SelectedTab = page;
+                DataRowView shown = ((DataTable)((BrariVanGrid)page.Controls.Find("assetGrid", true)[0]).Grid.DataSource).DefaultView.Cast<DataRowView>().Single(row => (int)row["AssetId"] == 4);
+                Assert.Equal(DBNull.Value, shown["AssignedLicense"]);
                 Close(window);
             }
         }
@@ -227,7 +234,12 @@ namespace SoftwareLicensing.Tests
             }
         }
 
-        /// <summary>The licence window's Add Asset: searches the workstations and picks the asset; refusal, if given, reads the message box that follows.</summary>
+        /// <summary>The title window's header counts: licences assigned / assets without a licence.</summary>
+        static string AssignedAndUnlicensed(TitleDetailWindow window)
+        {
+            return window.Controls.Find("licensesAssignedTextBox", true)[0].Text + "/" + window.Controls.Find("assetsWithoutALicenseTextBox", true)[0].Text;
+        }
+
         /// <summary>Shows the licence window's Assets tab and gives its panel.</summary>
         static LicenseAssetsPanel AssetsTab(Form licenceWindow)
         {
@@ -236,14 +248,23 @@ namespace SoftwareLicensing.Tests
             return (LicenseAssetsPanel)tabs.SelectedTab.Controls[0];
         }
 
+        /// <summary>
+        /// The licence window's Add Asset: searches the laptops (the first found is previewed), then the
+        /// workstations, and picks the asset; refusal, if given, reads the message box that follows.
+        /// </summary>
         static void AddAsset(Form licenceWindow, int assetId, Action<Form> refusal = null)
         {
             Answer("OK", search =>
             {
                 var panel = Field<Control>(search, "_panel");
+                var results = Field<BrariVanGrid>(panel, "ResultGrid");
+                Field<TextBox>(panel, "SearchTextBox").Text = "Laptop";
+                Field<Button>(panel, "SearchButton").PerformClick();
+                Assert.Equal(new[] { 7, 8 }, Ids(results, "WS_NUM"));
+                Assert.Equal("WS-007", Application.OpenForms["assetPreview"].Text);
                 Field<TextBox>(panel, "SearchTextBox").Text = "Workstation";
                 Field<Button>(panel, "SearchButton").PerformClick();
-                Select(Field<BrariVanGrid>(panel, "ResultGrid"), assetId, "WS_NUM");
+                Select(results, assetId, "WS_NUM");
                 if (refusal != null) Answer("OK", refusal);
             });
             Field<ToolStripItem>(licenceWindow, "addAssetButton").PerformClick();
@@ -468,7 +489,7 @@ namespace SoftwareLicensing.Tests
                 timer.Stop();
                 timer.Dispose();
                 try { if (fill != null) fill(dialog); }
-                catch (Exception exception) { _errors.Add(exception); }
+                catch (Exception exception) { _errors.Add(exception); dialog.Close(); return; }
                 ButtonOf(dialog, button).PerformClick();
             };
             timer.Start();
