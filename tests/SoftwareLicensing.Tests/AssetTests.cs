@@ -97,7 +97,12 @@ namespace SoftwareLicensing.Tests
         static AssetsPanel OpenAssetsTab(SoftwareLicensingModule module, int titleId)
         {
             module.OpenTitle(titleId);
-            TitleDetailWindow window = Application.OpenForms.OfType<TitleDetailWindow>().Single();
+            return AssetsTab(Application.OpenForms.OfType<TitleDetailWindow>().Single());
+        }
+
+        /// <summary>Brings the title window's Assets tab to the front.</summary>
+        internal static AssetsPanel AssetsTab(TitleDetailWindow window)
+        {
             var page = (TabPage)window.Controls.Find("assets", true)[0];
             ((TabControl)page.Parent).SelectedTab = page;
             return page.Controls.OfType<AssetsPanel>().Single();

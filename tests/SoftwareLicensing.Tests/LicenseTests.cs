@@ -210,9 +210,7 @@ namespace SoftwareLicensing.Tests
                 Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
                 Assert.Empty(window.Title.Licenses[1].AssociatedAssets);
                 Assert.Equal(before, AssignedAndUnlicensed(window));
-                var page = (TabPage)window.Controls.Find("assets", true)[0];
-                ((TabControl)page.Parent).SelectedTab = page;
-                DataRowView shown = ((DataTable)((BrariVanGrid)page.Controls.Find("assetGrid", true)[0]).Grid.DataSource).DefaultView.Cast<DataRowView>().Single(row => (int)row["AssetId"] == 4);
+                DataRowView shown = ((DataTable)Field<BrariVanGrid>(AssetTests.AssetsTab(window), "assetGrid").Grid.DataSource).DefaultView.Cast<DataRowView>().Single(row => (int)row["AssetId"] == 4);
                 Assert.Equal(DBNull.Value, shown["AssignedLicense"]);
                 Close(window);
             }
