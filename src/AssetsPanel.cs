@@ -76,21 +76,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             InitCommands();
         }
 
-        /// <summary>
-        /// The command observers are released after the base disposal and nulled, so a second call
-        /// skips them.
-        /// </summary>
-        public void Dispose()
-        {
-            base.Dispose();
-
-            if (_commandObservers != null)
-            {
-                _commandObservers.Dispose();
-                _commandObservers = null;
-            }
-        }
-
         protected override void BindPanelToData()
         {
             // The grid must be bound before PostBindPanelToData computes the enable states from
@@ -187,6 +172,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                     // Enabled so the command opens the asset just checked.
                     _openAssetCommand.Enabled = HasViewRightsToSelectedAsset(asset);
                 }
+                else
+                {
+                    _openAssetCommand.Enabled = false;
+                }
             }
 
             bool revokeEnabled = formIsInTableEntityUpdateMode && active;
@@ -216,7 +205,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                     IdCollection assetIds = new IdCollection();
                     assetIds.Add(asset.AssetId);
 
-                    using (AssetPermissionCollection permissions = InventoryFactory.GetInstance(TDE.Credentials).GetAssetPermissions(dbSession, assetIds))
+                    using (BrariVan.Business.Inventory.Inventory inventory = InventoryFactory.GetInstance(TDE.Credentials))
+                    using (AssetPermissionCollection permissions = inventory.GetAssetPermissions(dbSession, assetIds))
                     {
                         // An asset with no permission record counts as viewable. The answer is
                         // cached per asset id for the life of the panel, so later permission
@@ -424,6 +414,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             SetControlsEnabledAndDisabled();
         }
 
+        /// <summary>
+        /// The command observers are released after the base disposal and nulled, so a second call
+        /// skips them.
+        /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -431,6 +425,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 components.Dispose();
             }
             base.Dispose(disposing);
+
+            if (disposing && _commandObservers != null)
+            {
+                _commandObservers.Dispose();
+                _commandObservers = null;
+            }
         }
 
         private void InitializeComponent()

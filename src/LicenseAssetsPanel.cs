@@ -83,9 +83,19 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         /// <summary>
         /// Dispose the panel, performing memory management.
         /// </summary>
-        public new void Dispose()
+        protected override void Dispose(bool disposing)
         {
-            base.Dispose();
+            // The components container owns the context menu strip, so disposing it releases the
+            // menu.
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+            if (!disposing)
+            {
+                return;
+            }
 
             // Only the license reference is dropped here. The title and the AssetInfo cache stay
             // referenced.
@@ -359,8 +369,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
             // The Open command's Enabled state already reflects the view-rights check, so it
             // doubles as the permission gate. This matters for the double-click and Return paths,
-            // which do not go through the disabled menu item.
-            if (!_openCommand.Enabled)
+            // which do not go through the disabled menu item. With no row selected they do nothing.
+            if (!_openCommand.Enabled && this.assetsGrid.SelectedRow != null)
             {
                 // Do not provide the dialog if the selected asset is not viewable.  We do not have a message or state that 
                 // indicates we know how many hardware asset types a user has rights to view, so assume the worst and don't 
@@ -474,7 +484,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 using (DBSession dbSession = this.ParentDBSession.Connect())
                 {
                     IdCollection assetIds = new IdCollection {assetId};
-                    using (AssetPermissionCollection permissions = BrariVan.Business.Inventory.InventoryFactory.GetInstance(TDE.Credentials).GetAssetPermissions(dbSession, assetIds))
+                    using (BrariVan.Business.Inventory.Inventory businessInventory = BrariVan.Business.Inventory.InventoryFactory.GetInstance(TDE.Credentials))
+                    using (AssetPermissionCollection permissions = businessInventory.GetAssetPermissions(dbSession, assetIds))
                     {
                         // Each asset id is checked once and the answer is cached for the life of
                         // the panel. If no permission record comes back, the asset counts as
@@ -585,20 +596,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         private BrariVan.Application.Framework.WinForms.BrariVanToolStripMenuItem addToolStripMenuItem;
         private BrariVan.Application.Framework.WinForms.BrariVanToolStripMenuItem openToolStripMenuItem;
         private BrariVan.Application.Framework.WinForms.BrariVanToolStripMenuItem removeToolStripMenuItem;
-        
-        /// <summary> 
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            // The components container owns the context menu strip, so disposing it releases the
-            // menu.
-            if ( disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose( disposing );
-        }
 
         /// <summary>
         /// Required method for Designer support - do not modify

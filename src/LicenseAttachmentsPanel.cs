@@ -45,12 +45,14 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         }
 
         /// <summary>
-        /// The license may have gained an Id since construction, so EntityId is refreshed first.
-        /// Nothing is synchronized until BindPanelToData has set a handler.
+        /// The license may have gained an Id since construction, so EntityId and the
+        /// synchronization switch are refreshed first. Nothing is synchronized until
+        /// BindPanelToData has set a handler.
         /// </summary>
         public void SynchronizeAttachments()
         {
             licenseAttachmentsControl.EntityId = _license.Id;
+            licenseAttachmentsControl.IsSynchronizationEnabled = _license.Id != 0;
             if (licenseAttachmentsControl.AttachmentHandler != null)
             {
                 licenseAttachmentsControl.SynchronizeAttachments();

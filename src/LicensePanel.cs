@@ -107,7 +107,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
 		protected void SetEventHandlers()
 		{
-			((Control)this.licenseGrid).MouseDoubleClick += new MouseEventHandler(this.licenseGrid_DoubleClick);
 			this.licenseGrid.DoubleClick += new EventHandler(this.licenseGrid_DoubleClick);
 			this.licenseGrid.KeyDown += new KeyEventHandler(this.licenseGrid_KeyDown);
 			this.licenseGrid.SelectedRowChanged += new EventHandler<RowChangedEventArgs>(this.licenseGrid_SelectedRowChanged);
@@ -255,12 +254,19 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 		#region Dispose
 
 		/// <summary>
-		/// This hides Component.Dispose() rather than overriding it. It releases the permission
-		/// cache and the command observers only when it is called through a LicensePanel reference.
+		/// Releases the permission cache and the command observers after the base disposal.
 		/// </summary>
-		public void Dispose()
+		protected override void Dispose(bool disposing)
 		{
-			base.Dispose();
+			if (disposing && this.components != null)
+			{
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+			if (!disposing)
+			{
+				return;
+			}
 			
 			if (this._licensePermissions != null) 
 			{
@@ -273,15 +279,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 				this._commandObservers.Dispose();
 				this._commandObservers = null;
 			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && this.components != null)
-			{
-				this.components.Dispose();
-			}
-			base.Dispose(disposing);
 		}
 
 		#endregion
@@ -464,8 +461,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             SoftwareLicense renewedLicense = SoftwareLicensingCommon.RenewLicense(this.ParentDBSession, this._softwareTitle, licenseToRenew);
             if (renewedLicense != null)
             {
-                // When openNewLicense is false, no command state or status is updated; the caller
-                // takes over that work.
+                this.ShowLicenseStatus(LicensePanel.RenewLicenseStatusbarId, renewedLicense);
+                // When openNewLicense is false, no command state is updated; the caller takes over
+                // that work.
                 if (openNewLicense)
                 {
                     this.OpenLicense(renewedLicense);

@@ -87,11 +87,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
       private void selectAssetsButton_Click(object sender, EventArgs e)
       {
-         AssetListingDialog assetListingDialog = new AssetListingDialog(this._license, this._assets);
-         // The selection is taken only when the listing dialog closed with OK.
-         if (assetListingDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+         using (AssetListingDialog assetListingDialog = new AssetListingDialog(this._license, this._assets))
          {
-            _assets = assetListingDialog.SelectedAssets;
+            // The selection is taken only when the listing dialog closed with OK.
+            if (assetListingDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+               _assets = assetListingDialog.SelectedAssets;
+            }
          }
          RefreshAssetsCount();
       }

@@ -103,32 +103,34 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                     using (DBSession dbSession = session.Connect())
                     {
                        // The dialog is shown while the session is already open and the wait cursor
-                       // is on; it is not disposed here.
-                       LicenseRenewDialog dialog = new LicenseRenewDialog(licenseToRenew);
-                       DialogResult result = dialog.ShowDialog();
-
-                       if (result != DialogResult.OK)
+                       // is on; it is disposed when the renewal is done or cancelled.
+                       using (LicenseRenewDialog dialog = new LicenseRenewDialog(licenseToRenew))
                        {
-                           return null;
+                           DialogResult result = dialog.ShowDialog();
+
+                           if (result != DialogResult.OK)
+                           {
+                               return null;
+                           }
+
+                           string description = dialog.Description;
+                           int licenseCount = dialog.NumberLicenses;
+                           AssociatedAssetCollection assets = dialog.Assets;
+
+                           // Renewal needs at least one asset and one license; either being zero
+                           // cancels silently with null.
+                           if ((assets.Count < 1) || (licenseCount < 1))
+                           {
+                               return null;
+                           }
+
+                          return SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.RenewLicense( dbSession, 
+                                                                                                              title,
+                                                                                                              licenseToRenew, 
+                                                                                                              description, 
+                                                                                                              licenseCount, 
+                                                                                                              assets);
                        }
-
-                       string description = dialog.Description;
-                       int licenseCount = dialog.NumberLicenses;
-                       AssociatedAssetCollection assets = dialog.Assets;
-
-                       // Renewal needs at least one asset and one license; either being zero
-                       // cancels silently with null.
-                       if ((assets.Count < 1) || (licenseCount < 1))
-                       {
-                           return null;
-                       }
-
-                      return SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.RenewLicense( dbSession, 
-                                                                                                          title,
-                                                                                                          licenseToRenew, 
-                                                                                                          description, 
-                                                                                                          licenseCount, 
-                                                                                                          assets);
                     }
                 }
             }
@@ -198,31 +200,33 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 {
                     using (DBSession dbSession = session.Connect())
                     {
-                        LicenseUpgradeDialog dialog = new LicenseUpgradeDialog(licenseToUpgrade);
-                        DialogResult result = dialog.ShowDialog();
-
-                        if (result != DialogResult.OK)
+                        using (LicenseUpgradeDialog dialog = new LicenseUpgradeDialog(licenseToUpgrade))
                         {
-                            return null;
+                            DialogResult result = dialog.ShowDialog();
+
+                            if (result != DialogResult.OK)
+                            {
+                                return null;
+                            }
+
+                            string description = dialog.Description;
+                            int licenseCount = dialog.NumberLicenses;
+                            AssociatedAssetCollection assets = dialog.Assets;
+
+                            // Unlike renewal, an upgrade may carry no assets; only a license count
+                            // below 1 cancels it.
+                            if (licenseCount < 1)
+                            {
+                                return null;
+                            }
+
+                            return SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.UpgradeLicense(dbSession,
+                                                                                                                  title,
+                                                                                                                  licenseToUpgrade,
+                                                                                                                  description,
+                                                                                                                  licenseCount,
+                                                                                                                  assets);
                         }
-
-                        string description = dialog.Description;
-                        int licenseCount = dialog.NumberLicenses;
-                        AssociatedAssetCollection assets = dialog.Assets;
-
-                        // Unlike renewal, an upgrade may carry no assets; only a license count
-                        // below 1 cancels it.
-                        if (licenseCount < 1)
-                        {
-                            return null;
-                        }
-
-                        return SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.UpgradeLicense(dbSession,
-                                                                                                              title,
-                                                                                                              licenseToUpgrade,
-                                                                                                              description,
-                                                                                                              licenseCount,
-                                                                                                              assets);
                        
                     }
                 }

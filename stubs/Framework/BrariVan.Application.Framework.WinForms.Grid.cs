@@ -39,6 +39,7 @@ namespace BrariVan.Application.Framework.WinForms
             _grid.SelectionChanged += (sender, e) => { if (_selectionLock == 0) OnSelectionChanged(); };
             _grid.CurrentCellChanged += (sender, e) => { if (_selectionLock == 0) OnFocusedRowChanged(); };
             _grid.DoubleClick += (sender, e) => OnDoubleClick(e);
+            _grid.MouseDoubleClick += (sender, e) => OnMouseDoubleClick(e);
             _grid.Click += (sender, e) => OnClick(e);
             _grid.KeyDown += (sender, e) => OnKeyDown(e);
             _grid.EnterKeyDown += (sender, e) => OnKeyDown(e);

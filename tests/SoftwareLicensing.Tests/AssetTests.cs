@@ -47,6 +47,14 @@ namespace SoftwareLicensing.Tests
                 Form asset = Application.OpenForms["assetWindow"];
                 Assert.Equal("WS-004", asset.Text);
                 asset.Close();
+
+                // Two rows: nothing to open, so a double-click tells the user so.
+                Grid(panel).Grid.Rows.Cast<DataGridViewRow>().Single(row => (int)((DataRowView)row.DataBoundItem)["AssetId"] == 5).Selected = true;
+                string refusal = null;
+                Answer<Form>(box => { refusal = box.Text; box.Close(); });
+                Raise(Grid(panel).Grid, "OnDoubleClick", EventArgs.Empty);
+                Assert.Equal("Insufficient Rights", refusal);
+                Assert.Null(Application.OpenForms["assetWindow"]);
                 panel.ParentBrariVanForm.Close();
             }
         }

@@ -102,8 +102,23 @@ namespace SoftwareLicensing.Tests
                 TitleDetailWindow window = OpenTitle(client, 1);
                 BrariVanGrid grid = Field<BrariVanGrid>(window.LicensePanel, "licenseGrid");
                 Select(grid, 2);
-                Answer("OK", dialog => Header(dialog, "serialNumberTextBox").Text = "NW-19-0999");
-                Field<ToolStripItem>(window.LicensePanel, "openLicenseContextMenu").PerformClick();
+                // A user's double-click raises both DoubleClick and MouseDoubleClick: the licence opens once.
+                var opened = new List<Form>();
+                using (var timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += delegate
+                    {
+                        Form dialog = Application.OpenForms.OfType<LicenseDetailWindow>().FirstOrDefault(form => form.Modal && !opened.Contains(form));
+                        if (dialog == null) return;
+                        opened.Add(dialog);
+                        Header(dialog, "serialNumberTextBox").Text = "NW-19-0999";
+                        ButtonOf(dialog, "OK").PerformClick();
+                    };
+                    timer.Start();
+                    Ui.Raise(grid.Grid, "OnDoubleClick", EventArgs.Empty);
+                    Ui.Raise(grid.Grid, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                }
+                Assert.Single(opened);
                 Assert.Equal("NW-19-0999", window.Title.Licenses[1].SerialNumber);
                 Assert.Equal("NW-19-0999", grid.Grid.Rows[1].Cells["SerialNumber"].Value);
                 Close(window);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace SoftwareLicensing.Tests
@@ -28,6 +29,12 @@ namespace SoftwareLicensing.Tests
                 if (!control.Visible || seen.Width * 2 <= control.Width || seen.Height * 2 <= control.Height) return false;
             }
             return control.Visible;
+        }
+
+        /// <summary>Raises the control's event through its On... method, as the control does on a user's act.</summary>
+        public static void Raise(Control control, string onEvent, EventArgs e)
+        {
+            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
         }
 
         /// <summary>Answers the next modal form of that type (a MessageBox is a plain Form) with the action.</summary>
