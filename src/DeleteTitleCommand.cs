@@ -157,7 +157,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 {
                     // Any failure, including from the outcome dialog or event handlers, is wrapped
                     // with the command's data.
-                    throw new ApplicationErrorException(e, CommandErrorCode.InvalidPropertyValue, Data);
+                    throw new ApplicationErrorException(e, ErrorCode, Data);
                 }
                 finally
                 {

@@ -86,7 +86,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             }
             catch (Exception e)
             {
-                throw new ApplicationErrorException(e, CommandErrorCode.InvalidPropertyValue, Data);
+                throw new ApplicationErrorException(e, ErrorCode, Data);
             }
             finally
             {

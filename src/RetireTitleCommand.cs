@@ -109,7 +109,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                             catch (Exception e)
                             {
                                 // Only errors from finding or closing the editor abort the loop.
-                                throw new ApplicationErrorException(e, CommandErrorCode.InvalidPropertyValue, Data);
+                                throw new ApplicationErrorException(e, ErrorCode, Data);
                             }
                         }
                         

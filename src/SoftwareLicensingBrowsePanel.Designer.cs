@@ -6,15 +6,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
     {
         private System.ComponentModel.IContainer components;
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         #region Component Designer generated code
 
         private void InitializeComponent()

@@ -193,19 +193,25 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         #region IDisposable Members
 
         /// <summary>
-        /// Because this hides the base Dispose with "new", it only runs when called through a
-        /// reference typed as this panel.
+        /// The module's events and the preview are detached before the base disposal.
         /// </summary>
-        public new void Dispose()
+        protected override void Dispose(bool disposing)
         {
-            this.SoftwareLicensingAddIn.SoftwareLicensingModule.Events.TitleRetire -= Events_TitleRetire;
-            this.SoftwareLicensingAddIn.SoftwareLicensingModule.Events.TitleCreate -= Events_TitleCreate;
-            this.SoftwareLicensingAddIn.SoftwareLicensingModule.Events.TitlesUpdate -= Events_TitlesUpdate;
-            this.SoftwareLicensingAddIn.SoftwareLicensingModule.Events.TitlesDelete -= Events_TitleDelete;
+            if (disposing)
+            {
+                this.SoftwareLicensingAddIn.SoftwareLicensingModule.Events.TitleRetire -= Events_TitleRetire;
+                this.SoftwareLicensingAddIn.SoftwareLicensingModule.Events.TitleCreate -= Events_TitleCreate;
+                this.SoftwareLicensingAddIn.SoftwareLicensingModule.Events.TitlesUpdate -= Events_TitlesUpdate;
+                this.SoftwareLicensingAddIn.SoftwareLicensingModule.Events.TitlesDelete -= Events_TitleDelete;
 
-            titleGrid.Previewing -= titleGrid_Previewing;
+                titleGrid.Previewing -= titleGrid_Previewing;
+            }
 
-            base.Dispose();
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
         #endregion
 

@@ -17,15 +17,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         private BrariVan.Application.Framework.WinForms.BrariVanToolStripButton helpToolStripButton;
         private BrariVan.Application.Framework.WinForms.BrariVanToolStripButton printToolStripButton;
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             BrariVan.Application.Framework.WinForms.MetadataLeaf metadataLeaf1 = new BrariVan.Application.Framework.WinForms.MetadataLeaf();

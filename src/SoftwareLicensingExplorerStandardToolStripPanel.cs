@@ -110,16 +110,24 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         /// <summary>
         /// Cleans up any resources used by this <seealso cref="SoftwareLicensingExplorerStandardToolStripPanel"/>.
         /// </summary>
-        public void Dispose()
+        protected override void Dispose(bool disposing)
         {
-            this.CleanupPanelResources();
-            this.SetUpCommands(false);
-            this.SetUpEventHandlers(false);
-            _titleExplorer = null;
+            if (disposing && _titleExplorer != null)
+            {
+                this.CleanupPanelResources();
+                this.SetUpCommands(false);
+                this.SetUpEventHandlers(false);
+                _titleExplorer = null;
+            }
             // Detach order matters: commands and click handlers are removed while _titleExplorer
             // is still set, because both SetUp methods dereference it; clearing the field first
-            // would throw. Clearing it afterwards drops this panel's reference to the explorer.
-            base.Dispose();
+            // would throw. Clearing it afterwards drops this panel's reference to the explorer,
+            // so a second disposal skips the detaching.
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

@@ -217,18 +217,18 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         /// Error code constant for SaveOtherLicenseInformation logic.
         /// </summary>
         [DefaultErrorMessageAttribute("An error occurred while saving Other License Information.")]
-        public static readonly SoftwareLicensingModuleErrorCode SaveOtherLicenseInformation = new SoftwareLicensingModuleErrorCode("Module.Solutions.035");
+        public static readonly SoftwareLicensingModuleErrorCode SaveOtherLicenseInformation = new SoftwareLicensingModuleErrorCode("Module.SoftwareLicensing.035");
         
        /// <summary>
         /// Error code constant for CloseOtherLicenseInformation logic.
        /// </summary>
         [DefaultErrorMessageAttribute("An error occurred while closing Other License Information dialog.")]
-        public static readonly SoftwareLicensingModuleErrorCode CloseOtherLicenseInformation = new SoftwareLicensingModuleErrorCode("Module.Solutions.036");
+        public static readonly SoftwareLicensingModuleErrorCode CloseOtherLicenseInformation = new SoftwareLicensingModuleErrorCode("Module.SoftwareLicensing.036");
         
         /// <summary>
         /// Error code constant for SelectSoftwareTitle search logic of Software Titles installed.
         /// </summary>
         [DefaultErrorMessageAttribute("An error occurred while selecting a software title from the software title listing dialog.")]
-        public static readonly SoftwareLicensingModuleErrorCode SelectSoftwareTitle = new SoftwareLicensingModuleErrorCode("Module.Solutions.037");
+        public static readonly SoftwareLicensingModuleErrorCode SelectSoftwareTitle = new SoftwareLicensingModuleErrorCode("Module.SoftwareLicensing.037");
     }
 }

@@ -311,11 +311,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // gets fresh data rather than the stale copy.
             DataCache.SetRefreshCacheFlag(CachedEntityType.SoftwareLicenseTypeInfoEntityType);
 
-            // The field is read again for the call; a removal on another thread between the test
-            // and the call could leave it null.
-            if (_SoftwareLicenseTypeChange != null)
+            // The field is read once, so a removal on another thread between the test and the
+            // call cannot leave the call with null.
+            EventHandler<SoftwareLicenseTypeChangeEventArgs> handler = _SoftwareLicenseTypeChange;
+            if (handler != null)
             {
-                _SoftwareLicenseTypeChange(sender, args);
+                handler(sender, args);
             }
         }
 
@@ -331,9 +332,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // below does the same.
             DataCache.SetRefreshCacheFlag(CachedEntityType.SoftwareLicenseTypeInfoEntityType);
 
-            if (_TitleCreate != null)
+            EventHandler<TitleCreateEventArgs> handler = _TitleCreate;
+            if (handler != null)
             {
-                _TitleCreate(sender, args);
+                handler(sender, args);
             }
         }
 
@@ -347,9 +349,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         {
             DataCache.SetRefreshCacheFlag(CachedEntityType.SoftwareLicenseTypeInfoEntityType);
 
-            if (_TitleUpdate != null)
+            EventHandler<TitleChangeEventArgs> handler = _TitleUpdate;
+            if (handler != null)
             {
-                _TitleUpdate(sender, args);
+                handler(sender, args);
             }
         }
 
@@ -363,9 +366,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         {
             DataCache.SetRefreshCacheFlag(CachedEntityType.SoftwareLicenseTypeInfoEntityType);
 
-            if (_TitleDelete != null)
+            EventHandler<TitleChangeEventArgs> handler = _TitleDelete;
+            if (handler != null)
             {
-                _TitleDelete(sender, args);
+                handler(sender, args);
             }
         }
 
@@ -379,9 +383,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // Flagged first so retire handlers that reload see the retired state.
             DataCache.SetRefreshCacheFlag(CachedEntityType.SoftwareLicenseTypeInfoEntityType);
 
-            if (_TitleRetire != null)
+            EventHandler<TitleChangeEventArgs> handler = _TitleRetire;
+            if (handler != null)
             {
-                _TitleRetire(sender, args);
+                handler(sender, args);
             }
         }
 
@@ -396,9 +401,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // cached data.
             DataCache.SetRefreshCacheFlag(CachedEntityType.SoftwareLicenseSourceTypeInfoEntityType);
 
-            if (_SoftwareLicenseSourceTypeChange != null)
+            EventHandler<SoftwareLicenseSourceTypeChangeEventArgs> handler = _SoftwareLicenseSourceTypeChange;
+            if (handler != null)
             {
-                _SoftwareLicenseSourceTypeChange(sender, args);
+                handler(sender, args);
             }
         }
 
@@ -412,9 +418,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // Only the publisher cache is flagged here.
             DataCache.SetRefreshCacheFlag(CachedEntityType.PublisherInfoEntityType);
 
-            if (_PublisherChange != null)
+            EventHandler<PublisherChangeEventArgs> handler = _PublisherChange;
+            if (handler != null)
             {
-                _PublisherChange(sender, args);
+                handler(sender, args);
             }
         }
     }

@@ -532,13 +532,17 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 				(int)HelpContextId.SearchTitles;
 
 			// The icon resource is loaded at 16 by 16 and turned into a bitmap for the dialog
-			// image.
-			result.Image =
+			// image; the icon itself is released once the bitmap is made.
+			using (Drawing.Icon icon =
 				new Drawing.Icon(
 					Properties.Resources.SoftwareTitleWindowIcon, 
 					16, 
 					16
-					).ToBitmap();
+					))
+			{
+				result.Image =
+					icon.ToBitmap();
+			}
 
 			// AddRange appends to the item's hidden field list, so calling this twice on one item
 			// would add the names twice.

@@ -364,8 +364,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             {
                 using (session = session.Connect())
                 {
-                    // Commits through a new session, then raises TitlesUpdated inside the
-                    // connection so open grids refresh with the edited title.
+                    // Stores the title through a new session, then raises TitlesUpdated inside
+                    // the connection so open grids refresh with the edited title.
+                    SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.Service.PersistSoftwareTitle(session, title);
                     session.SaveChanges();
 
                     //raise event so that grid gets updated with the changes

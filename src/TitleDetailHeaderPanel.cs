@@ -164,7 +164,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         {
             //The linkable combo box will reset its underlying combo box list's data source when the linker's edited item is created
             //So we need to rebind the underling combo box's list and databinding in order to change the current selection.
-            BrariVanLinkableComboBox publisherComboBox = (BrariVanLinkableComboBox)sender;
             // ReadValue pulls the title's current Publisher back through the Format handler, so
             // the selection follows the new list after the linker replaces the data source.
             publisherComboBox.DataBindings[ComboBoxBoundProperty].ReadValue();

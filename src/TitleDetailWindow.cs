@@ -698,12 +698,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             this.Delete();
         }
 
-        /// <summary>
-        /// The menu item runs the retire command directly; the id and dirty checks sit in OnRetire.
-        /// </summary>
         private void retireMenuItem_Click(object sender, EventArgs e)
         {
-            this.EditorCommands["RetireTitle"].Execute(this);
+            this.OnRetire(sender, e);
         }
 
         private void searchMenuItem_Click(object sender, EventArgs e)

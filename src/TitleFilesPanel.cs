@@ -57,12 +57,17 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
   /// <summary>
   /// Releases the unmanaged resources used by the TitleFilesPanel and optionally releases the managed resources.
   /// </summary>
-  public new void Dispose()
+  /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+  protected override void Dispose(bool disposing)
   {
-   base.Dispose();
+   if (disposing && (components != null))
+   {
+    components.Dispose();
+   }
+   base.Dispose(disposing);
 
    // The observers exist only after PreBindPanelToData has run, so they may be null here.
-   if (_commandObservers != null)
+   if (disposing && _commandObservers != null)
    {
     _commandObservers.Dispose();
     _commandObservers = null;

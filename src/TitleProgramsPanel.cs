@@ -67,13 +67,17 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         /// <summary>
         /// Dispose unmanaged resources.
         /// </summary>
-        public new void Dispose()
+        protected override void Dispose(bool disposing)
         {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
             // Observers are disposed after the base dispose; a panel that was never bound has
             // none, hence the null check.
-            base.Dispose();
+            base.Dispose(disposing);
 
-            if (_commandObservers != null)
+            if (disposing && _commandObservers != null)
             {
                 _commandObservers.Dispose();
                 _commandObservers = null;

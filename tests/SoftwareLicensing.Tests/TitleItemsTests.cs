@@ -44,6 +44,9 @@ namespace SoftwareLicensing.Tests
                 Click(panel, "deleteButton");
                 Assert.Equal(2, Ids("TitleProgram", "ProgramId").Length);
                 Assert.Equal(2, grid.Grid.Rows.Count);
+
+                grid.ActiveView.ClearSelection();
+                Raise(grid.Grid, "OnDoubleClick", EventArgs.Empty);
                 window.Close();
             }
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
@@ -97,11 +96,6 @@ namespace SoftwareLicensing.Tests
             Control page = control;
             while (!(page is TabPage)) page = page.Parent;
             ((TabControl)page.Parent).SelectedTab = (TabPage)page;
-        }
-
-        static void Raise(Control control, string onEvent, EventArgs e)
-        {
-            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
         }
 
         [Fact]
@@ -325,6 +319,32 @@ namespace SoftwareLicensing.Tests
                 Assert.True((bool)grid.SelectedDataRow["IsRetired"]);
                 Assert.Equal(0, grid.SelectedDataRow["LicenseOwned"]);
                 Assert.Empty(DataStore.Rows("LicenseAsset", "LicenseId", 4));
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void RetireFromTheTitleWindowsActionsMenuAsksForASaveFirstAndClosesTheWindow()
+        {
+            using (var client = new Client())
+            {
+                ClientWindow window;
+                BrariVanGrid grid = Explorer(client, out window);
+                Select(grid, PdfEditor);
+                Raise(grid.Grid, "OnDoubleClick", EventArgs.Empty);
+                TitleDetailWindow titleWindow = TitleWindows().Single();
+                Named<Control>(titleWindow, "titleNameTextBox").Text = "Contoso PDF Editor 10";
+                string refusal = null;
+                Answer<Form>(box => { refusal = box.Text; box.Close(); });
+                Item(titleWindow, "retireMenuItem").PerformClick();
+                Assert.Equal("Save Required", refusal);
+                Assert.False((bool)StoredTitle(PdfEditor)["IsRetired"]);
+
+                Item(titleWindow, "saveMenuItem").PerformClick();
+                Answer("Yes");
+                Item(titleWindow, "retireMenuItem").PerformClick();
+                Assert.True((bool)StoredTitle(PdfEditor)["IsRetired"]);
+                Assert.Empty(TitleWindows());
                 window.Close();
             }
         }
