@@ -328,10 +328,7 @@ namespace SoftwareLicensing.Tests
         {
             using (var client = new Client())
             {
-                ClientWindow window;
-                BrariVanGrid grid = Explorer(client, out window);
-                Select(grid, PdfEditor);
-                Raise(grid.Grid, "OnDoubleClick", EventArgs.Empty);
+                client.BehindLicenceCheck().OpenTitle(PdfEditor);
                 TitleDetailWindow titleWindow = TitleWindows().Single();
                 Named<Control>(titleWindow, "titleNameTextBox").Text = "Contoso PDF Editor 10";
                 string refusal = null;
@@ -345,7 +342,6 @@ namespace SoftwareLicensing.Tests
                 Item(titleWindow, "retireMenuItem").PerformClick();
                 Assert.True((bool)StoredTitle(PdfEditor)["IsRetired"]);
                 Assert.Empty(TitleWindows());
-                window.Close();
             }
         }
 
