@@ -13,7 +13,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         private BrariVan.Application.Framework.WinForms.BrariVanToolStripButton retireToolStripButton;
         private BrariVan.Application.Framework.WinForms.BrariVanToolStripButton deleteToolStripButton;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparato3;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private BrariVan.Application.Framework.WinForms.BrariVanToolStripButton helpToolStripButton;
         private BrariVan.Application.Framework.WinForms.BrariVanToolStripButton printToolStripButton;
 
@@ -38,7 +38,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             this.titleToolStrip = new BrariVan.Application.Framework.WinForms.BrariVanToolStrip();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripSeparato3 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             ((System.ComponentModel.ISupportInitialize)(this.titleToolStrip)).BeginInit();
             this.titleToolStrip.SuspendLayout();
             this.SuspendLayout();
@@ -99,7 +99,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             this.helpToolStripButton.Text = "Help";
 
             this.titleToolStrip.Dock = System.Windows.Forms.DockStyle.None;
-            this.titleToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.newToolStripSplitButton, this.openToolStripButton, this.toolStripSeparator1, this.printToolStripButton, this.printReportToolStripButton, this.deleteToolStripButton, this.toolStripSeparator2, this.retireToolStripButton, this.toolStripSeparato3, this.helpToolStripButton });
+            this.titleToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.newToolStripSplitButton, this.openToolStripButton, this.toolStripSeparator1, this.printToolStripButton, this.printReportToolStripButton, this.deleteToolStripButton, this.toolStripSeparator2, this.retireToolStripButton, this.toolStripSeparator3, this.helpToolStripButton });
             this.titleToolStrip.Location = new System.Drawing.Point(0, 0);
             metadataLeaf1.ComponentName = null;
             metadataLeaf1.Id = -1;
@@ -142,8 +142,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new System.Drawing.Size(6, 25);
 
-            this.toolStripSeparato3.Name = "toolStripSeparato3";
-            this.toolStripSeparato3.Size = new System.Drawing.Size(6, 25);
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            this.toolStripSeparator3.Size = new System.Drawing.Size(6, 25);
 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

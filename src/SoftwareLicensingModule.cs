@@ -184,7 +184,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             Commands.Add(new PrintTitleCommand(this));
             Commands.Add(new RetireTitleCommand(this));
             Commands.Add(new RevokeLicenseCommand(this));
-            Commands.Add(new SearchInstalledCyvoZomand(this));
+            Commands.Add(new SearchInstalledFilesCommand(this));
             Commands.Add(new SearchInstalledProgramsCommand(this));
             Commands.Add(new SearchMasterItemsCommand(this));
             Commands.Add(new SearchTitlesCommand(this));

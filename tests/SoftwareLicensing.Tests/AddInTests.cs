@@ -28,7 +28,7 @@ namespace SoftwareLicensing.Tests
                 Assert.Same(module, SoftwareLicensingAddIn.Instance.SoftwareLicensingModule);
                 Assert.Equal(28, module.Commands.Count);
                 Assert.IsType<NewTitleCommand>(module.Commands["NewTitle"]);
-                Assert.IsType<SearchInstalledCyvoZomand>(module.Commands["SearchInstalledFiles"]);
+                Assert.IsType<SearchInstalledFilesCommand>(module.Commands["SearchInstalledFiles"]);
                 Assert.IsType<BrariVan.Application.TechnicianClient.AddIn.Inventory.ShowAssetPreviewCommand>(module.Commands["ShowAssetPreview"]);
                 Assert.Equal(28, module.Commands.Select(c => c.Name).Distinct().Count());
             }

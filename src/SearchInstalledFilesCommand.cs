@@ -19,9 +19,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
     /// SearchAttributes.
     /// </summary>
     [CommandHandler("SearchInstalledFiles", "SoftwareLicensing Module Search Titles Command")]
-    public sealed class SearchInstalledCyvoZomand : SearchCommand
+    public sealed class SearchInstalledFilesCommand : SearchCommand
     {
-        public SearchInstalledCyvoZomand(ApplicationModule module)
+        public SearchInstalledFilesCommand(ApplicationModule module)
             : base(module)
         { }
 
@@ -111,11 +111,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
         public override object Clone()
         {
-            SearchInstalledCyvoZomand searchInstalledCyvoZomand = new SearchInstalledCyvoZomand(Module);
+            SearchInstalledFilesCommand searchInstalledFilesCommand = new SearchInstalledFilesCommand(Module);
 
-            CloneProperties(searchInstalledCyvoZomand);
+            CloneProperties(searchInstalledFilesCommand);
 
-            return searchInstalledCyvoZomand;
+            return searchInstalledFilesCommand;
         }
     }
 }
