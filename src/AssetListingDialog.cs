@@ -110,13 +110,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
         private void GetSelectedAssetsFromGrid()
         {
-            object[] selectedAssetHandles = this.assetGrid.SelectedRows;
+            object[] selectedRows = this.assetGrid.SelectedRows;
 
-            if (selectedAssetHandles != null)
+            if (selectedRows != null)
             {
                 // The cast assumes the grid's SelectedRows yields AssociatedAsset objects; any
                 // other element type throws InvalidCastException here.
-                foreach (AssociatedAsset asset in selectedAssetHandles)
+                foreach (AssociatedAsset asset in selectedRows)
                 {
                     _selectedAssets.Add(asset);
                 }
@@ -127,7 +127,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         {
             if (selectedAssets != null && selectedAssets.Count > 0 && _softwareLicense.AssociatedAssets != null)
             {
-                ArrayList toBeSelectedAssetsHandles = new ArrayList();
+                ArrayList toBeSelectedAssetsIndexes = new ArrayList();
                 int index;
 
                 foreach (AssociatedAsset item in selectedAssets)
@@ -138,13 +138,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
                     if (index != -1)
                     {
-                        toBeSelectedAssetsHandles.Add(index);
+                        toBeSelectedAssetsIndexes.Add(index);
                     }
                 }
 
                 // These are positions in the source list; SetSelectedRows converts them to grid
                 // row handles, since sorting or filtering makes the two differ.
-                this.SetSelectedRows(toBeSelectedAssetsHandles.ToArray());
+                this.SetSelectedRows(toBeSelectedAssetsIndexes.ToArray());
             }
 
             // The incoming collection is dropped whether or not anything was selected, so
@@ -152,7 +152,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             _selectedAssets = new AssociatedAssetCollection();
         }
 
-        private void SetSelectedRows(Object[] handles)
+        private void SetSelectedRows(Object[] listIndexes)
         {
             BrariVanGridView view = this.assetGrid.Grid.MainView as BrariVanGridView;
 
@@ -163,17 +163,17 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             view.BeginSelection();
             view.ClearSelection();
 
-            int index;
+            int rowHandle;
 
-            foreach (object handle in handles)
+            foreach (object listIndex in listIndexes)
             {
-                if (handle is int)
+                if (listIndex is int)
                 {
-                    index = view.GetRowHandle((int)handle);
+                    rowHandle = view.GetRowHandle((int)listIndex);
 
                     // A list index with no visible row, such as one filtered out, is ignored.
-                    if (index != -1)
-                        view.SelectRow(index);
+                    if (rowHandle != -1)
+                        view.SelectRow(rowHandle);
                 }
             }
 

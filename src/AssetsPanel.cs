@@ -29,8 +29,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         private const int MetaDataIdRevokeLicenseToolStripMenuItem = 2580;
         private const int MetaDataIdRevokeLicenseConfirmationDialogTitle = 2560;
         private const int MetaDataIdRevokeLicenseConfirmationDialogText = 2561;
-        private const int MetaDataIdOpenAssetConfirmationDialogTitle = 4679;
-        private const int MetaDataIdOpenAssetConfirmationDialogText = 4678;
+        private const int MetaDataIdOpenAssetConfirmationDialogText = 4679;
+        private const int MetaDataIdOpenAssetConfirmationDialogTitle = 4678;
 
         private SoftwareTitle _softwareTitle;
         private CommandObserverCollection _commandObservers;
@@ -137,20 +137,20 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // holds.
             bool active = assetGrid.IsDataRowActive;
 
-            bool selectedAssetsWithoutLicenseOnly = true;
             bool selectedAssetsWithLicenseOnly = true;
+            bool selectedAssetsWithoutLicenseOnly = true;
 
             foreach (AssetRepresentation asset in assetGrid.SelectedRows) 
             {
                 // This flag is true only when every selected row is non-null and carries a
                 // non-empty license, so assigning stays disabled when all selected assets already
                 // have one. With no selected rows it stays true.
-                selectedAssetsWithoutLicenseOnly = selectedAssetsWithoutLicenseOnly
+                selectedAssetsWithLicenseOnly = selectedAssetsWithLicenseOnly
                     && asset != null && asset.AssignedLicense != null && asset.AssignedLicense != string.Empty;
                 // This flag is true only when every selected row has no license (or is null), so
                 // revoking stays disabled unless at least one selected asset holds a license. With
                 // no selected rows it stays true.
-                selectedAssetsWithLicenseOnly = selectedAssetsWithLicenseOnly
+                selectedAssetsWithoutLicenseOnly = selectedAssetsWithoutLicenseOnly
                     && (asset == null || asset.AssignedLicense == null || asset.AssignedLicense == string.Empty);
             }
 
@@ -160,7 +160,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             bool singleSelection = assetGrid.SelectedRowCount == 1;
 
             bool assignEnabled = formIsInTableEntityUpdateMode && active;
-            _assignLicenseCommand.Enabled = assignEnabled && !selectedAssetsWithoutLicenseOnly;
+            _assignLicenseCommand.Enabled = assignEnabled && !selectedAssetsWithLicenseOnly;
             if (_openAssetCommand != null)
             {
                 if (singleSelection)
@@ -179,7 +179,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             }
 
             bool revokeEnabled = formIsInTableEntityUpdateMode && active;
-            _revokeLicenseCommand.Enabled = revokeEnabled && !selectedAssetsWithLicenseOnly;
+            _revokeLicenseCommand.Enabled = revokeEnabled && !selectedAssetsWithoutLicenseOnly;
         }
 
         private bool HasViewRightsToSelectedAsset(AssetRepresentation asset)
@@ -232,8 +232,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             else
             {
                 SoftwareLicensingAddIn.Instance.ShowDialog(
-                    MetaDataIdOpenAssetConfirmationDialogTitle,
                     MetaDataIdOpenAssetConfirmationDialogText,
+                    MetaDataIdOpenAssetConfirmationDialogTitle,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
             }

@@ -134,10 +134,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                         dbSession.CommitTransaction();
                         dbSession.SaveChanges();
 
-                        string title = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(526);
+                        string actionDescription = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(526);
 
                         // Lists which of the selected titles failed, out of all those selected.
-                        TitleCommand.ShowOutcomes(title, selectedTitleIds, nonDeletableTitles);
+                        TitleCommand.ShowOutcomes(actionDescription, selectedTitleIds, nonDeletableTitles);
 
                         // Only titles actually deleted are raised in the event, so listeners do
                         // not drop rows that still exist.

@@ -54,7 +54,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // throw before any id is collected.
             BrariVanDataRow[] dataRows = (BrariVanDataRow[])Data;
          
-            IdCollection id = new IdCollection();
+            IdCollection programIds = new IdCollection();
 
             // An empty array yields an empty IdCollection rather than null, so callers can always
             // iterate Result.
@@ -62,10 +62,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             {
                 // The key column must hold a boxed int; the unboxing cast throws for any other
                 // stored type, including DBNull.
-                id.Add((int)dataRow[KeyField]);
+                programIds.Add((int)dataRow[KeyField]);
             }
 
-            this.Result = id;
+            this.Result = programIds;
          }
    
 

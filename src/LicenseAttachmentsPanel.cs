@@ -94,9 +94,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            BrariVan.Application.Framework.WinForms.MetadataLeaf insertButton = new BrariVan.Application.Framework.WinForms.MetadataLeaf();
-            BrariVan.Application.Framework.WinForms.MetadataLeaf deleteButton = new BrariVan.Application.Framework.WinForms.MetadataLeaf();
-            BrariVan.Application.Framework.WinForms.MetadataContainer BrariVanAttachmentsControl = new BrariVan.Application.Framework.WinForms.MetadataContainer();
+            BrariVan.Application.Framework.WinForms.MetadataLeaf insertButtonMetadata = new BrariVan.Application.Framework.WinForms.MetadataLeaf();
+            BrariVan.Application.Framework.WinForms.MetadataLeaf deleteButtonMetadata = new BrariVan.Application.Framework.WinForms.MetadataLeaf();
+            BrariVan.Application.Framework.WinForms.MetadataContainer attachmentsControlMetadata = new BrariVan.Application.Framework.WinForms.MetadataContainer();
             this.licenseAttachmentsControl = new BrariVan.Application.Framework.WinForms.BrariVanAttachmentsControl();
             this.softwareLicenseBindingSource = new System.Windows.Forms.BindingSource(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.softwareLicenseBindingSource)).BeginInit();
@@ -111,12 +111,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             this.licenseAttachmentsControl.IsSynchronizationEnabled = true;
             this.licenseAttachmentsControl.Location = new System.Drawing.Point(0, 0);
             this.licenseAttachmentsControl.Margin = new System.Windows.Forms.Padding(0, 0, 5, 0);
-            insertButton.ComponentName = "insertButton";
-            insertButton.Id = 1414;
-            deleteButton.ComponentName = "deleteButton";
-            deleteButton.Id = 1415;
-            this.licenseAttachmentsControl.MetadataIds.Add(insertButton);
-            this.licenseAttachmentsControl.MetadataIds.Add(deleteButton);
+            insertButtonMetadata.ComponentName = "insertButton";
+            insertButtonMetadata.Id = 1414;
+            deleteButtonMetadata.ComponentName = "deleteButton";
+            deleteButtonMetadata.Id = 1415;
+            this.licenseAttachmentsControl.MetadataIds.Add(insertButtonMetadata);
+            this.licenseAttachmentsControl.MetadataIds.Add(deleteButtonMetadata);
             this.licenseAttachmentsControl.Name = "licenseAttachmentsControl";
             this.licenseAttachmentsControl.SaveSettings = true;
             this.licenseAttachmentsControl.SettingsKey = "BrariVanAttachmentsControl";
@@ -136,11 +136,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.licenseAttachmentsControl);
-            BrariVanAttachmentsControl.ComponentName = "BrariVanAttachmentsControl";
-            BrariVanAttachmentsControl.MetadataIds.Add(insertButton);
-            BrariVanAttachmentsControl.MetadataIds.Add(deleteButton);
-            BrariVanAttachmentsControl.ThisComponent = this.licenseAttachmentsControl;
-            this.MetadataIds.Add(BrariVanAttachmentsControl);
+            attachmentsControlMetadata.ComponentName = "BrariVanAttachmentsControl";
+            attachmentsControlMetadata.MetadataIds.Add(insertButtonMetadata);
+            attachmentsControlMetadata.MetadataIds.Add(deleteButtonMetadata);
+            attachmentsControlMetadata.ThisComponent = this.licenseAttachmentsControl;
+            this.MetadataIds.Add(attachmentsControlMetadata);
             this.Name = "LicenseAttachmentsPanel";
             this.Size = new System.Drawing.Size(521, 441);
             this.ConsolidateMetadataIds();

@@ -70,7 +70,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            BrariVan.Application.Framework.WinForms.MetadataLeaf licenseCommentsMemo = new BrariVan.Application.Framework.WinForms.MetadataLeaf();
+            BrariVan.Application.Framework.WinForms.MetadataLeaf licenseCommentsMemoMetadata = new BrariVan.Application.Framework.WinForms.MetadataLeaf();
             this.licenseCommentsMemo = new BrariVan.Application.Framework.WinForms.BrariVanMemo();
             this.softwareLicenseBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.hiddenPanel = new System.Windows.Forms.Panel();
@@ -112,10 +112,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.hiddenPanel);
             this.Margin = new System.Windows.Forms.Padding(2);
-            licenseCommentsMemo.ComponentName = "licenseCommentsMemo";
-            licenseCommentsMemo.Id = 2385;
-            licenseCommentsMemo.ThisComponent = this.licenseCommentsMemo;
-            this.MetadataIds.Add(licenseCommentsMemo);
+            licenseCommentsMemoMetadata.ComponentName = "licenseCommentsMemo";
+            licenseCommentsMemoMetadata.Id = 2385;
+            licenseCommentsMemoMetadata.ThisComponent = this.licenseCommentsMemo;
+            this.MetadataIds.Add(licenseCommentsMemoMetadata);
             this.Name = "LicenseCommentsPanel";
             this.Size = new System.Drawing.Size(360, 424);
             this.ConsolidateMetadataIds();

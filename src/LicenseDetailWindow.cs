@@ -449,9 +449,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             else
             {
                 // Loop through the original attachments collection to find the record
-                foreach (BaseAttachment currentAttachment in OriginalAttachments)
+                foreach (BaseAttachment originalAttachment in OriginalAttachments)
                 {
-                    if ( ( !License.Attachments.Contains( currentAttachment ) ) )
+                    if ( ( !License.Attachments.Contains( originalAttachment ) ) )
                     {
                         revert = true;
                         break;

@@ -100,8 +100,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             bool isDataRowActive = licenseGrid.IsDataRowActive;
             bool isSingleRowSelected = licenseGrid.SelectedDataRowCount == 1;
 
-            bool isLicenseRetired = false;
-            bool isLicenseExpired = false;
+            bool isLicenseNotRetired = false;
+            bool isLicenseNotExpired = false;
             bool isLicenseAvailable = false;
 
             // Accept stays disabled unless exactly one data row is selected, and even then the
@@ -112,16 +112,16 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
                 // These flags hold the negation of the property, so true means the license is not
                 // retired and not expired; the accept condition below needs all three true.
-                isLicenseRetired = !license.IsRetired;
-                isLicenseExpired = !license.IsExpired;
+                isLicenseNotRetired = !license.IsRetired;
+                isLicenseNotExpired = !license.IsExpired;
                 isLicenseAvailable = license.AvailableCount > 0;
             }
 
             dialogButtonBar.AcceptButton.Enabled =
                 isDataRowActive &&
                 isSingleRowSelected &&
-                isLicenseRetired &&
-                isLicenseExpired &&
+                isLicenseNotRetired &&
+                isLicenseNotExpired &&
                 isLicenseAvailable;
         }
 

@@ -327,11 +327,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
                         productRelationshipCollection.Add(productRelationship);
 
-                        IdCollection softwareTitleIdCollection = new IdCollection();
+                        IdCollection productIdCollection = new IdCollection();
 
-                        softwareTitleIdCollection.Add(this._product.Id);
+                        productIdCollection.Add(this._product.Id);
 
-                        softwareLicensingModule.Service.AddMasterItemsToSoftwareTitle(dbSession, softwareTitleId, softwareTitleIdCollection);
+                        softwareLicensingModule.Service.AddMasterItemsToSoftwareTitle(dbSession, softwareTitleId, productIdCollection);
 
                         dbSession.SaveChanges();
                     }

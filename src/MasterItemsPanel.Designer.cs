@@ -52,7 +52,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             this.openItemToolStripMenuItem.Name = "openItemToolStripMenuItem";
             this.openItemToolStripMenuItem.Size = new System.Drawing.Size(141, 22);
             this.openItemToolStripMenuItem.Text = "Open Item";
-            this.openItemToolStripMenuItem.Click += new System.EventHandler(this.editItemToolStripMenuItem_Click);
+            this.openItemToolStripMenuItem.Click += new System.EventHandler(this.openItemToolStripMenuItem_Click);
             // 
             // masterItemsGrid
             // 

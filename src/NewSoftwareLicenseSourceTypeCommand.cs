@@ -49,9 +49,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
             using (OtherLicenseInformationDialog dialog = new OtherLicenseInformationDialog(softwareLicenseSourceType, EditableObjectChangeType.New))
             {
-                DialogResult supplierDialogResult = dialog.ShowDialog();
+                DialogResult result = dialog.ShowDialog();
 
-                if (supplierDialogResult == DialogResult.OK)
+                if (result == DialogResult.OK)
                 {
                     // The new entity and its info object are set only after OK, where the id used
                     // for the refresh is known.

@@ -64,9 +64,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
             using (OtherLicenseInformationDialog dialog = new OtherLicenseInformationDialog(edit, EditableObjectChangeType.Modified))
             {
-                DialogResult supplierDialogResult = dialog.ShowDialog();
+                DialogResult dialogResult = dialog.ShowDialog();
 
-                if (supplierDialogResult == DialogResult.OK)
+                if (dialogResult == DialogResult.OK)
                 {
                     // The info object is read again after OK so the combo shows the values as
                     // saved.

@@ -77,11 +77,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
             try
             {
-                foreach (int source in titlesToOpen)
+                foreach (int titleId in titlesToOpen)
                 {
                     // Each title opens in its own window; a failure stops the rest, and titles
                     // opened before it stay open.
-                    SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.OpenTitle(source);
+                    SoftwareLicensingAddIn.Instance.SoftwareLicensingModule.OpenTitle(titleId);
                 }
             }
             catch (Exception e)

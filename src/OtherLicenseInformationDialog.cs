@@ -73,10 +73,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
             // Editing is enabled when the current user is an administrator or when the change type
             // is New. In every other case the dialog is read-only.
-            bool isAdministrator = TDE.Security.IsAdministrator() || editableObjectChangeType == EditableObjectChangeType.New;
+            bool canEdit = TDE.Security.IsAdministrator() || editableObjectChangeType == EditableObjectChangeType.New;
 
 
-            this.ReadOnly = !isAdministrator;
+            this.ReadOnly = !canEdit;
 
         }
 

@@ -73,10 +73,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
             // Editing is enabled when the current user is an administrator or when the change type
             // is New. In every other case the dialog is read-only.
-            bool isAdministrator = TDE.Security.IsAdministrator() || editableObjectChangeType == EditableObjectChangeType.New;
+            bool canEdit = TDE.Security.IsAdministrator() || editableObjectChangeType == EditableObjectChangeType.New;
 
 
-            this.ReadOnly = !isAdministrator;
+            this.ReadOnly = !canEdit;
 
         }
 
@@ -220,16 +220,16 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         /// This method is used to set the lastModified values for ab object
         /// </summary>
         /// <param name="dbSession">The database session to be used</param>
-        /// <param name="_publisher">The object to be persisted</param>
-        public static void SetLastModifiedValues(DBSession dbSession, Publisher _publisher)
+        /// <param name="publisher">The object to be persisted</param>
+        public static void SetLastModifiedValues(DBSession dbSession, Publisher publisher)
         {
             // The signed-in client's identifier selects the technician recorded as the modifier.
             int clientIdentifier = TDE.Session.ClientIdentifier;
 
             TechnicianInfo lastModifiedBy = AdministrationAddIn.Instance.AdministrationModule.Service.GetTechnicianInfo(dbSession, clientIdentifier);
             // Local time, matching the local CreatedDate set during binding.
-            _publisher.LastModifiedDate = DateTime.Now;
-            _publisher.LastModifiedBy = lastModifiedBy;
+            publisher.LastModifiedDate = DateTime.Now;
+            publisher.LastModifiedBy = lastModifiedBy;
         }
 
         /// <summary>

@@ -286,7 +286,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                     4697);
             deleteBaseDataCommand.BaseDataDeleted += BaseDataDeletedHandler;
         
-            var dashboardConfigurationPanel =
+            var baseDataConfigurationPanel =
                 new BaseDataConfigurationPanel
                 (configurationPanelDescriptor.PanelName, 
                     configurationPanelDescriptor.Title, 
@@ -300,10 +300,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                     Resources.SoftwarePublishers_48x48, 
                     configurationPanelDescriptor.SmallIcon, 
                     1087);
-            // The variable name aside, this is a base data panel like the two above.
-            dashboardConfigurationPanel.ViewKey = "BaseDataGrid.Publisher";
+            // This is a base data panel like the two above.
+            baseDataConfigurationPanel.ViewKey = "BaseDataGrid.Publisher";
 
-            return dashboardConfigurationPanel;
+            return baseDataConfigurationPanel;
         }
 
         /// <summary>

@@ -647,7 +647,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             this.EditorCommands["PrintTitle"].Execute(this);
         }
 
-        private void newTitleToolStripButton_Click(object sender, EventArgs e)
+        private void newTitleMenuItem_Click(object sender, EventArgs e)
         {
             this.EditorCommands["NewTitle"].Execute(this);
         }
@@ -877,7 +877,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             this.newTitleMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
             this.newTitleMenuItem.Size = new System.Drawing.Size(133, 22);
             this.newTitleMenuItem.Text = "Title";
-            this.newTitleMenuItem.Click += new System.EventHandler(this.newTitleToolStripButton_Click);
+            this.newTitleMenuItem.Click += new System.EventHandler(this.newTitleMenuItem_Click);
             // 
             // toolStripSeparator1
             // 

@@ -330,10 +330,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         /// </summary>
         private void SetControlsEnabledAndDisabled()
         {
-            bool testsPassed = titleProgramsGrid.IsDataRowActive;
+            bool hasActiveRow = titleProgramsGrid.IsDataRowActive;
 
             // Remove needs an active data row and a form that isn't read-only.
-            _deleteCommand.Enabled = ParentBrariVanForm.ReadOnly ? false : testsPassed;
+            _deleteCommand.Enabled = ParentBrariVanForm.ReadOnly ? false : hasActiveRow;
             // Add depends on read-only and retired state only, not on the selection.
             _addCommand.Enabled    = !ParentBrariVanForm.ReadOnly && !_softwareTitle.IsRetired;
             // Open ignores read-only, so programs can still be viewed from a read-only form.
