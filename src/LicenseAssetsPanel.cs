@@ -376,8 +376,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 // indicates we know how many hardware asset types a user has rights to view, so assume the worst and don't 
                 // let them open the hardware.
                 SoftwareLicensingAddIn.Instance.ShowDialog(
-                    4679,
-                    4678,
+                    UiConstants.InsufficientRightsToOpenDialogMessage,
+                    UiConstants.InsufficientRightsToOpenDialogTitle,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
                 return;

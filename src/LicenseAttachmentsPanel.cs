@@ -26,7 +26,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             _license = (SoftwareLicense) ParentEditableObject;
             // A license with Id 0 has not been saved yet, so there is no entity to synchronize
             // attachments against. This overrides the designer's default of true.
-            licenseAttachmentsControl.IsSynchronizationEnabled = _license.Id != 0;
+            licenseAttachmentsControl.IsSynchronizationEnabled = _license.Id != SoftwareLicensingCommon.NewUnsavedLicenseId;
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         public void SynchronizeAttachments()
         {
             licenseAttachmentsControl.EntityId = _license.Id;
-            licenseAttachmentsControl.IsSynchronizationEnabled = _license.Id != 0;
+            licenseAttachmentsControl.IsSynchronizationEnabled = _license.Id != SoftwareLicensingCommon.NewUnsavedLicenseId;
             if (licenseAttachmentsControl.AttachmentHandler != null)
             {
                 licenseAttachmentsControl.SynchronizeAttachments();

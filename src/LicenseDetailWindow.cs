@@ -116,7 +116,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             bool titleOrLicenseRetired = _license.IsRetired || _parentSoftwareTitle.IsRetired;
 
             // If the Title was able to be locked or it is new then it doesn't matter if we could lock the title.
-            bool canLockTitle = ( _parentSoftwareTitle.WasLocked || _parentSoftwareTitle.Id == 0 );
+            bool canLockTitle = ( _parentSoftwareTitle.WasLocked || _parentSoftwareTitle.Id == UiConstants.NewTitleId );
 
             // The window is read only if the user was denied for the correct privilege or if the database wasn't writable.
             ReadOnly = !modifyTitleAllowed
@@ -136,7 +136,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
             // If the title is new or the license is new then the license can never be upgraded or renewed. The
             // license must also be in the collection of licenses of the title for retiring to be enabled.
-            bool isNewLicence = ( _parentSoftwareTitle.Id == 0 || _license.Id == 0 );
+            bool isNewLicence = ( _parentSoftwareTitle.Id == UiConstants.NewTitleId || _license.Id == SoftwareLicensingCommon.NewUnsavedLicenseId );
             // Retire stays disabled for a licence that has not yet been added to the title's
             // Licenses collection. This is so even when the window is editable.
             retireLicenseButton.Enabled = ( !ReadOnly && _parentSoftwareTitle.Licenses.Contains( _license ) );

@@ -742,7 +742,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
 		private void ShowInsufficientRightsToOpenLicenseDialog()
 		{
-			SoftwareLicensingAddIn.Instance.ShowDialog(4679, 4678, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			SoftwareLicensingAddIn.Instance.ShowDialog(UiConstants.InsufficientRightsToOpenDialogMessage, UiConstants.InsufficientRightsToOpenDialogTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		#endregion

@@ -204,7 +204,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
             MenuBarItem fileMenu = rootMenuBar["File"];
             MenuBarItem newMenu = fileMenu["File.New"];
-            MenuBarItem newTitleMenuItem = newMenu.Add("File.NewTitle", 2699, Resources.NewSoftwareTitle_16x16);
+            MenuBarItem newTitleMenuItem = newMenu.Add("File.NewTitle", SoftwareLicensingMenuBarKeys.NewTitleId, Resources.NewSoftwareTitle_16x16);
             newTitleMenuItem.Click += TitleMenu_NewTitleClicked;
             // The menu item gets the shortcut Ctrl+Shift+N.
             newTitleMenuItem.ShortcutKeys = (Keys.N | Keys.Shift | Keys.Control);

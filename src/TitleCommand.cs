@@ -273,7 +273,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 // Localized labels are fetched once per command instance and cached.
                 if (_moreTitlesIndicator == null)
                 {
-                    _moreTitlesIndicator = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(726); 
+                    _moreTitlesIndicator = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(UiConstants.MoreTitlesIndicatorMetadataId); 
                 }
 
                 return _moreTitlesIndicator;
@@ -285,7 +285,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             {
                 if (_isLockedBy == null)
                 {
-                    _isLockedBy = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(727);
+                    _isLockedBy = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(UiConstants.IsLockedByMetadataId);
                 }
 
                 return _isLockedBy;
@@ -381,14 +381,14 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
         public static string GetTitleNameFromTitleInfo(SoftwareTitleInfo titleInfo)
         {
-            string titleLabel = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(1379);
+            string titleLabel = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(UiConstants.TitleMetadataId);
             // Produces "<label> #<id> <name>", for example "<label> #42 Office".
             return titleLabel + " #" + titleInfo.Id + " " + titleInfo.Name;
         }
 
         public static string GetTitleNameFromTitle(SoftwareTitle title)
         {
-            string titleLabel = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(1379);
+            string titleLabel = SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(UiConstants.TitleMetadataId);
             return titleLabel + " #" + title.Id + " " + title.Name;
         }
 

@@ -217,7 +217,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
             // A saved, read-only title reads "<type> - 42 - <read-only text>". An unsaved title
             // shows the localized "New" in place of the id 0.
-            if (this._title.Id != 0)
+            if (this._title.Id != UiConstants.NewTitleId)
             {
                 if (this.ReadOnly == true)
                 {
@@ -661,7 +661,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         {
             // Retiring needs a saved title with no pending edits; otherwise an error dialog
             // appears and nothing runs.
-            if (this._title.Id == 0
+            if (this._title.Id == UiConstants.NewTitleId
                 || this.IsDirty == true)
             {
                 TDE.ShowDialog(SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(2833),
