@@ -185,9 +185,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // it, such as an external or deleted order, so the bound Text can still show it.
             if (!string.IsNullOrEmpty(number))
             {
-                PurchaseOrderInfo purchaseOrderInfo = new PurchaseOrderInfo(number);
-
-                this.EnsureValueIsInList(alPONumbers, purchaseOrderInfo);
+                this.EnsureValueIsInList(alPONumbers, new PurchaseOrderInfo(number));
             }
 
             return alPONumbers;

@@ -330,8 +330,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
 		private void OpenLicense()
 		{
-			SoftwareLicense currentLicense = this.GetSelectedLicenseFromGrid();
-			this.OpenLicense(currentLicense);
+			this.OpenLicense(this.GetSelectedLicenseFromGrid());
 		}
 
 		public void OpenLicense(SoftwareLicense license)

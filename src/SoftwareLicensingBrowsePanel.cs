@@ -91,8 +91,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 {
                     // The cast assumes the TITLEID column holds a non-null int; any other value
                     // throws InvalidCastException instead of falling back to NoTitleSelectedId.
-                    int titleId = (int)focusedRow[TitleIdColumnName];
-                    return titleId;
+                    return (int)focusedRow[TitleIdColumnName];
                 }
 
                 return NoTitleSelectedId;
@@ -260,10 +259,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             if (TitleSelectionChange != null)
             {
                 var args = new EditableObjectSelectionChangeEventArgs();
-                foreach (BrariVanDataRow focusedDataRow in titleGrid.SelectedDataRows)
+                foreach (BrariVanDataRow selectedDataRow in titleGrid.SelectedDataRows)
                 {
-                    int titleId = (int)focusedDataRow[TitleIdColumnName];
-                    args.Add(titleId);
+                    args.Add((int)selectedDataRow[TitleIdColumnName]);
                 }
                 TitleSelectionChange(this, args);
             }

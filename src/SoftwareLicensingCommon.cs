@@ -292,8 +292,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
 
         public static bool GetConfirmationFromUser(int msgID, int captionID, int numberLicenseToDisassociate)
         {
-            DialogResult dialogResult = ShowLocalizedDialog(msgID, captionID, numberLicenseToDisassociate, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            return dialogResult == DialogResult.Yes;
+            return ShowLocalizedDialog(msgID, captionID, numberLicenseToDisassociate, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
         }
 
         public static DialogResult ShowLocalizedDialog(int messageMetadataId,

@@ -118,7 +118,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 case "TitlePrintOutputConfigurationPanel":
                     // This panel takes nothing from the descriptor. Its name, title and icons come
                     // from the panel's own code.
-                    panel = new BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.TitlePrintOutputConfigurationPanel();
+                    panel = new TitlePrintOutputConfigurationPanel();
                     break;
 
                 default:
@@ -135,7 +135,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // Unlike the other two landing panels, this one passes 1031 instead of -1 as the third
             // argument. Its heading comes from label 3072, and it shares label 3057 with the other
             // landing panels.
-            return new LandingConfigurationPanel(configurationPanelDescriptor.PanelName, configurationPanelDescriptor.Title, 1031, BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3072),BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3057), Resources.WOGeneration_48x48, configurationPanelDescriptor.SmallIcon, configurationPanelDescriptor.ChildConfigurationPanelDescriptors);
+            return new LandingConfigurationPanel(configurationPanelDescriptor.PanelName, configurationPanelDescriptor.Title, 1031, SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3072),SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3057), Resources.WOGeneration_48x48, configurationPanelDescriptor.SmallIcon, configurationPanelDescriptor.ChildConfigurationPanelDescriptors);
         }
 
         private static IConfigurationPanel CreateSLaMWorkOrderTemplateAssetLicenseRevokedConfigurationPanel(ConfigurationPanelDescriptor configurationPanelDescriptor)
@@ -191,12 +191,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         {
             // The top-level license landing page and the base data landing page share the 48x48
             // image. They differ only in the heading label (3071 vs 3258).
-            return new LandingConfigurationPanel(configurationPanelDescriptor.PanelName, configurationPanelDescriptor.Title, -1, BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3071),BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3057), Resources.SoftwareLicensing_48x48, configurationPanelDescriptor.SmallIcon, configurationPanelDescriptor.ChildConfigurationPanelDescriptors);
+            return new LandingConfigurationPanel(configurationPanelDescriptor.PanelName, configurationPanelDescriptor.Title, -1, SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3071),SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3057), Resources.SoftwareLicensing_48x48, configurationPanelDescriptor.SmallIcon, configurationPanelDescriptor.ChildConfigurationPanelDescriptors);
         }
 
         private static IConfigurationPanel CreateSoftwareLicensingBaseDataPanel(ConfigurationPanelDescriptor configurationPanelDescriptor)
         {
-            return new LandingConfigurationPanel(configurationPanelDescriptor.PanelName, configurationPanelDescriptor.Title, -1, BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3258),BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3057), Resources.SoftwareLicensing_48x48, configurationPanelDescriptor.SmallIcon, configurationPanelDescriptor.ChildConfigurationPanelDescriptors);
+            return new LandingConfigurationPanel(configurationPanelDescriptor.PanelName, configurationPanelDescriptor.Title, -1, SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3258),SoftwareLicensingAddIn.Instance.Localizer.GetLabelLocalized(3057), Resources.SoftwareLicensing_48x48, configurationPanelDescriptor.SmallIcon, configurationPanelDescriptor.ChildConfigurationPanelDescriptors);
         }
 
         private static IConfigurationPanel CreateSoftwareLicenseTypeBaseDataPanel(ConfigurationPanelDescriptor configurationPanelDescriptor)

@@ -24,8 +24,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
         protected override IEditor CreateEditorCore()
         {
             SoftwareTitle title = (SoftwareTitle)this.BomObject;
-            IEditor editor = new TitleDetailWindow(title, this.ChangeType);
-            return editor;
+            return new TitleDetailWindow(title, this.ChangeType);
         }
     }
 }

@@ -274,18 +274,18 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             if (doAdd)
             {
                 // Open Title
-                RegisterMenuItem(fileMenu, "Edit.Open", 1882, BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.Properties.Resources.Open_16x16, "OpenTitle", OnOpenTitle, Keys.Control | Keys.O, 1);
+                RegisterMenuItem(fileMenu, "Edit.Open", SoftwareLicensingMenuBarKeys.OpenId, Properties.Resources.Open_16x16, "OpenTitle", OnOpenTitle, Keys.Control | Keys.O, 1);
 
                 // Separator
                 fileMenu.AddSeparator("PrintSolutionSeparator", 2);
 
                 // Print Title
-                RegisterMenuItem(fileMenu, "File.PrintDefault", 523, BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.Properties.Resources.title_detail_print, "PrintTitle", OnPrintTitle, Keys.Control | Keys.P, 3);
+                RegisterMenuItem(fileMenu, "File.PrintDefault", SoftwareLicensingMenuBarKeys.PrintDefaultId, Properties.Resources.title_detail_print, "PrintTitle", OnPrintTitle, Keys.Control | Keys.P, 3);
 
                 
                 // Select Report
                 int insertIndex = 4;
-                RegisterMenuItem(fileMenu, "File.PrintReport", 3852, BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.Properties.Resources.printerreport_16, "SelectReport", OnSelectReport, Keys.None, insertIndex);
+                RegisterMenuItem(fileMenu, "File.PrintReport", SoftwareLicensingMenuBarKeys.PrintReportId, Properties.Resources.printerreport_16, "SelectReport", OnSelectReport, Keys.None, insertIndex);
             }
             else
             {
@@ -317,8 +317,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 //
                 // Add the various items to the Edit menu.
                 //
-                RegisterMenuItem(editMenu, "Edit.Delete", 526, BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.Properties.Resources.title_detail_delete, "DeleteTitle", OnDeleteTitle, Keys.Delete, -1);
-                RegisterMenuItem(editMenu, "Edit.RetireTitle", 2700, BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.Properties.Resources.RetireSoftwareTitle_16x16, "RetireTitle", OnRetireTitle, Keys.None, -1);
+                RegisterMenuItem(editMenu, "Edit.Delete", SoftwareLicensingMenuBarKeys.DeleteId, Properties.Resources.title_detail_delete, "DeleteTitle", OnDeleteTitle, Keys.Delete, -1);
+                RegisterMenuItem(editMenu, "Edit.RetireTitle", SoftwareLicensingMenuBarKeys.RetireTitleId, Properties.Resources.RetireSoftwareTitle_16x16, "RetireTitle", OnRetireTitle, Keys.None, -1);
             }
             else
             {
@@ -414,7 +414,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 toolsMenu.AddSeparator("SearchSeparator");
                 // Search opens a non-modal dialog and does not execute a command through
                 // ExecuteCommand.
-                RegisterMenuItem(toolsMenu, "Tools.Search",  536, BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing.Properties.Resources.search_16x16, "SearchTitles", new EventHandler<ItemEventArgs>(searchSoftwareLicensing_Click), Keys.F | Keys.Control, -1);
+                RegisterMenuItem(toolsMenu, "Tools.Search",  SoftwareLicensingMenuBarKeys.searchTitlesId, Properties.Resources.search_16x16, "SearchTitles", new EventHandler<ItemEventArgs>(searchSoftwareLicensing_Click), Keys.F | Keys.Control, -1);
             }
             else
             {

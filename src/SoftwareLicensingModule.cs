@@ -271,8 +271,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             if (!IsVisible)
                 return null;
 
-            SoftwareLicensingExplorer explorer = new SoftwareLicensingExplorer(this, commandBars);
-            return explorer;
+            return new SoftwareLicensingExplorer(this, commandBars);
         }
 
         public override NavigationBarItem CreateNavigationBarItem()

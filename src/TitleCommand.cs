@@ -115,8 +115,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 // Add/Edit window is open
                 if (ApplicationWindow is IEditor)
                 {
-                    TitleDetailWindow window = (TitleDetailWindow)ApplicationWindow;
-                    return IsAuthorizedToDeleteTitle(window.Title);
+                    return IsAuthorizedToDeleteTitle(((TitleDetailWindow)ApplicationWindow).Title);
                 }
                 else if (TitleGrid != null)
                 {
@@ -348,8 +347,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                 foreach (BrariVanDataRow row in titleGrid.SelectedDataRows)
                 {
                     // Requires an int TITLEID column in every selected row.
-                    int id = (int)row["TITLEID"];
-                    selectedIds.Add(id);
+                    selectedIds.Add((int)row["TITLEID"]);
                 }
 
             return selectedIds;
@@ -428,13 +426,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
                             // resource; without one the failure is attributed to a dependency.
                             Reason reason = titleInfo.LockedBy == null ? Reason.Dependency : Reason.Locked;
                             string resourceName = reason == Reason.Locked ? titleInfo.LockedBy : string.Empty;
-                            OutcomeSummary summary = new OutcomeSummary(titleInfo.Name, Outcome.Failed, reason, resourceName);
-                            outcomeSummaries.Add(summary);
+                            outcomeSummaries.Add(new OutcomeSummary(titleInfo.Name, Outcome.Failed, reason, resourceName));
                         }
                         else
                         {
-                            OutcomeSummary summary = new OutcomeSummary(titleInfo.Name, Outcome.Succeeded, Reason.NotProvided, string.Empty);
-                            outcomeSummaries.Add(summary);
+                            outcomeSummaries.Add(new OutcomeSummary(titleInfo.Name, Outcome.Succeeded, Reason.NotProvided, string.Empty));
                         }
                     }
 

@@ -92,9 +92,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             // the Publisher binding selects from a filled list.
             publisherComboBox.DisplayMember = PublisherInfoDisplayProperty;
 
-            PublisherInfoCollection publisherInfoCollection = AdministrationAddIn.Instance.DataCache.PublisherInfos;
-
-            publisherComboBox.DataSource = publisherInfoCollection;
+            publisherComboBox.DataSource = AdministrationAddIn.Instance.DataCache.PublisherInfos;
 
             softwareTitleBindingSource.DataSource = _softwareTitle;
         }

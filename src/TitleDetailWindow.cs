@@ -576,8 +576,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.SoftwareLicensing
             {
                 // Any attachment failure is wrapped with the title name. Persist then rolls back
                 // the whole save.
-                WinFormErrorCode ec = WinFormErrorCode.CreateAttachment;
-                throw new ApplicationErrorException(ex, ec, this._title.Name);
+                throw new ApplicationErrorException(ex, WinFormErrorCode.CreateAttachment, this._title.Name);
             }
         }
 
